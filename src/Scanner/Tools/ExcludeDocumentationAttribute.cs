@@ -1,0 +1,19 @@
+using System;
+
+namespace SelvaRa.Scanner.Tools
+{
+	/// <summary>
+	/// Applied to itself, so the marker is also kept out of documentation.
+	/// </summary>
+	[ExcludeDocumentation]
+	public class ExcludeDocumentationAttribute: Attribute
+	{
+		#region Ctor
+
+		public ExcludeDocumentationAttribute()
+		{
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+
+namespace SelvaRa.TreeHelper
+{
+    /// <summary>
+    /// The order of these members fixes their numeric values, 0 to 2.
+    /// </summary>
+    public enum QuestionType
+    {
+        qtSingle, qtCombo, qtChild
+    }
+}
