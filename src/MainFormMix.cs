@@ -115,7 +115,7 @@ namespace SelvaRa
                         Nbr = cr["SubjectNbr"].AsString(),
                         Descr = cr["Descr"].AsString(),
                         NoOfQuestion = cr["NoOfQuestions"].AsString(),
-                        RealNumOfQuests = PublicVars.CountQuestions(subjectNode.Oid).AsString(),
+                        RealNumOfQuests = PublicVars.CountQuestions(cr["SubjectID"].GetID()).AsString(),
                         StartQuestionNo = cr.Field<long?>("StartGroup") ?? 0,
                         SubjectGroupID = cr["SubjectGroupID"].GetID(),
                         IsMergedSubjects = false,
@@ -375,7 +375,7 @@ namespace SelvaRa
             {
                 dt = DbConnect.Select("Select LockedYN From SwapPaper Where " + idName + "=@0", (sn.Tag as BaseNode).Oid);
                 if (dt.Rows.Count == 0) continue;
-                if (dt.Rows[0]["LockedYN"].AsString() == "true")
+                if (dt.Rows[0]["LockedYN"].AsString().LowerCase() == "true")
                 {
                     return false;
                 }
@@ -646,7 +646,7 @@ namespace SelvaRa
                 DbConnect.ExecSql("Delete From SamplePaperGroup Where PaperID=@0", sub.Oid);
                 DbConnect.ExecSql("Delete From dethi Where mamon=@0", sub.Nbr);
                 DbConnect.ExecSql("Delete From hoanvi Where mamon=@0", sub.Nbr);
-                var curdir = PublicVars.CurDir + "\\data\\" + PublicVars.CurExam;
+                var curdir = PublicVars.ExamDir;
                 var pattern = PublicVars.CurExam + "_" + sub.Nbr + "_" + "*" + ".*";
                 foreach (var f in System.IO.Directory.GetFiles(curdir, pattern))
                     try { File.Delete(f); } catch { }
@@ -825,7 +825,7 @@ namespace SelvaRa
 
         private void bnSubjectList_Click(object sender, EventArgs e)
         {
-            SubjectList sl = new SubjectList();
+            Lists.SubjectList sl = new Lists.SubjectList();
             ShowForm(sl);
         }
 
@@ -1091,12 +1091,12 @@ namespace SelvaRa
             this.popupSys.SuspendLayout();
             this.SuspendLayout();
             this.caubd.MaskedTexBox = null;
-            this.caubd.DataPropertyName = "StartGroup";
+            this.caubd.DataPropertyName = "StartQuestionNo";
             ((Aga.Controls.Tree.NodeControls.NodeControl)(this.caubd)).Column = 8;
             ((Aga.Controls.Tree.NodeControls.BaseTextControl)(this.caubd)).TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 
             this.xlgop.MaskedTexBox = null;
-            this.xlgop.DataPropertyName = "ProcessAll";
+            this.xlgop.DataPropertyName = "IsProcessAll";
             ((Aga.Controls.Tree.NodeControls.NodeControl)(this.xlgop)).Column = 7;
             ((Aga.Controls.Tree.NodeControls.BaseTextControl)(this.xlgop)).TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 

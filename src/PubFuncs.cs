@@ -249,8 +249,8 @@ namespace SelvaRa
                     // here.
                     int parentIntOrder = (qNode.Parent as TreeHelper.QuestionNode).IntOrder;
                     // A child takes the parent's IntOrder plus its distance from the parent's
-                    // number plus one. Example: parent number 5 gives 500, and its children
-                    // numbered 6 and 7 get 502 and 503.
+                    // number plus one. Example: a combo reached at number 5 gives 500 and takes
+                    // no number itself, so its children numbered 5 and 6 get 501 and 502.
                     qNode.IntOrder = parentIntOrder + (orderByThisLevel - parentIntOrder / 100) + 1;
                     qNode.OrderNo = StringFunctions.AsString(orderByThisLevel);
                 }
@@ -495,7 +495,7 @@ namespace SelvaRa
 
         static private void Approved(bool isSet, String execSql, PmtTree tree)
         {
-            ApprovedForm f = new ApprovedForm();
+            LockedForm f = new LockedForm();
             if (isSet)
             {
                 if (f.ShowDialog() != DialogResult.Yes)
@@ -577,9 +577,9 @@ namespace SelvaRa
                 // Xóa file word hoán vị
                 try
                 {
-                    string dir = PublicVars.CurDir + "\\Data\\" + PublicVars.CurExam;
+                    string dir = PublicVars.ExamDir;
                     // Example: with CurExam "HK1", paper "TOAN" and swap paper "101", the file is
-                    // Data\HK1\HK1_TOAN_101.doc under CurDir.
+                    // HK1_TOAN_101.doc in the exam's folder.
                     System.IO.File.Delete(dir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_" + (nodeAdv.Tag as TreeHelper.SwapPaperNode).Nbr + ".doc");
                 }
                 catch { }

@@ -11,6 +11,8 @@ namespace SelvaRa.Common
             return src == null || src.TrimAll() == "";
         }
 
+        public static bool StrIsNullOrEmpty(this string src) => string.IsNullOrEmpty(src);
+
         public static string TrimAll(this string st)
         {
             st = st ?? "";

@@ -301,7 +301,7 @@ namespace SelvaRa.DB
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (e.Control && e.KeyData == Keys.J)
+            if (e.Control && e.KeyCode == Keys.J)
             {
                 bnBrowse_Click(null, null);
             }
@@ -516,7 +516,6 @@ namespace SelvaRa.DB
             this.ShowInTaskbar = true;
             this.Text = "Chương Trình Trộn Đề Thi Trắc Nghiệm (McMIX)";
             this.Load += new System.EventHandler(this.EExam_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ExportQuestion_KeyDown);
             this.Controls.SetChildIndex(this.gLine1, 0);
             this.Controls.SetChildIndex(this.bnOK1, 0);
             this.Controls.SetChildIndex(this.bnExit1, 0);

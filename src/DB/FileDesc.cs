@@ -11,8 +11,8 @@ namespace SelvaRa.DB
 
         public bool ValidVersion()
         {
-            // True once the licence expire date lies before the current time.
-            return AQ.Common.Security.KeyManager.LSInfo.ExpireDate.CompareTo(DateTime.Now) < 0;
+            // True while the licence's upgrade period has not ended.
+            return AQ.Common.Security.KeyManager.LSInfo.ExpireDate.CompareTo(DateTime.Now) >= 0;
         }
     }
 }

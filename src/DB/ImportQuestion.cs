@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using SelvaRa.Scanner;
-using SelvaRa.Utility;
 using DraraRio.Gzip;
 using PmtSoft.Windows.Forms;
 using System.IO;
@@ -136,6 +135,13 @@ namespace SelvaRa.DB
 				List<QuestionEnt> questions = (from r in imExData.LoadEntity<QuestionEnt>()
 				orderby r.QuestionNbr
 				select r).ToList();
+				// With several subjects in the package only the one picked in the list is taken.
+				List<SubjectEnt> subjects = imExData.LoadEntity<SubjectEnt>().OrderBy(r => r.SubjectNbr).ToList();
+				if (subjects.Count > 1 && lstSource.SelectedIndex >= 0)
+				{
+					Guid pick = subjects[lstSource.SelectedIndex].SubjectID;
+					questions = questions.Where(r => r.OSubjectID == pick || r.SubjectID == pick).ToList();
+				}
 				// The package is closed before any writes, so the local database is the only one
 				// that is open while saving.
 				imExData.CloseDB();
@@ -166,7 +172,7 @@ namespace SelvaRa.DB
 				}
 				// Numbering continues after the subject's current highest number and never starts
 				// below 1.
-				int nextNbr = Math.Max(1, StringFunctions.ParseInt(PubFuncs.QGetNextNbr(OidConvert.ToOId(SubjectID))));
+				int nextNbr = Math.Max(1, StringFunctions.ParseInt(PubFuncs.QGetNextNbr(OidConvert.ToOId(SubjectID), cnn)));
 				foreach (QuestionEnt quest in from r in newQuestions
 				where !r.ChildYN
 				select r)
@@ -193,8 +199,23 @@ namespace SelvaRa.DB
 				}
 				try
 				{
-					(from r in newQuestions
-					select r.ClassID = ClassID).ToList();
+					if (ClassID == Guid.Empty && !IsSample)
+					{
+						// Into the bank each question keeps its knowledge unit: the package's units
+						// are matched by code with the subject's own, and the missing ones added.
+						var map = new Dictionary<Guid, Guid>();
+						foreach (QClassEnt c in classes.Where(c => newQuestions.Any(q => q.ClassID == c.ClassID)))
+						{
+							DataTable found = DbConnect.Select("Select ClassID From QClass Where SubjectID=@0 And ClassNbr=@1", cnn, OidConvert.ToOId(SubjectID), c.ClassNbr);
+							LiteDB.ObjectId id = found.Rows.Count > 0 ? PubFuncs.GetID(found.Rows[0][0]) : PubFuncs.CreateID();
+							if (found.Rows.Count == 0)
+								DbConnect.ExecSql("Insert Into QClass(ClassID, SubjectID, ClassNbr, Descr) Values(@0,@1,@2,@3)", cnn, id, OidConvert.ToOId(SubjectID), c.ClassNbr, c.Descr);
+							map[c.ClassID] = OidConvert.ToGuid(id);
+						}
+						newQuestions.ForEach(r => r.ClassID = map.TryGetValue(r.ClassID, out Guid g) ? g : Guid.Empty);
+					}
+					else
+						newQuestions.ForEach(r => r.ClassID = ClassID);
 					QImport(cnn, newQuestions);
 				}
 				catch (Exception ex)
@@ -512,7 +533,6 @@ namespace SelvaRa.DB
 			base.ShowInTaskbar = true;
 			base.Text = "Chương Trình Trộn Đề Thi Trắc Nghiệm (McMIX)";
 			base.Load += new System.EventHandler(EExam_Load);
-			((System.Windows.Forms.Control)(object)this).KeyDown += new System.Windows.Forms.KeyEventHandler(ImportQuestion_KeyDown);
 			((System.Windows.Forms.Control)(object)this).Controls.SetChildIndex((System.Windows.Forms.Control)(object)this.gLine1, 0);
 			((System.Windows.Forms.Control)(object)this).Controls.SetChildIndex((System.Windows.Forms.Control)(object)this.bnOK1, 0);
 			((System.Windows.Forms.Control)(object)this).Controls.SetChildIndex((System.Windows.Forms.Control)(object)this.bnExit1, 0);

@@ -21,10 +21,10 @@ namespace SelvaRa.Exam
 	public class ESwapEditor : FormBase
 	{
         /// <summary>
-        /// A fixed seed makes every run of the program produce the same sequence of random
-        /// shuffles.
+        /// One generator for every shuffle, seeded from the clock, so each session makes new
+        /// papers.
         /// </summary>
-        private static Random rand = new Random(-1);
+        private static Random rand = new Random();
 
 		private int GroupCount;
 
@@ -105,7 +105,8 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
 
 		private void GetInfo()
 		{
-			var dt = DbConnect.Select(@"Select SamplePaperID,OptSwapStrategy,StdPaperID,b.NoOfAnswers,c.PaperNbr From StdPaper a, SamplePaper b, SwapPaper c Where a.SamplePaperID=b.PaperID And c.StdPaperID=a.PaperID And c.PaperID=@0", PaperID);
+			// The standard paper is the swap paper's subject.
+			var dt = DbConnect.Select(@"Select c.SubjectID As SamplePaperID,c.SubjectID As StdPaperID,b.NoOfAnswers,c.PaperNbr From SwapPaper c, Subject b Where c.SubjectID=b.SubjectID And c.PaperID=@0", PaperID);
 			SamplePaperID = PubFuncs.GetID(dt.Rows[0]["SamplePaperID"]);
 			StdPaperID=PubFuncs.GetID(dt.Rows[0]["StdPaperID"]);
 			// The paper number is appended to the designer text "Đề thi hoán vị: ", so the label
@@ -247,6 +248,7 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
 				// A combo question sits at the top of its own subtree and holds no answers of its
 				// own; only its children get answer letters.
 				nd.ParentID = LiteDB.ObjectId.Empty;
+				nd.ChildSwapYN = StringFunctions.AsString(dr["ChildSwapYN"]) == "True";
 
                 DataTable childsDt;
 				if (PaperID!=LiteDB.ObjectId.Empty)
@@ -448,7 +450,15 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
                 NoOfAnswers = (tvSwap.SelectedDataNode as QuestionNode).NoOfAnswers,
                 quest = tvSwap.SelectedDataNode as QuestionNode
             };
-			ShowForm(info);
+			if (ShowForm(info) == DialogResult.Yes)
+				bModified = true;
+		}
+
+		private void mnuitmAutoSwapAnswers_Click(object sender, EventArgs e)
+		{
+			SwapAns(tvSwap.SelectedDataNode);
+			tvSwap.Invalidate();
+			bModified = true;
 		}
 		#endregion
 
@@ -670,6 +680,7 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
             }
             DbConnect.ExecSql(AddHoanviSQL, PublicVars.CurPaperInfo.Nbr, made);
 
+			bModified = false;
 			MsgBox.Show("Đã lưu xong đề thi!");
         }
 
@@ -704,7 +715,7 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
 
 		private void bnPrintStd_Click(object sender, System.EventArgs e)
 		{
-			var swap = new PrintStdSwap() {PaperID = PaperID, SwapOrStd = "Std"};
+			var swap = new PrintStdSwap() {PaperID = PublicVars.CurPaperInfo.ID, SwapOrStd = "Std"};
 			ShowForm(swap);
 		}
 
@@ -1250,6 +1261,7 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
             // 
             this.mnuitmAutoSwapAnswers.Index = 0;
             this.mnuitmAutoSwapAnswers.Text = "Hoán vị ngẫu nhiên";
+            this.mnuitmAutoSwapAnswers.Click += new System.EventHandler(this.mnuitmAutoSwapAnswers_Click);
             // 
             // mnuitmManualSwapAnswers
             // 

@@ -61,6 +61,7 @@ namespace SelvaRa.Exam
                 var r = tbSwapPaper.NewRow();
                 r["PaperID"] = PaperID;
                 r["StdPaperID"] = StdPaperID;
+                r["SubjectID"] = PublicVars.CurPaperInfo.ID;
                 tbSwapPaper.Rows.Add(r);
             }
             // The filter narrows the binding to the one row being edited, so the text box binds to
@@ -130,9 +131,9 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
                 DbConnect.ExecSql("Update dethi set made=@0 Where mamon=@1 And made=@2", txtNbr.Text, PublicVars.CurPaperInfo.Nbr, oldNbr);
                 DbConnect.ExecSql("Update hoanvi set made=@0 Where mamon=@1 And made=@2", txtNbr.Text, PublicVars.CurPaperInfo.Nbr, oldNbr);
 
-                // The printed file name includes the code, so a file named with the current code
+                // The printed file name includes the code, so the file printed under the old code
                 // is deleted and the user is told to print again.
-                var filename = PublicVars.ExamDir + "_" + PublicVars.CurPaperInfo.Nbr + "_" + txtNbr.Text + ".doc";
+                var filename = Print.AsposePrinter.GetFileSave(oldNbr + ".doc");
                 if (File.Exists(filename))
                 {
                     try

@@ -58,9 +58,10 @@ namespace SelvaRa.Exam
             for (int i = 1; i <= count; i++)
             {
                 var pid = PubFuncs.CreateID();
-                // Codes are padded to three digits, for example 7 becomes "007"; no uniqueness
-                // check is done here.
-                nbr = RandCode.getmade().AsString().PadLeft(3,'0');
+                // Codes are padded to three digits, for example 7 becomes "007", and drawn again
+                // while the subject already has a paper with that code.
+                do nbr = RandCode.getmade().AsString().PadLeft(3,'0');
+                while (DbConnect.Select("Select 1 From SwapPaper Where SubjectID=@0 And PaperNbr=@1", subid, nbr).Rows.Count > 0);
                 // The first generated paper is exposed to the caller.
                 if (i == 1) FirstPaper = pid;
                 DbConnect.ExecSql("Insert Into SwapPaper(PaperID,SubjectID,PaperNbr)Values(@1,@0,@2)", subid, pid, nbr);
@@ -82,6 +83,10 @@ namespace SelvaRa.Exam
                     var r = dt.Rows[0];
                     DbConnect.ExecSql("Update SwapPaper Set HeaderID=@1,FooterID=@2,TemplateID=@3 Where SwapPaper.PaperID=@0", pid, r[0], r[1], r[2]);
                 }
+                // The code and its permutations go to dethi and hoanvi, as ESwapEditor does on save.
+                DbConnect.ExecSql("DELETE FROM Hoanvi WHERE mamon=@0 And made=@1", PublicVars.CurPaperInfo.Nbr, nbr);
+                DbConnect.ExecSql("Insert Or Ignore Into dethi values(@0,@1)", PublicVars.CurPaperInfo.Nbr, nbr);
+                DbConnect.ExecSql(ESwapEditor.AddHoanviSQL, PublicVars.CurPaperInfo.Nbr, nbr);
             }
             Program.StopWait();
             DialogResult = DialogResult.Yes; Close();

@@ -81,7 +81,7 @@ namespace SelvaRa.Lists
             // Kiểm tra trùng Nbr nếu có thay đổi
             if (!edited || OldNbr!=txtNbr.Text)
             { 
-				if (PubFuncs.CheckNbrExist(SubjID.ToString().ToUpper().Replace("-","") + txtNbr.Text, "QClass", "HEX(SubjectID)+ClassNbr", DbConnect.CnMain))
+				if (PubFuncs.CheckNbrExist(SubjID.ToString() + txtNbr.Text, "QClass", "SubjectID||ClassNbr", DbConnect.CnMain))
 				{
 					MsgBox.Show("Mã đơn vị kiến thức đã có rồi!");
 					txtNbr.Focus();

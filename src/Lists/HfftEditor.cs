@@ -56,8 +56,8 @@ namespace SelvaRa.Lists
 
         protected override void RunCmdDefault()
         {
-            // The name is only required for a new record; on update only Content is written, so
-            // the stored Descr stays unchanged.
+            // The name is only required for a new record; an update keeps the old name when it is
+            // left blank.
             if (!edited && txtTen.Text.Trim() == "")
             {
                 MsgBox.Show("Chưa nhập tên!");
@@ -76,7 +76,7 @@ namespace SelvaRa.Lists
             var ss = oWeb.oWordDoc.Content.ToClipboard();
 
             if (edited)
-                DbConnect.ExecSql("Update Hfft Set Content=@0 Where HfftID=@1", DbConnect.CnMain, ss, HfftID);
+                DbConnect.ExecSql("Update Hfft Set Content=@0, Descr=ifnull(nullif(@2,''),Descr) Where HfftID=@1", DbConnect.CnMain, ss, HfftID, txtTen.Text.Trim());
             else
                 DbConnect.ExecSql("Insert Into Hfft(HfftID,Descr,Content,HeaderYN) Values(@0,@2,@1," + (IsHeader ? 1 : 0) + ")", DbConnect.CnMain, HfftID, ss, txtTen.Text);
 

@@ -11,7 +11,7 @@ namespace SelvaRa.Lists
     /// <summary>
     /// Tùy chọn sửa bài thi/chấm thi.
     /// </summary>
-    public partial class SubOptions : SelvaRa.Mc24.FormBase
+    public partial class SubOptions : SelvaRa.FormBase
     {
         private string oldNbr;
         public string SubjectID = "";

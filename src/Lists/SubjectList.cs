@@ -112,9 +112,9 @@ group by classnbr,c.descr,c.classid,c.subjectid", DbConnect.CnMain);
                     Id = StringFunctions.AsString(sr["SubjectID"]),
                     Nbr = StringFunctions.AsString(sr["SubjectNbr"]),
                     Descr = StringFunctions.AsString(sr["Descr"]),
-                    NoOfAnswersMax = 5,
+                    NoOfAnswersMax = "5",
                     NoOfQuestion = StringFunctions.AsString(l),
-                    AnswerOption = sr["AnswerOption"].Equals(true)
+                    AnswerOption = sr["AnswerOption"].Equals(true).ToString()
                 };
 
                 LoadClass(allclass, subNode);
@@ -125,7 +125,9 @@ group by classnbr,c.descr,c.classid,c.subjectid", DbConnect.CnMain);
         private void SubjectList_Load(object sender, EventArgs e)
         {
             // The tooltip connection is set before the tree loads, in case its nodes need it while
-            // being drawn.
+            // being drawn; the exam's connection is put back on closing.
+            var conn = ToolTipProvider.conn;
+            FormClosed += (s, a) => ToolTipProvider.conn = conn;
             ToolTipProvider.conn = DbConnect.CnMain;
             InitList();
             MaximumSize = new Size(0, 0);
@@ -441,7 +443,7 @@ group by classnbr,c.descr,c.classid,c.subjectid", DbConnect.CnMain);
             {
                 // All columns are optional except mamon. The header layouts accepted are the ones
                 // listed in the message above.
-                var data = ExternalData.ReadData(s, "data", "YES");
+                var data = DraraRio.Data.ExternalData.ReadData(s, "data", "YES");
                 if (data.Rows.Count > 0)
                 {
                     if (!data.Columns.Contains("mamon"))

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Security.Cryptography ;
 using PmtSoft.Windows.Forms;
 using SelvaRa;
-using SelvaRa.Class;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using SelvaRa.Common;

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.ComponentModel;
 using System.Collections;
+using SelvaRa.Scanner.Tools;
 
 namespace SelvaRa.Localize
 {

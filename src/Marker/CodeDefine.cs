@@ -1,5 +1,4 @@
 using SelvaRa.Common;
-using SelvaRa.Framework;
 using PmtSoft.Windows.Forms;
 using System;
 using System.Collections.Generic;

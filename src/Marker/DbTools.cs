@@ -5,12 +5,10 @@ using System.Linq;
 using Aspose.Words;
 using SelvaRa.Common;
 using SelvaRa.Lists;
-using SelvaRa.Marker.Properties;
 using SelvaRa.Question;
 using PerpetuumSoft.Framework.Data;
 using PmtSoft.Windows.Forms;
-using PublicVars = SelvaRa.Common.Vars.PublicVars;
-using Random = SelvaRa.Common.Vars.Random;
+using PublicVars = SelvaRa.PublicVars;
 
 namespace SelvaRa.Marker
 {
@@ -64,19 +62,17 @@ namespace SelvaRa.Marker
                 nNoOfAnswers = StringFunctions.ParseInt(dt.Rows[0]["NoOfAnswers"],0);
                 MaxPoint = StringFunctions.ParseDec(dt.Rows[0]["MaxPoint"]);
                 MinPoint = StringFunctions.ParseDec(dt.Rows[0]["MinPoint"]);
-                // An empty quidiem column keeps the list loaded for the previous subject.
-                if (!string.IsNullOrEmpty(dt.Rows[0]["quidiem"].ToString()))
-                {
-                    quidiem = Coding.JSONDeserialize<List<QuiDiem>>(dt.Rows[0]["quidiem"].ToString());
-                }
+                if (MaxPoint <= 0) MaxPoint = 10;
+                quidiem = string.IsNullOrEmpty(dt.Rows[0]["quidiem"].ToString()) ? new List<QuiDiem>()
+                    : Coding.JSONDeserialize<List<QuiDiem>>(dt.Rows[0]["quidiem"].ToString()) ?? new List<QuiDiem>();
 
                 if (RoundMode <= 0) RoundMode = 2;
 
                 // For a paper inside a group, these four settings are taken from the group subject
                 // and override the values just read for the paper.
-                if (PublicVars.CurPaperInfo.Nbr != PublicVars.CurSubjectGroup.Nbr)
+                if (PublicVars.CurPaperInfo.Nbr != PublicVars.CurSubjectGroup.Nbr
+                    && (dt = DbConnect.Select("Select * From Subject Where SubjectNbr=@0",PublicVars.CurSubjectGroup.Nbr)).Rows.Count > 0)
                 {
-                    dt = DbConnect.Select("Select * From Subject Where SubjectNbr=@0",PublicVars.CurSubjectGroup.Nbr);
                     MarkWithStd = dt.Rows[0].Field<bool?>("AnswerOption").GetValueOrDefault(); 
                     SkipSwapCheck = dt.Rows[0].Field<bool?>("SkipSwap").GetValueOrDefault();
                     RoundMode = StringFunctions.ParseInt(dt.Rows[0]["RoundMode"], 0);
@@ -110,20 +106,10 @@ namespace SelvaRa.Marker
             dt.AsEnumerable().ToList().ForEach(r =>
             {
                 var ai = StringFunctions.ParseInt(r["dapan"], 0);
+                // The stored answer number becomes letters (1..5, or a letter set 32..63) or a
+                // number scaled by 10000, so 25000 is stored as "2.5". A zero is left unchanged.
                 if (ai != 0)
-                {
-                    // Imported key values from 33 to 63 are treated as letter codes and converted
-                    // with ChangeToABC. Any other nonzero integer is a number scaled by 10000, so
-                    // 25000 is stored as "2.5". A zero is left unchanged.
-                    if (ai > 32 && ai < 64)
-                    {
-                        r["dapan"] = AnswerHelper.ChangeToABC(ai);
-                    }
-                    else
-                    {
-                        r["dapan"] = ((decimal)ai/10000).ToString();
-                    } 
-                }
+                    r["dapan"] = AnswerHelper.ToAbc(ai);
             });
             DbConnect.BatchSave("Insert Into dapan(mamon,made,cauhoi,dapan) Values(@0,'',@1,@2)", dt.AsEnumerable().ToArray(), new string[] { "mamon", "cauhoi", "dapan" });
         }
@@ -140,18 +126,28 @@ namespace SelvaRa.Marker
             return dt2.Rows.Count > 0;
         }
 
+        /// <summary>
+        /// Splits a sheet's answers: comma-separated when the paper has numeric or true/false
+        /// questions (their answers take several characters), otherwise one character a question.
+        /// </summary>
+        public static string[] SplitAnswers(object traloi)
+        {
+            string s = StringFunctions.AsString(traloi);
+            return s.Contains(",") ? s.Split(',') : s.Select(c => c.ToString()).ToArray();
+        }
+
         public static int CheckOption(object bailam)
         {
-            string[] lst = StringFunctions.AsString(bailam).Split(',');
+            string[] lst = bailam as string[] ?? SplitAnswers(bailam);
             if (No1 == 0 & No2 == 0) return 0;
             if (lst.Length < 1) return 0;
             int cnt1 = 0;
-            try { cnt1 = lst.Skip(From1 - 1).Take(No1).Select(x => x.Replace(" ", "")).Count(x => StringFunctions.IsEmptyString(x)); } catch { }
+            try { cnt1 = lst.Skip(From1 - 1).Take(No1).Select(x => x.Replace(" ", "").Replace("\\", "")).Count(x => !StringFunctions.IsEmptyString(x)); } catch { }
             int cnt2 = 0;
-            try { cnt2 = lst.Skip(From2 - 1).Take(No2).Select(x => x.Replace(" ", "")).Count(x => StringFunctions.IsEmptyString(x)); } catch { }
-            // Each count is the number of blank answers in a group. The result is 2 when group 1
-            // has no blanks, 1 when only group 2 has none, and 3 when both groups contain blanks.
-            // If no group is configured, the result is 0.
+            try { cnt2 = lst.Skip(From2 - 1).Take(No2).Select(x => x.Replace(" ", "").Replace("\\", "")).Count(x => !StringFunctions.IsEmptyString(x)); } catch { }
+            // Each count is the number of answered questions in a group (a blank is '\'). The
+            // result is 2 when only group 2 is answered, 1 when only group 1 (or neither) is, and
+            // 3 when both groups are answered. If no group is configured, the result is 0.
             if (cnt1 == 0) return 2;
             else if (cnt2 == 0) return 1;
             else return 3;
@@ -212,8 +208,8 @@ namespace SelvaRa.Marker
                 // renumbered to its shuffled position and its answer letter is renamed by troncl.
                 // When diemtru is 1, cthuc stays 'ABCDE' and the per-letter remapping below is
                 // skipped.
-                lenh = @"Select ifnull(hv.cautron,da.cauhoi) as cauhoi,da.diem1,da.diem2,da.diem3,da.diem4,da.diem5,case diemtru when 1 then 'ABCDE' else troncl1||troncl2||troncl3||troncl4||troncl5 end as cthuc,
-case da.dapan when hv.troncl1 then 'A' when hv.troncl2 then 'B' when hv.troncl3 then 'C' when hv.troncl4 then 'D' when hv.troncl5 then 'E' else da.dapan end as dapan 
+                lenh = @"Select ifnull(hv.cautron,da.cauhoi) as cauhoi,da.diem1,da.diem2,da.diem3,da.diem4,da.diem5,case diemtru when 1 then 'ABCDE' else upper(troncl1||troncl2||troncl3||troncl4||troncl5) end as cthuc,
+case upper(da.dapan) when upper(hv.troncl1) then 'A' when upper(hv.troncl2) then 'B' when upper(hv.troncl3) then 'C' when upper(hv.troncl4) then 'D' when upper(hv.troncl5) then 'E' else da.dapan end as dapan 
 From dapan as da left join hoanvi as hv on da.mamon=hv.mamon And ifnull(da.made,'')='' And da.cauhoi=hv.cauhoi 
 Where da.mamon=@0 and " + dk + " Order by hv.cautron";
             }
@@ -243,7 +239,7 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                         r["dapan"] = dapanx;
                     }
                     string rgta = StringFunctions.UpperCase(StringFunctions.AsString(r["dapan"]));
-                    if (s[i] == 'Y')
+                    if (s.Skip(lstda.Count).FirstOrDefault() == 'Y')
                     {
                         string rgty = "";
                         // 'Y' keys are stored as a 0/1 mask over A to E, so "AC" becomes "10100".
@@ -291,7 +287,7 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
 
         private static decimal DoMark(string mamon, Dictionary<string, object> dapan, string bailam, out int cnt, out List<string> diemct)
         {
-            string[] rtl = bailam.Split(',');
+            string[] rtl = SplitAnswers(bailam);
             List<string> rda = (List<string>)dapan["dapan"];
             List<decimal[]> diem = (List<decimal[]>)dapan["diem"];
             cnt = 0;
@@ -300,22 +296,23 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
             int ho = CheckOption(rtl);
             decimal diem1 = 0, diem2 = 0, diem3 = 0;
             var lss = PubFuncs.ChildListSubject();
-            // For a subject inside a group, answers and keys are indexed across the whole group.
-            // bdau is the zero-based start of this subject's questions.
-            var bdau = lss.Count > 1 ? lss.FirstOrDefault(r => r.Nbr == mamon).Start - 1 : 0;
-            for (int i = 0; i < Math.Min(rda.Count, rtl.Length); i++)
+            // For a subject inside a group, keys and struct are indexed across the whole group
+            // while the sheet holds the subject's own answers. bdau is the zero-based start of
+            // this subject's questions.
+            var bdau = lss.Count > 1 ? Math.Max(0, lss.FirstOrDefault(r => r.Nbr == mamon).Start - 1) : 0;
+            for (int i = 0; i < Math.Min(rda.Count - bdau, rtl.Length); i++)
             {
                 int ii = i + bdau;
                 bool valid;
-                decimal ptd = QMark(rtl[ii], rda[ii], PublicVars.CurPaperInfo.Struct.Skip(ii).FirstOrDefault(), diem[ii], out valid);
+                decimal ptd = QMark(rtl[i], rda[ii], PublicVars.CurPaperInfo.Struct.Skip(ii).FirstOrDefault(), diem[ii], out valid);
                 diemct.Add(ptd.ToString());
                 if (ptd > 0 | valid)
                 {
-                    // ii is zero-based. With From1 31 and No1 5, group 1 covers indices 30 to 34,
+                    // i is zero-based. With From1 31 and No1 5, group 1 covers indices 30 to 34,
                     // which are questions 31 to 35. Questions outside both groups go to the base
                     // score.
-                    if (ii >= From1 - 1 && ii < From1 + No1 - 1) diem2 += ptd;
-                    else if (ii >= From2 - 1 && ii < From2 + No2 - 1) diem3 += ptd;
+                    if (i >= From1 - 1 && i < From1 + No1 - 1) diem2 += ptd;
+                    else if (i >= From2 - 1 && i < From2 + No2 - 1) diem3 += ptd;
                     else diem1 += ptd;
                     cnt++;
                 }
@@ -326,12 +323,12 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 {
                     // MarkOpt 1 always adds the better of the two optional groups.
                     case 1: diem1 += Math.Max(diem2, diem3); break;
-                    // MarkOpt 2 adds the better group only when the two groups are not both partly
-                    // blank.
+                    // MarkOpt 2 adds the better group only when the sheet did not answer both
+                    // groups (ho 3).
                     case 2: if (ho != 3) diem1 += Math.Max(diem2, diem3); break;
                     case 3:
-                        // MarkOpt 3 gives group 1 the priority when both groups have blanks.
-                        // MarkOpt 4 does the same for group 2.
+                        // When both groups are answered, MarkOpt 3 scores group 1 and MarkOpt 4
+                        // group 2.
                         if (ho == 3) diem1 += diem2;
                         else diem1 += Math.Max(diem2, diem3);
                         break;
@@ -340,7 +337,7 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                         else diem1 += Math.Max(diem2, diem3);
                         break;
                     default:
-                        // This is the default option. When both optional groups contain blanks,
+                        // This is the default option. When both optional groups are answered,
                         // the whole score becomes zero.
                         if (ho == 3) diem1 = 0;
                         else diem1 += Math.Max(diem2, diem3);
@@ -351,6 +348,15 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 // != 0).
                 diem1 -= diem1 * Minus / 100;
             }
+            return FinalScore(diem1);
+        }
+
+        /// <summary>
+        /// The stored score of a raw mark: rounded and kept within MinPoint..MaxPoint, or looked
+        /// up in the subject's conversion table when it has one.
+        /// </summary>
+        public static decimal FinalScore(decimal diem1)
+        {
             //Làm tròn điểm
             if (quidiem.Count == 0)
             {
@@ -362,6 +368,7 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 if (diem1 < MinPoint) diem1 = MinPoint;
                 if (diem1 > MaxPoint) diem1 = MaxPoint;
             }
+            else diem1 = QuiDiem.Convert(quidiem, diem1);
             return diem1;
         }
 
@@ -376,8 +383,8 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 try
                 {
                     // With fitPP, only the key for the sheet's own exam code is used. Without it,
-                    // every loaded key is tried and the highest score is kept. ketqua and diemct
-                    // hold the figures from the last key that was scored.
+                    // every loaded key is tried and the highest score is kept with its ketqua
+                    // and diemct.
                     if (fitPP && !SkipSwapCheck) rd = dapan[StringFunctions.AsString(bt["made"])];
                     else rd = lkeys[i];
                 }
@@ -388,9 +395,13 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 {
                     List<string> diemct = new List<string>();
                     int cnt;
-                    float5 = Math.Max(float5, DoMark(bt["mamon"], rd, bt["traloi"], out cnt, out diemct));
-                    bt["ketqua"] = cnt;
-                    bt["diemct"] = string.Join(";", diemct);
+                    decimal d = DoMark(bt["mamon"], rd, bt["traloi"], out cnt, out diemct);
+                    if (d >= float5 || i == 0)
+                    {
+                        float5 = d;
+                        bt["ketqua"] = cnt;
+                        bt["diemct"] = string.Join(";", diemct);
+                    }
                     if (fitPP || SkipSwapCheck) break;
                 }
                 if (fitPP) break;
@@ -498,8 +509,17 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 Program.StartWait();
             }
             Config.RandString();
+            int n = 0;
+            foreach (SubSubject ss in PubFuncs.ChildListSubject())
+            {
+                DataTable bailam = DbConnect.Select("Select * From vBaithi Where mamon=@0 And ifnull(xoa,0)>=0", ss.Nbr);
+                bailam.TableName = ss.Nbr;
+                DoMark(ref bailam, remark, fitPP);
+                DataRow[] changed = bailam.AsEnumerable().Where(r => r.RowState == DataRowState.Modified).ToArray();
+                n += DbConnect.BatchSave("Update baithi Set diem=@0, ketqua=@1, diemct=@2 Where mamon=@3 And mautin=@4", changed, "diem", "ketqua", "diemct", "mamon", "mautin");
+            }
             Program.StopWait();
-            return 0;
+            return n;
         }
 
         private static string AnsConvert(object a)
@@ -973,7 +993,7 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                     break;
 
             }
-            string f = Common.Vars.OpenFile();
+            string f = SelvaRa.Vars.OpenFile();
             if (f != "")
             {
                 DataTable src = null;
@@ -990,12 +1010,12 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
                 if (type != 0 && PublicVars.CurPaperInfo.IsGroup)
                 {
                     // For a group paper, rows for any child subject are accepted. Exam-code import
-                    // always filters on the paper's own code.
+                    // always filters on the group's code, which ImportDethi replaces.
                     drs = src.AsEnumerable().Where(r => PubFuncs.ChildListSubject().FirstOrDefault(m => m.Nbr == StringFunctions.AsString(r["mamon"])) != null);
                 }
                 else
                 {
-                    drs = src.AsEnumerable().Where(r => StringFunctions.AsString(r["mamon"]) == PublicVars.CurPaperInfo.Nbr);
+                    drs = src.AsEnumerable().Where(r => StringFunctions.AsString(r["mamon"]) == (type == 0 ? PublicVars.CurSubjectGroup.Nbr : PublicVars.CurPaperInfo.Nbr));
                 }
                 if (cancel)
                 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using SelvaRa.Common;
-using SelvaRa.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 using PmtSoft.Windows.Forms;

@@ -1,6 +1,5 @@
 using Aga.Controls.Tree.NodeControls;
 using SelvaRa.Common;
-using SelvaRa.Data;
 using SelvaRa.Properties;
 using PmtSoft.Data;
 using PmtSoft.Windows.Forms;

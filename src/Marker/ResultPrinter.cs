@@ -209,8 +209,8 @@ namespace SelvaRa.Marker
                      // traloi in gid 1 handling
                      if (StringFunctions.ParseInt(r["gid"], 0) == 1)
                      {
-                         string[] trl = StringFunctions.AsString(a["traloi"]).Split(',');
-                         string[] ans = StringFunctions.AsString(r["traloi"]).Split(',');
+                         string[] trl = DbTools.SplitAnswers(a["traloi"]);
+                         string[] ans = DbTools.SplitAnswers(r["traloi"]);
                          // The two comma lists are padded to equal length so the zip below never
                          // indexes past the shorter one; padded slots are null and AsString turns
                          // them into the compared value.
@@ -266,7 +266,7 @@ namespace SelvaRa.Marker
             // The first matching row is used if several sheets share subject and sheet number.
             DataTable tb = DbConnect.Select("Select '' as monthi,'' as kythi,sbd,made,traloi,locham,diemtotal,ketqua From vBaithi Where mamon=@0 And mautin=@1", mamon, StringFunctions.ParseInt(mautin, 0));
             if (tb.Rows.Count == 0) return;
-            string[] trl = StringFunctions.AsString(tb.Rows[0]["traloi"]).Split(',');
+            string[] trl = DbTools.SplitAnswers(tb.Rows[0]["traloi"]);
             string mad = StringFunctions.AsString(tb.Rows[0]["made"]);
             string sbd = StringFunctions.AsString(tb.Rows[0]["sbd"]);
             string locham = StringFunctions.AsString(tb.Rows[0]["locham"]);
@@ -289,6 +289,11 @@ namespace SelvaRa.Marker
             var diem = (List<decimal[]>)arr["diem"];
             int op = DbTools.CheckOption(trl);
             decimal m = 0, mt = 0, mc = 0, dt = 0;
+            // A part of a group holds its own answers; the key runs over the group from its start.
+            var lss = PubFuncs.ChildListSubject();
+            int bdau = lss.Count > 1 ? Math.Max(0, (lss.FirstOrDefault(r => r.Nbr == mamon)?.Start ?? 1) - 1) : 0;
+            dapan = dapan.Skip(bdau).ToList();
+            diem = diem.Skip(bdau).ToList();
             // Only questions present in both the answer key and the scanned answers are listed.
             for (int i = 0; i < Math.Min(dapan.Count, trl.Length); i++)
             {
@@ -304,7 +309,7 @@ namespace SelvaRa.Marker
                 dr["dapan"] = dapan[i];
                 dr["made"] = mad;
                 bool getcorrect;
-                decimal p = DbTools.QMark(trl[i], dapan[i], PublicVars.CurPaperInfo.Struct.Skip(i).FirstOrDefault(), diem[i], out getcorrect);
+                decimal p = DbTools.QMark(trl[i], dapan[i], PublicVars.CurPaperInfo.Struct.Skip(i + bdau).FirstOrDefault(), diem[i], out getcorrect);
                 // Non-bitwise | evaluates both sides, so a question counts whenever it scores or
                 // QMark reports it correct even at zero points.
                 if (p > 0 | getcorrect)
@@ -360,15 +365,9 @@ namespace SelvaRa.Marker
                 m -= m * DbTools.Minus / 100;
             }
             // Rounds to steps of 1/RoundMode, halves away from zero: RoundMode 4 turns 6.13 into
-            // 6.25 and 6.12 into 6.0.
-            m = Math.Round(m * (decimal)DbTools.RoundMode, MidpointRounding.AwayFromZero) / (decimal)DbTools.RoundMode;
+            // 6.25 and 6.12 into 6.0. The total is the stored score (DbTools.FinalScore).
+            m = DbTools.FinalScore(m);
             dt = Math.Round(dt * (decimal)DbTools.RoundMode, MidpointRounding.AwayFromZero) / (decimal)DbTools.RoundMode;
-            // Clamping comes after rounding, so the printed total always lies within MinPoint and
-            // MaxPoint.
-            if (m < DbTools.MinPoint)
-                m = DbTools.MinPoint;
-            if (m > DbTools.MaxPoint)
-                m = DbTools.MaxPoint;
 
             foreach (DataRow r in tb.Rows)
             {

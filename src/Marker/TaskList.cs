@@ -16,7 +16,7 @@ namespace SelvaRa.Marker
 	/// <summary>
 	/// Summary description for TaskList.
 	/// </summary>
-	public class TaskList:FormBase
+	public partial class TaskList:FormBase
 	{
 		private long CodeMax;
 		private long CodeMin;
@@ -165,6 +165,7 @@ namespace SelvaRa.Marker
 		private void TaskList_Load(object sender, System.EventArgs e)
 		{
 			bool khongkiemtradethi = StringFunctions.ParseInt(Config.ReadStrSetting("__pt_" + PublicVars.CurPaperInfo.Nbr), 0) > 0;
+			DbTools.LoadOption();
 			if (StringFunctions.IsEmptyString(PublicVars.CurPaperInfo.Struct))
 			{
 				MsgBox.Show("Chưa có công thức chấm, vui lòng thực hiện chức năng nhận dạng trước!");
@@ -173,18 +174,13 @@ namespace SelvaRa.Marker
 			}
 				if (PublicVars.CurPaperInfo.Struct.Contains('N'))
 				{
+					// LoadDapan gives each exam code's key in that code's order (or the one key
+					// under "" when codes are not checked).
 					Dictionary<string, object> dt = DbTools.LoadDapan(PublicVars.CurPaperInfo.Nbr);
-					if (DbTools.MarkWithStd)
+					foreach (var firstdt in dt)
 					{
-						LoadStandard(dt);
-					}
-					else
-					{
-						foreach (var firstdt in dt)
-						{
-							List<string> dapantattao = ((firstdt.Value as Dictionary<string, object>)["dapan"] as List<string>);
-							dsdapan.Add(firstdt.Key, dapantattao);
-						}
+						List<string> dapantattao = ((firstdt.Value as Dictionary<string, object>)["dapan"] as List<string>);
+						dsdapan.Add(firstdt.Key, dapantattao);
 					}
 					if (dsdapan.Count == 0 && !khongkiemtradethi)
 					{
@@ -201,6 +197,7 @@ namespace SelvaRa.Marker
 			this.MinimumSize = this.Size;
 			this.TaskList_Resize(null, null);
 			DbTools.LoadOption();
+			DbTools.SynSwapCode(true);
 			dsdethi = LoadDethi();
 			LoadSetting();
 			if (!LoadData())
@@ -225,7 +222,7 @@ namespace SelvaRa.Marker
 						{
 							// With no question count stored, a single subject takes it from the
 							// length of the first sheet's traloi string and saves it.
-							int sl = Common.StringFunctions.AsString(tbl.Rows[0]["traloi"]).Length;
+							int sl = DbTools.SplitAnswers(tbl.Rows[0]["traloi"]).Length;
 							DbConnect.ExecSql("Update Subject Set NoOfQuestions=" + sl.ToString() + " Where SubjectID=@0", PublicVars.CurPaperInfo.ID);
 							PublicVars.CurPaperInfo.QuestCount = sl;
 						}
@@ -240,16 +237,13 @@ namespace SelvaRa.Marker
 			}
 			if (tbl.Rows.Count > 0)
 			{
-				// The answer count here is the number of comma-separated items, which may differ
-				// from the length used above.
-				int ncau = Common.StringFunctions.AsString(tbl.Rows[0]["traloi"]).Split(',').Length;
+				int ncau = DbTools.SplitAnswers(tbl.Rows[0]["traloi"]).Length;
 				if (ncau != PublicVars.CurPaperInfo.QuestCount)
 				{
 					MsgBox.Show("Lưu ý: \nSố câu hỏi của môn thi (đã nhập):" + Common.StringFunctions.AsString(PublicVars.CurPaperInfo.QuestCount)
 						+"\nSố câu hỏi của một bài thi: "+ ncau.ToString(), ProductInfo.Value);
                 }
 			}
-			DbTools.SynSwapCode(true);
 
 			lblExam.Text = PublicVars.CurExamDescr;
 			lblSubject.Text = PublicVars.CurPaperInfo.Descr;
@@ -274,7 +268,7 @@ namespace SelvaRa.Marker
 						// ToList forces the lazy Select so every visible row's made is set before
 						// the batch save.
 						drv.Cast<DataRowView>().Select(v => v["made"] = cboLo.SelectedValue).ToList();
-						DbConnect.BatchSave("update baithi set made=@1 where mamon=@0 and mautin=@2", drv.Cast<DataRowView>().Select(v => v.Row).ToArray(), "mamon", "made", "mautin");
+						DbConnect.BatchSave("update baithi set made1=@1 where mamon=@0 and mautin=@2", drv.Cast<DataRowView>().Select(v => v.Row).ToArray(), "mamon", "made", "mautin");
 						grid.Refresh();
                     }
                 }
@@ -370,7 +364,7 @@ namespace SelvaRa.Marker
 			long nsbd = 0;
 			try
 			{
-				nsbd = StringFunctions.ParseInt(code,0);
+				if (!long.TryParse(code, out nsbd)) return false;
 				Check = nsbd >= sbdmin && !(nsbd > sbdmax);
 			}
 			catch
@@ -421,18 +415,19 @@ namespace SelvaRa.Marker
 		}
 		private void UpdateSlLoi(ref DataRow dr)
 		{
-			string[] traloi = StringFunctions.AsString(dr["traloi"]).Split(',');
+			string[] traloi = DbTools.SplitAnswers(dr["traloi"]);
 			int errors = 0;
 			if ((PublicVars.CurPaperInfo.Struct?.Contains("N") ?? false) && dsdapan.Count > 0)
 			{
 				int[] novar = PublicVars.CurPaperInfo.Struct.Select((x, i) => x == 'N' ? i : -1).Where(x => x >= 0).ToArray();
-				if (dsdapan.ContainsKey(dr["made"].ToString()))
+				string key = dsdapan.ContainsKey(dr["made"].ToString()) ? dr["made"].ToString() : "";
+				if (dsdapan.ContainsKey(key))
 				{
-					var danhsach = dsdapan[dr["made"].ToString()];
+					var danhsach = dsdapan[key];
 					if (danhsach.Count > 0)
 					{
 						bool changed = false;
-						foreach (int n in novar)
+						foreach (int n in novar.Where(x => x < traloi.Length && x < danhsach.Count))
 						{
 							// Auto-fix: when the expected answer is under 4 characters and the
 							// read value is that answer plus exactly one extra non-blank mark
@@ -664,7 +659,7 @@ namespace SelvaRa.Marker
 					int nofrp = 0;
 					try
 					{
-						nofrp = StringFunctions.ParseInt(tbl.Rows[curRow]["sotrang"], 0);
+						nofrp = StringFunctions.ParseInt(((DataRowView)grid.Rows[curRow].DataBoundItem)["sotrang"], 0);
 					}
 					catch { }
 					string sfile;
@@ -675,9 +670,9 @@ namespace SelvaRa.Marker
 						// nofrp+1 consecutive files starting at curRow*(nofrp+1); this assumes
 						// files follow row order. Example: row 3 with 2 extra pages uses files 9
 						// to 11.
-						string[] pages = Directory.GetFiles(new FileInfo(FileDir + @"\" + FName).Directory.FullName, "*." + FName.Substring(FName.LastIndexOf(".")));
+						string[] pages = Directory.GetFiles(new FileInfo(FileDir + @"\" + FName).Directory.FullName, "*" + FName.Substring(FName.LastIndexOf(".")));
 						Array.Sort(pages);
-						int basefile = curRow * (nofrp + 1);
+						int basefile = tbl.Rows.IndexOf(((DataRowView)grid.Rows[curRow].DataBoundItem).Row) * (nofrp + 1);
 						sfile = pages[basefile];
 						for (int i = 0; i <= nofrp; i++)
 						{
@@ -742,8 +737,8 @@ namespace SelvaRa.Marker
 				}
 				else
 				{
-					if (sblank > 0)	filter += " Or sldbl>=" + dbl;
-					else if (dbl > 0) filter += " Or slblk>=" + sblank;
+					if (sblank > 0)	filter += " Or slblk>=" + sblank;
+					if (dbl > 0) filter += " Or sldbl>=" + dbl;
 				}
 				// With no condition and no batch combo there is nothing to filter on, so the
 				// button label stays "Lọc".
@@ -802,8 +797,9 @@ namespace SelvaRa.Marker
 		}
 
 		/// <summary>
-		/// Returns the single listed code that matches de once one same position is removed from
-		/// both, or null when none or several match. Example: "132" matches "182" at position 1.
+		/// Returns the single listed code of de's length that matches de once one same position is
+		/// removed from both, or null when none or several match. Example: "132" matches "182" at
+		/// position 1.
 		/// </summary>
 		private string AutoCorrectSwaps(string de, DataTable dsde)
 		{
@@ -812,6 +808,7 @@ namespace SelvaRa.Marker
 			foreach (DataRow d in dsde.Rows)
 			{
 				madecheck2 = StringFunctions.AsString(d["made"]);
+				if (madecheck2.Length != de.Length) continue;
 				for (int l = 0; l < madecheck2.Length; l++)
 				{
 					string de1 = de.Substring(0, l) + de.Substring(l + 1);
@@ -844,7 +841,7 @@ namespace SelvaRa.Marker
 		}
 		private int AutoCorrectSwaps()
 		{
-			DataRow[] td = ((DataTable)grid.DataSource).Select("loide=true");
+			DataRow[] td = ((DataTable)grid.DataSource).Select("loide='X'");
 			DataTable dsde = DbConnect.Select("Select * From dethi Where mamon=@0", PublicVars.CurSubjectGroup.Nbr);
 			int result = 0;
 			foreach (DataRow d in td)

@@ -21,7 +21,7 @@ namespace SelvaRa.Online
 	/// Screen for one subject's student registrations: a subject tree on the left, the filtered
 	/// registration grid on the right, and import and delete buttons below.
 	/// </summary>
-	public class StudentSubject : SelvaRa.Online.FormBase
+	public class StudentSubject : SelvaRa.FormBase
     {
 		private System.ComponentModel.IContainer components;
 
@@ -585,7 +585,7 @@ namespace SelvaRa.Online
 			int k = 0;
 			if (f != "")
 			{
-				System.Data.DataTable tb = ExternalData.ReadData(f, "", "YES");
+				System.Data.DataTable tb = DraraRio.Data.ExternalData.ReadData(f, "", "YES");
 				if (tb.Columns.Count < 1)
 				{
 					MsgBox.Show("File không đúng cấu trúc");
@@ -600,15 +600,13 @@ namespace SelvaRa.Online
 						// header gives duplicates or invalid codes as the causes.
 						try
 						{
-							// The presence check reads the "masv" column, but the insert and the
-							// log use column 0. The two match only when masv is the first column.
-							if (DbConnect.ExecSql("Insert Into StudentSubject(SubjectID,StudentCode) Values(@0,@1)", cnn, new ObjectId(StringFunctions.AsString(tvMain.SelectedNode.Tag)), dr[0]) == 0)
-								sb.AppendLine(StringFunctions.AsString(dr[0]));
+							if (DbConnect.ExecSql("Insert Into StudentSubject(SubjectID,StudentCode) Values(@0,@1)", cnn, new ObjectId(StringFunctions.AsString(tvMain.SelectedNode.Tag)), dr["masv"]) == 0)
+								sb.AppendLine(StringFunctions.AsString(dr["masv"]));
 							else k++;
 						}
-						catch { sb.AppendLine(StringFunctions.AsString(dr[0])); }
+						catch { sb.AppendLine(StringFunctions.AsString(dr["masv"])); }
 					}
-					else sb.AppendLine(StringFunctions.AsString(dr[0]) + ": masv khong co trong danh sach sinh vien!");
+					else sb.AppendLine(StringFunctions.AsString(dr["masv"]) + ": masv khong co trong danh sach sinh vien!");
 				}
 				string ss = StringFunctions.AsString(sb);
 				if (!string.IsNullOrEmpty(ss))
@@ -642,7 +640,7 @@ namespace SelvaRa.Online
 			int k = 0;
 			if (f != "")
 			{
-				System.Data.DataTable tb = ExternalData.ReadData(f, "", "YES");
+				System.Data.DataTable tb = DraraRio.Data.ExternalData.ReadData(f, "", "YES");
 				if (tb.Columns.Count < 2)
 				{
 					MsgBox.Show("File không đúng cấu trúc");

@@ -137,7 +137,7 @@ namespace SelvaRa.Print
             if (ToolTipProvider.conn.Equals(DbConnect.Connection))
             {
                 // The paper is saved to file only in exam mode.
-                var file = AsposePrinter.GetFileSave("_DEGOC.doc");
+                var file = AsposePrinter.GetFileSave("DEGOC.doc");
                 SaveFile(file, "Đã lưu đề thi gốc vào " + file, false);
             }
             

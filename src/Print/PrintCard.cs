@@ -182,8 +182,9 @@ namespace SelvaRa.Print
             UpdateHFFTFieldValues(oWeb.oWordDoc.Content);
             PrintHeaderFooter();
             var filename = AsposePrinter.GetFileSave(IsAnswer ? "phieudapan_mobile.doc" : "phieutraloi_mobile.doc");
-            SaveFile(filename, "Đã xuất xong file:\n" + filename, false);
+            // The cleanup in base.LoadContent runs first, so the saved file has it too.
             base.LoadContent();
+            SaveFile(filename, "Đã xuất xong file:\n" + filename, false);
         }
 
         void LoadVertical()

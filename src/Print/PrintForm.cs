@@ -264,7 +264,7 @@ SELECT Subject.SubjectNbr AS made, Question.QuestionNbr macauhoi,
 	WHERE ifnull(Question.GroupYN,0)=0 And Subject.SubjectID=@0 ORDER BY TestOrderNo", PublicVars.CurPaperInfo.ID);
                     // For example, exam "K1" with paper number 3 writes ExamDir\K1_3_chuan.xls.
                     var xlFile = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_chuan.xls";
-                    ExternalData.Export(dt, xlFile);
+                    DraraRio.Data.ExternalData.Export(dt, xlFile);
                     msg += "\n" + xlFile;
                 }
                 MsgBox.Show(msg);

@@ -88,6 +88,7 @@ namespace SelvaRa.Print
 				try
 				{
                     string templatePath = System.IO.Path.Combine(PublicVars.CurDir, "Temp\\" + this.SwapOrStd + ".doc");
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(PublicVars.CurDir, "Temp"));
                     System.IO.File.WriteAllBytes(templatePath, this.tpContent);
                     this.oWeb.LoadDocument(templatePath);
                 }
@@ -528,7 +529,7 @@ namespace SelvaRa.Print
 				{
 					// Trims trailing empty content after the header, so questions follow it
 					// directly.
-					WordCommon.RTrimRange(this.oWeb.oWordDoc.Content, true);
+					WordExtensions.RTrimRange(this.oWeb.oWordDoc.Content, true);
                 }
 			}
 		}

@@ -166,13 +166,13 @@ namespace SelvaRa.QBank
             {
                 for (int i = startCol; i < grdMain.ColumnCount; i++)
                 {
-                    tb = DbConnect.Select("Select Count(QuestionNbr) From Question Where ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells[0].Value.AsString()));
+                    tb = DbConnect.Select("Select Count(QuestionNbr) From Question Where ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells["Column3"].Value.AsString()));
                     tip = "Tổng số câu: " + tb.Rows[0][0].AsString();
-                    tb = DbConnect.Select("Select Count(QuestionNbr) From Question Where ifnull(GroupYN,0)=1 And ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells[0].Value.AsString()));
+                    tb = DbConnect.Select("Select Count(QuestionNbr) From Question Where ifnull(GroupYN,0)=1 And ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells["Column3"].Value.AsString()));
                     tip += "\nSố câu hỏi nhóm: " + tb.Rows[0][0].AsString();
-                    tb = DbConnect.Select("Select Count(QuestionID) From Question c Where Exists (Select 0 From Question Where c.ParentID=QuestionID And ClassID=@0)", DbConnect.CnMain, new ObjectId(row.Cells[0].Value.AsString()));
+                    tb = DbConnect.Select("Select Count(QuestionID) From Question c Where Exists (Select 0 From Question Where c.ParentID=QuestionID And ClassID=@0)", DbConnect.CnMain, new ObjectId(row.Cells["Column3"].Value.AsString()));
                     row.Cells[i].ToolTipText = tip + "\nSố câu hỏi con: " + tb.Rows[0][0].AsString();
-                    tb = DbConnect.Select("Select GroupYN From MatrixDetail Where ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells[0].Value.AsString()));
+                    tb = DbConnect.Select("Select GroupYN From MatrixDetail Where ClassID=@0", DbConnect.CnMain, new ObjectId(row.Cells["Column3"].Value.AsString()));
                     if (tb.Rows.Count > 0)
                     {
                         row.Cells[i].Tag = tb.Rows[0][0].AsString() == "1";
@@ -328,7 +328,7 @@ namespace SelvaRa.QBank
                 // menu and from loaded data.
                 YN = true.Equals(row.Cells[3].Tag);
                 
-                DbConnect.ExecSql("Update MatrixDetail Set GroupYN=" + (YN ? "1" : "0") + " Where ClassID=@0 And MatrixID=@1 ", DbConnect.CnMain, new ObjectId(row.Cells[0].Value.AsString()), MatrixID);
+                DbConnect.ExecSql("Update MatrixDetail Set GroupYN=" + (YN ? "1" : "0") + " Where ClassID=@0 And MatrixID=@1 ", DbConnect.CnMain, new ObjectId(row.Cells["Column3"].Value.AsString()), MatrixID);
             }
         }
         private void SaveMatrix()
@@ -593,7 +593,7 @@ namespace SelvaRa.QBank
                 r = 2;
                 while (SumClass(res) < row[0] && r < 6)
                 {
-                    res[r] += Math.Min(row[0] - res[r], row[r++]);
+                    res[r] += Math.Min(row[0] - SumClass(res), row[r++]);
                 }
             }
             else
@@ -605,7 +605,7 @@ namespace SelvaRa.QBank
                 r = 2;
                 while (SumClass(res) < row[0] && r < 6)
                 {
-                    res[r] += Math.Min(row[0] - res[r], row[r++]);
+                    res[r] += Math.Min(row[0] - SumClass(res), row[r++]);
                 }
             }
             else
@@ -617,7 +617,7 @@ namespace SelvaRa.QBank
                 r = 4;
                 while (SumClass(res) < row[0] && r > 0)
                 {
-                    res[r] += Math.Min(row[0] - res[r], row[r--]);
+                    res[r] += Math.Min(row[0] - SumClass(res), row[r--]);
                 }
             }
             else
@@ -627,7 +627,7 @@ namespace SelvaRa.QBank
                 r = 4;
                 while (SumClass(res) < row[0] && r > 0)
                 {
-                    res[r] += Math.Min(row[0] - res[r], row[r--]);
+                    res[r] += Math.Min(row[0] - SumClass(res), row[r--]);
                 }
             }
             else

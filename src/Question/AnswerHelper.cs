@@ -59,10 +59,11 @@ namespace SelvaRa.Question
             }
             answer = answer?.ToUpper() ?? "";
             // Any text longer than one character that does not parse as a number is treated as a
-            // letter set. Letters outside A to E add nothing, so "XY" gives 32.
+            // letter set. Letters outside A to E add nothing, so "XY" gives 32; a repeated letter
+            // counts once.
             if (answer.Length > 1 && answer.ParseDec() == decimal.Zero)
             {
-                var powa = answer.AsEnumerable().Select(x => AString.Contains(x) ? (int)Math.Pow(2, x - 'A') : 0).Sum(x => x);
+                var powa = answer.AsEnumerable().Distinct().Select(x => AString.Contains(x) ? (int)Math.Pow(2, x - 'A') : 0).Sum(x => x);
                 return m_answer + powa;
             }
             if (answer.Length == 1 && AString.Contains(answer))

@@ -54,9 +54,7 @@ namespace SelvaRa.Question
         }
         public static int FindOrReplaceText(this WordApp.Range oRange, object text, int start = -1, object replaceText = null)
         {
-            // These control characters are checked against the character preceding an answer
-            // symbol. Index 0 ('\0') never counts, because the test requires an index greater than
-            // 0.
+            // An answer symbol counts only after a blank or one of these control characters.
             string aCh = "\0 \a \f \r \n \t \v" + Convert.ToChar(160);
             object replArt = WordApp.WdFindWrap.wdFindStop;
             object replType = WordApp.WdReplace.wdReplaceNone;
@@ -89,10 +87,10 @@ namespace SelvaRa.Question
                     // Reads the single character before the match.
                     wRng.SetRange(pos - 1, pos);
                     string chr = wRng.Text ?? "";
-                    // When the character just before an answer symbol is one of the non-blank
-                    // characters listed in aCh, this hit is skipped and the search resumes after
-                    // it. Otherwise an embedded "A." could be taken as an option.
-                    if (pos > 0 && (answerSymbols.Contains(text.AsString())) && chr.Trim() != "" && aCh.IndexOf(chr.Trim()) > 0)
+                    // When the character just before an answer symbol is neither blank nor one of
+                    // the control characters listed in aCh, this hit is skipped and the search
+                    // resumes after it, so an embedded "A." (as in "DNA.") is not an option.
+                    if (pos > 0 && (answerSymbols.Contains(text.AsString())) && chr.Trim() != "" && aCh.IndexOf(chr.Trim()) < 0)
                     {
 
                         start = wRng.End + 1;

@@ -29,8 +29,6 @@ namespace SelvaRa.Question
         public LiteDB.ObjectId classID;
         DataRow[] childRows;
         private string OrginalText = "";
-        LiteDB.ObjectId qclass;
-        string diff;
         public QuestionNode CurrentQuestion = null;
         public bool QChangeType = false;
         public int InputCount = 0;
@@ -119,19 +117,19 @@ namespace SelvaRa.Question
         }
         private string getOptions(DataRow dr)
         {
-            // The output looks like [<O A=`x` D=`3` C=`topic` >]. D and C appear only for the
-            // shared bank, and C only when the class is a known topic.
+            // The output looks like [<O A=`x` D=`3` C=`topic` >]. D appears only for the shared
+            // bank, and C only when the class is a known topic.
             string rs = "A=`" + AnswerHelper.ToAbc(StringFunctions.ParseInt(dr["TheAnswer"], 0)) + "`";
             if (ToolTipProvider.conn.Equals(DbConnect.CnMain))
             {
                 rs += $" D=`{StringFunctions.ParseInt(dr["DiffID"], 0)}`";
-                if (!StringFunctions.IsEmptyString(dr["classid"].ToString()))
+            }
+            if (!StringFunctions.IsEmptyString(dr["classid"].ToString()))
+            {
+                var cid = PubFuncs.GetID(dr["classid"]);
+                if (topics.ContainsKey(cid))
                 {
-                    var cid = PubFuncs.GetID(dr["classid"]);
-                    if (topics.ContainsKey(cid))
-                    {
-                        rs = rs + " C=`" + topics[cid] + "`";
-                    }
+                    rs = rs + " C=`" + topics[cid] + "`";
                 }
             }
             return "[<O " + rs + " >]";
@@ -331,24 +329,13 @@ namespace SelvaRa.Question
                     rw["Qversion"] = StringFunctions.AsString(DateTime.Now.Year) + StringFunctions.AsString(DateTime.Now.Month) + StringFunctions.AsString(DateTime.Now.Day);
                     if (PublicVars.CurPaperInfo.SubID != LiteDB.ObjectId.Empty)
                     {
-                        // When editing, ClassID and DiffID are always replaced with qclass and
-                        // diff, whatever the parsed text said. For new rows only empty values are
-                        // filled. These rules apply only when a subject is selected.
-                        if (string.IsNullOrEmpty(StringFunctions.AsString(rw["ClassID"])) || IsEdited)
-                        {
-                            rw["ClassID"] = qclass;
-                        }
-                        else if (string.IsNullOrEmpty(StringFunctions.AsString(rw["ClassID"])) && !IsEdited)
+                        // Only empty values are filled; the class and difficulty the option tag
+                        // gave are kept. These rules apply only when a subject is selected.
+                        if (string.IsNullOrEmpty(StringFunctions.AsString(rw["ClassID"])))
                         {
                             rw["ClassID"] = PublicVars.DefaultClass;
                         }
-                        if (string.IsNullOrEmpty(StringFunctions.AsString(rw["DiffID"])) || IsEdited)
-                        {
-                            // Convert.ToInt32 on diff throws if diff is null or not numeric, and
-                            // the outer catch then reports it.
-                            rw["DiffID"] = Convert.ToInt32(diff);
-                        }
-                        else if (!IsEdited && string.IsNullOrEmpty(StringFunctions.AsString(rw["DiffID"])))
+                        if (string.IsNullOrEmpty(StringFunctions.AsString(rw["DiffID"])))
                         {
                             rw["DiffID"] = 3;
                         }
@@ -432,6 +419,7 @@ namespace SelvaRa.Question
 			{ 
 				this.QNbr = PubFuncs.QGetNextNbr(PublicVars.CurPaperInfo.SubID, null);
 			}
+			tbMain.Clear();
 			LoadQuest();
 			oWeb.oWordDoc.Content.Text = "";
 			OrginalText = "";
@@ -659,6 +647,7 @@ namespace SelvaRa.Question
 			System.Data.SQLite.SQLiteParameter sqlParameter58 = new System.Data.SQLite.SQLiteParameter();
 			System.Data.SQLite.SQLiteParameter sqlParameter59 = new System.Data.SQLite.SQLiteParameter();
 			System.Data.SQLite.SQLiteParameter sqlParameter60 = new System.Data.SQLite.SQLiteParameter();
+			System.Data.SQLite.SQLiteParameter sqlParameter61 = new System.Data.SQLite.SQLiteParameter();
 			this.panelHeader.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.statusBarPanel1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusBarPanel2)).BeginInit();
@@ -1308,6 +1297,8 @@ namespace SelvaRa.Question
 			sqlParameter59.SourceColumn = "SubjectID";
 			sqlParameter59.SourceVersion = System.Data.DataRowVersion.Original;
 			sqlParameter59.TypeName = null;
+			sqlParameter61.ParameterName = "@CustomAnswer";
+			sqlParameter61.SourceColumn = "CustomAnswer";
 			this.sqlUpdateCommand.Parameters.AddRange(new System.Data.SQLite.SQLiteParameter[] {
             sqlParameter34,
             sqlParameter35,
@@ -1334,7 +1325,8 @@ namespace SelvaRa.Question
             sqlParameter56,
             sqlParameter57,
             sqlParameter58,
-            sqlParameter59});
+            sqlParameter59,
+            sqlParameter61});
 			// 
 			// sqlDeleteCommand
 			// 

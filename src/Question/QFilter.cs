@@ -117,7 +117,7 @@ namespace SelvaRa.Question
 			{
 				selectCmd = "SELECT * FROM Subject a, SamplePaperSubject b Where a.SubjectID = b.SubjectID And PaperID=" + PaperID + " ORDER BY Descr ASC";
 			}
-			PubFuncs.BindCombo(ref cboSubj, selectCmd, "SubjectID", "Descr", addSelect: true);
+			PubFuncs.BindCombo(ref cboSubj, selectCmd, "SubjectID", "Descr", addRowAll: true);
 		}
 
 		private void PrepareSQL()

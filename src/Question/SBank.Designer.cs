@@ -85,7 +85,7 @@ namespace SelvaRa.Question
         this.nodeTextBox2 = new Aga.Controls.Tree.NodeControls.NodeTextBox();
         this.lblSubject = new System.Windows.Forms.Label();
         this.label2 = new System.Windows.Forms.Label();
-        this.txtPreview = new System.Windows.Forms.WebBrowser();
+        this.txtPreview = new System.Windows.Forms.RichTextBox();
         this.useInTest = new Aga.Controls.Tree.NodeControls.NodeTextBox();
         this.useInExam = new Aga.Controls.Tree.NodeControls.NodeTextBox();
         this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -592,7 +592,7 @@ namespace SelvaRa.Question
         // nodeTextBox2
         // 
         this.nodeTextBox2.Column = 8;
-        this.nodeTextBox2.DataPropertyName = "Diff";
+        this.nodeTextBox2.DataPropertyName = "DiffID";
         this.nodeTextBox2.MaskedTexBox = null;
         // 
         // lblSubject
@@ -622,6 +622,7 @@ namespace SelvaRa.Question
             | System.Windows.Forms.AnchorStyles.Right)));
         this.txtPreview.Location = new System.Drawing.Point(0, 59);
         this.txtPreview.Name = "txtPreview";
+        this.txtPreview.ReadOnly = true;
         this.txtPreview.Size = new System.Drawing.Size(433, 422);
         this.txtPreview.TabIndex = 2;
         // 
@@ -1279,7 +1280,7 @@ namespace SelvaRa.Question
 		private System.Windows.Forms.Label label1;
 		private PmtSoft.Windows.Forms.PmtMenuButton bnExit;
 		private PmtSoft.Windows.Forms.PmtMenuButton bnSwap;
-		private System.Windows.Forms.WebBrowser txtPreview;
+		private System.Windows.Forms.RichTextBox txtPreview;
 		private PmtSoft.Windows.Forms.PmtMenuButton bnInputAnswers;
 		private PmtSoft.Windows.Forms.PmtMenuButton bnStdEdit;
 		private PmtSoft.Windows.Forms.PmtMenuButton bnSaveAnswer;

@@ -29,7 +29,7 @@ namespace SelvaRa.Question
 		public SBank()
 		{
 			InitializeComponent();
-			txtPreview.DocumentText = "";
+			txtPreview.Clear();
 		}
 		void LoadPaper()
 		{
@@ -59,6 +59,7 @@ namespace SelvaRa.Question
 		private void SBank_Load(object sender, EventArgs e)
 		{
 			Program.StartWait(this);
+			TreeHelper.ToolTipProvider.conn = DbConnect.Connection;
 			if (PublicVars.CurPaperInfo.SubID != ObjectId.Empty)
 				SynSubject(PublicVars.CurPaperInfo.SubID);
 			lblSubject.Text = PublicVars.CurPaperInfo.Descr;
@@ -113,8 +114,8 @@ namespace SelvaRa.Question
 				nTheAnswer.DropDownItems = null;
 		}
 		/// <summary>
-		/// Shows the stored content of a question or group as HTML. Any failure leaves the preview
-		/// as it was, already blanked by the caller.
+		/// Shows the stored content of a question or group (RTF) in the preview box. Any failure
+		/// leaves the preview as it was, already blanked by the caller.
 		/// </summary>
 		private void QuickView(Node n)
 		{
@@ -125,11 +126,12 @@ namespace SelvaRa.Question
 					bytes = DbConnect.ReadImage("Select Content From Question Where QuestionID = @0", "Content", n.Oid) as byte[];
 				else
 					bytes = DbConnect.ReadImage("Select Content From SamplePaperGroup Where PaperID = @0 And GroupNo=" + n.Id, "Content", PublicVars.CurPaperInfo.ID) as byte[];
-				string s = System.Text.Encoding.UTF8.GetString(bytes.ToRtf("htm"));
+				string s = WordStorage.Decode(bytes);
+				if (s.StartsWith("{\\rtf")) txtPreview.Rtf = s;
+				else txtPreview.Text = s;
 				// The answer line is added for questions that are not combo questions.
 				if (n is TreeHelper.QuestionNode && (n as TreeHelper.QuestionNode).QuestionType != QuestionType.qtCombo)
-					s += "<br/><br/><b>***Đáp án: " + (n as TreeHelper.QuestionNode).TheAnswer + "</b>";
-				txtPreview.DocumentText = s;
+					txtPreview.AppendText("\n\n***Đáp án: " + (n as TreeHelper.QuestionNode).TheAnswer);
 			}
 			catch (Exception) { }
 		}
@@ -305,6 +307,7 @@ namespace SelvaRa.Question
 					j += 100;
 					}
 				}
+				transaction.Commit();
 			}
 			PublicVars.CurPaperInfo.CurQuestCount = PublicVars.CountQuestions(PublicVars.CurPaperInfo.ID);
 		}
@@ -366,7 +369,7 @@ namespace SelvaRa.Question
 		}
 		private void tvMain_SelectionChanged(object sender, EventArgs e)
 		{
-			txtPreview.DocumentText = "";
+			txtPreview.Clear();
 			EnableCommands();
 			if (tvMain.SelectedNodes.Count == 1)
 			{

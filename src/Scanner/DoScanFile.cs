@@ -594,7 +594,7 @@ namespace SelvaRa.Scanner
         public static McTemplate LoadTemplate(string name)
         {
 
-            string filePath = System.IO.Path.Combine(Application.StartupPath, "Templates");
+            string filePath = PubVars.CurrentDir + @"\Data\Templates";
             filePath = System.IO.Path.Combine(filePath, name);
             if (System.IO.File.Exists(filePath))
             {

@@ -300,8 +300,8 @@ namespace SelvaRa.Scanner
 			// 
 			this.menuItem4.Index = 6;
 			this.menuItem4.Shortcut = System.Windows.Forms.Shortcut.CtrlF1;
-			this.menuItem4.Text = "Test";
-			this.menuItem4.Visible = false;
+			this.menuItem4.Text = "Nhận dạng thử một bài";
+			this.menuItem4.Click += new System.EventHandler(this.mnuAnalyse_Click);
 			// 
 			// mnuPaging
 			// 
@@ -642,13 +642,13 @@ namespace SelvaRa.Scanner
 			graphicMenu.AddIcon(this.addPageMenuItem, 23);
 			graphicMenu.AddIcon(this.deletePageMenuItem, 27);
 
-			if (!Directory.Exists(PublicVars.CurDir + @"\data\templates"))
+			if (!Directory.Exists(PublicVars.CurDir + @"\Data\Templates"))
 			{
 				// A failure to create the templates folder is ignored. Later template saves there
 				// would then fail.
 				try
 				{
-					Directory.CreateDirectory(PublicVars.CurDir + @"\data\templates");
+					Directory.CreateDirectory(PublicVars.CurDir + @"\Data\Templates");
 				}
 				catch
 				{

@@ -396,8 +396,8 @@ namespace SelvaRa.Scanner
 
 			string[] s = new string[f.Number];
 			string si = "";
-			int m = f.Direction == MajorDirection.Verticle ? f.GridSize.X : f.GridSize.Y;
-			int n = f.Direction == MajorDirection.Verticle ? f.GridSize.Y : f.GridSize.X;
+			int m = f.Direction == FieldDirection.Doc ? f.GridSize.X : f.GridSize.Y;
+			int n = f.Direction == FieldDirection.Doc ? f.GridSize.Y : f.GridSize.X;
 			float[][] v = (float[][])RelMatrix[f.FieldNum];
 			// Numeric-answer fields need a darkness 0.2 higher than the global ratio to count as
 			// marked.
@@ -405,7 +405,7 @@ namespace SelvaRa.Scanner
 			for (int j = 0; j < n; j++)
 			{
 				for (int i = 0; i < m; i++)
-					if ((f.Direction == MajorDirection.Verticle ? v[i][j] : v[j][i]) > ratio)
+					if ((f.Direction == FieldDirection.Doc ? v[i][j] : v[j][i]) > ratio)
 						si += "1";
 					else
 						si += "0";
@@ -422,7 +422,7 @@ namespace SelvaRa.Scanner
 						if (si[i] == '1')
 						{
 
-							min = f.Direction == MajorDirection.Verticle ? v[i][j] : v[j][i];
+							min = f.Direction == FieldDirection.Doc ? v[i][j] : v[j][i];
 							if (max < min)
 							{
 								oldmax = max;
@@ -517,7 +517,7 @@ namespace SelvaRa.Scanner
 				f = Params.ListFields[i];
 				// On any error other than a missing mark, the field is filled with "\" once per
 				// row, without reading the image.
-				string r = (PubVars.ErrCode != ErrorCode.Ok && PubVars.ErrCode != ErrorCode.MarkNotFound) ? "".PadLeft(f.Number, @"\".First()) : FieldResult(f);
+				string r = (PubVars.ErrCode != ErrorCode.None && PubVars.ErrCode != ErrorCode.MarkNotFound) ? "".PadLeft(f.Number, @"\".First()) : FieldResult(f);
 				if (f.Type == TypeAnswer.DungSai)
 				{
 					// True/false answers are comma-separated per row, both in the returned string

@@ -105,11 +105,11 @@ namespace SelvaRa.TreeHelper
             string str = "";
             // On the main connection rows are also limited to the current paper, whose ID is bound
             // as @1. On any other connection the extra parameter is passed but not used.
-            if (ToolTipProvider.conn == SelvaRa.TreeHelper.DbConnect.Connection)
+            if (ToolTipProvider.conn == SelvaRa.DbConnect.Connection)
             {
                 str = " And SubjectID=@1";
             }
-            DataTable table = SelvaRa.TreeHelper.DbConnect.Select("Select * From vQQuestionListBrief Where QuestionID=@0" + str, ToolTipProvider.conn, new object[] { new ObjectId(questid), PublicVars.CurPaperInfo.ID });
+            DataTable table = SelvaRa.DbConnect.Select("Select * From vQQuestionListBrief Where QuestionID=@0" + str, ToolTipProvider.conn, new object[] { new ObjectId(questid), PublicVars.CurPaperInfo.ID });
             AddQuestNodeFull(tree, parent, table.Rows[0], updNode, QExcept);
         }
 
@@ -205,8 +205,8 @@ namespace SelvaRa.TreeHelper
                     node.TheAnswer = @"\".ToString();
                     // The paper filter here is skipped on CnMain, while the single-question lookup
                     // applies it only on Connection. The two checks are not the same test.
-                    string str = (ToolTipProvider.conn == SelvaRa.TreeHelper.DbConnect.CnMain) ? " " : " And SubjectID=@1";
-                    DataTable table = SelvaRa.TreeHelper.DbConnect.Select("Select * FROM Question WHERE ParentID=@0" + str + " Order by TestOrderNo, ChildOrderNo", ToolTipProvider.conn, new object[] { node.Oid, PublicVars.CurPaperInfo.ID });
+                    string str = (ToolTipProvider.conn == SelvaRa.DbConnect.CnMain) ? " " : " And SubjectID=@1";
+                    DataTable table = SelvaRa.DbConnect.Select("Select * FROM Question WHERE ParentID=@0" + str + " Order by TestOrderNo, ChildOrderNo", ToolTipProvider.conn, new object[] { node.Oid, PublicVars.CurPaperInfo.ID });
                     int num = 0;
                     foreach (DataRow row2 in table.Rows)
                     {
@@ -296,7 +296,7 @@ namespace SelvaRa.TreeHelper
             {
                 tree.DataNodes.Clear();
             }
-            DataTable table = SelvaRa.TreeHelper.DbConnect.Select(sql, ToolTipProvider.conn, prams);
+            DataTable table = SelvaRa.DbConnect.Select(sql, ToolTipProvider.conn, prams);
             foreach (DataRow row in table.Rows)
             {
                 if (!replace)

@@ -8,6 +8,8 @@ namespace SelvaRa.TreeHelper
     /// </summary>
     public enum QuestionType
     {
-        qtSingle, qtCombo, qtChild
+        qtSingle, qtCombo, qtChild,
+        // A numbered top-level question (ReOrderQuest); a combo header takes no number.
+        qtParent = qtSingle
     }
 }

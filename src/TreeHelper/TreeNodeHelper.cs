@@ -121,11 +121,11 @@ namespace SelvaRa.TreeHelper
     {
         public string GetToolTip(TreeNodeAdv node)
         {
-            SQLiteConnection connection = SelvaRa.TreeHelper.DbConnect.Connection;
+            SQLiteConnection connection = SelvaRa.DbConnect.Connection;
             string str = "";
             try
             {
-                DataTable table = SelvaRa.TreeHelper.DbConnect.Select("Select * From Subject Where SubjectID=@0", connection, new object[] { (node.Tag as BaseNode).Oid });
+                DataTable table = SelvaRa.DbConnect.Select("Select * From Subject Where SubjectID=@0", connection, new object[] { (node.Tag as BaseNode).Oid });
                 if (table.Rows.Count > 0)
                 {
                     str = str + StringFunctions.AsString(table.Rows[0]["text1"]) + "\n";

@@ -1,4 +1,5 @@
 using System;
+using SelvaRa.Scanner.Tools.GraphicTools;
 
 namespace SelvaRa.Scanner.Tools
 {

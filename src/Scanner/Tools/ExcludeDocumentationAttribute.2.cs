@@ -7,7 +7,7 @@ namespace SelvaRa.Scanner.Tools
     /// Carries no data; it is only a marker, and it can be applied to any target.
     /// </summary>
     [AttributeUsage(AttributeTargets.All)]
-    public sealed class ExcludeDocumentationAttribute : Attribute
+    public sealed partial class ExcludeDocumentationAttribute : Attribute
     {
     }
 }

@@ -6,7 +6,7 @@ namespace SelvaRa.Scanner.Tools
 	/// Applied to itself, so the marker is also kept out of documentation.
 	/// </summary>
 	[ExcludeDocumentation]
-	public class ExcludeDocumentationAttribute: Attribute
+	public partial class ExcludeDocumentationAttribute: Attribute
 	{
 		#region Ctor
 

@@ -10,6 +10,7 @@ namespace SelvaRa.Scanner.Tools
 	using System.Xml.XPath;
 
 	using SelvaRa.Scanner;
+	using SelvaRa.Localize;
 
 	#endregion
 

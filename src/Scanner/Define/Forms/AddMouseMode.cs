@@ -10,6 +10,7 @@ using SelvaRa.Scanner.Define.Objects;
 using SelvaRa.Scanner.Commands;
 using SelvaRa.Scanner.Tools;
 using SelvaRa.Scanner.Tools.GraphicTools;
+using IContainerControl = SelvaRa.Scanner.Define.Objects.IContainerControl;
 
 namespace SelvaRa.Scanner.Define.Forms
 {

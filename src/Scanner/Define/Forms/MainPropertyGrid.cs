@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using SelvaRa.Scanner.Define.Objects;
 using SelvaRa.Scanner.Tools;
 
+using IContainerControl = SelvaRa.Scanner.Define.Objects.IContainerControl;
+
 namespace SelvaRa.Scanner.Define.Forms
 {
     /// <summary>

@@ -401,7 +401,7 @@ namespace SelvaRa.Scanner.Define.Forms
 
                // The grid and margins are drawn over the page image and under the controls painted
                // at the end.
-               if (Document.ShowGrid != 0) DrawGrid(g);
+               if (Document.ShowGrid == Objects.Bool.Yes) DrawGrid(g);
                DrawMargins(g);
                var boundRectangle = CurrentPage.Bounds;
                boundRectangle = CurrentPage.Bounds;

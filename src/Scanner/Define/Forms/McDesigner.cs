@@ -1499,7 +1499,7 @@ namespace SelvaRa.Scanner.Define.Forms
         private void PasteFromClipboard()
         {
             // Only text clipboard data is read. Empty or missing text does nothing.
-            string clipText = (string)Clipboard.GetDataObject().GetData(typeof(string));
+            string clipText = (string)Clipboard.GetDataObject()?.GetData(typeof(string));
             StringReader reader;
             if (clipText == null || clipText == string.Empty)
             {
@@ -2084,7 +2084,7 @@ namespace SelvaRa.Scanner.Define.Forms
             deletePageAction.Enabled = e && (Document.Pages.Count > 1);
             deleteObjectsAction.Enabled = e && Selection.Selection.Count > 0 && Selection.Main != Document.Pages[PageNumber];
             copyObjectsAction.Enabled = e && Selection.Selection.Count > 0 && Selection.Main != Document.Pages[PageNumber];
-            pasteObjectsAction.Enabled = e && (Clipboard.GetDataObject().GetDataPresent(typeof(string)));
+            pasteObjectsAction.Enabled = e && Clipboard.GetDataObject()?.GetDataPresent(typeof(string)) == true;
             showGridAction.Enabled = e;
             snapToGridAction.Enabled = e;
             var singleSelected = Selection.IsSingle && e;

@@ -5,7 +5,7 @@ namespace SelvaRa.Scanner.Define.Forms
     /// <summary>
     /// Contins data for the PageOrder event
     /// </summary>
-    internal sealed class PageOrderEventArgs : EventArgs
+    internal sealed partial class PageOrderEventArgs : EventArgs
     {
         /// <summary>
         /// Creates new instance of the PageOrderEventargs class

@@ -5,7 +5,7 @@ namespace SelvaRa.Scanner.Define.Forms
 	/// <summary>
 	/// Reports a page moved from one position to another in the page order.
 	/// </summary>
-	internal class PageOrderEventArgs : EventArgs
+	internal partial class PageOrderEventArgs : EventArgs
 	{
 		private int newPosition;
 		private int oldPosition;

@@ -114,10 +114,10 @@ namespace SelvaRa.Scanner.Define.Objects
 			{ 
 				// A path containing ":\" is treated as absolute; anything else is resolved under
 				// the Data\Templates folder of the current directory.
-				if (imageFile.IndexOf(":\\") > 0)
+				if (imageFile.IndexOf(":\\") > 0 || Path.IsPathRooted(imageFile))
 					return imageFile;
 				else
-					return PubVars.CurrentDir + @"\Data\Templates\" + imageFile; 
+					return Path.Combine(PubVars.CurrentDir, "Data", "Templates", imageFile);
 			}
 			set	
 			{ 

@@ -1,0 +1,7 @@
+namespace SelvaRa.TreeHelper
+{
+    /// <summary>A standard paper.</summary>
+    public class StdPaperNode : EPaperNode
+    {
+    }
+}

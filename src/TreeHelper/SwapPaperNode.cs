@@ -1,0 +1,7 @@
+namespace SelvaRa.TreeHelper
+{
+    /// <summary>A shuffled paper.</summary>
+    public class SwapPaperNode : EPaperNode
+    {
+    }
+}

@@ -1,0 +1,228 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using SelvaRa.Common;
+using SelvaRa.Marker;
+using Xunit;
+
+namespace SelvaRa.Tests
+{
+    public class MarkingTests
+    {
+        const string Exam = "KTCHAM";
+
+        /// <summary>The exam database the marking part works in, made as EExam makes it, with the given paper current.</summary>
+        static void OpenPaper(string nbr)
+        {
+            _ = TestData.DataDir;
+            if (PublicVars.CurExam != Exam || DbConnect.Connection == null)
+            {
+                if (DbConnect.Select("Select 0 From Exam Where ExamNbr=@0", DbConnect.CnMain, Exam).Rows.Count == 0)
+                    DbConnect.ExecSql("Insert Into Exam(ExamID, ExamNbr, Descr) Values(@0,@1,'Kỳ thi chấm')", DbConnect.CnMain, PubFuncs.CreateID().ToString(), Exam);
+                PublicVars.CurExam = Exam;
+                Directory.CreateDirectory(PublicVars.ExamDir);
+                string file = Path.Combine(PublicVars.ExamDir, DbConnect.DatabaseName);
+                if (!File.Exists(file)) DbConnect.CopySampleData(file);
+                DbConnect.ResetConnecttion();
+            }
+            PublicVars.CurPaper = nbr;
+            PublicVars.Kyten = PublicVars.Kyten ?? ""; // as LoadPubVars leaves it without customer info
+        }
+
+        /// <summary>A subject row: settings are "column=value" pairs set after the insert.</summary>
+        static string Subject(string nbr, int questions, params (string col, object val)[] settings)
+        {
+            string id = PubFuncs.CreateID().ToString();
+            DbConnect.ExecSql("Delete From Subject Where SubjectNbr=@0", nbr);
+            DbConnect.ExecSql("Insert Into Subject(SubjectID, SubjectNbr, Descr, NoOfQuestions, NoOfAnswers, struct) Values(@0,@1,@2,@3,4,@4)",
+                id, nbr, "Môn " + nbr, questions, new string('A', questions));
+            foreach (var s in settings)
+                DbConnect.ExecSql("Update Subject Set " + s.col + "=@0 Where SubjectID=@1", s.val, id);
+            return id;
+        }
+
+        static void Key(string mamon, string answers, decimal points)
+        {
+            for (int i = 0; i < answers.Length; i++)
+                DbConnect.ExecSql("Insert Into dapan(mamon,made,cauhoi,dapan,diem1) Values(@0,'',@1,@2,@3)", mamon, i + 1, answers[i].ToString(), (double)points);
+        }
+
+        static void Sheet(string mamon, int mautin, string sbd, string traloi) =>
+            DbConnect.ExecSql("Insert Into baithi(mamon,mautin,sbdc,made,traloi,locham,xoa) Values(@0,@1,@2,'101',@3,'',0)", mamon, mautin, sbd, traloi);
+
+        static object Call(object owner, string method, params object[] args) =>
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+
+        /// <summary>Runs a print, reading the table of the preview it opens and closing it.</summary>
+        static DataTable Preview(Action print)
+        {
+            DataTable shown = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        var grid = f.Controls.OfType<DataGridView>().FirstOrDefault();
+                        if (grid != null) shown = (grid.DataSource as DataView)?.ToTable() ?? grid.DataSource as DataTable;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                print();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void ResultFilesAreImportedIntoBaithi()
+        {
+            OpenPaper("");
+            Subject("IMP", 6, ("pfsbd", 1), ("pnsbd", 3), ("pfmade", 5), ("pnmade", 3), ("pftraloi", 9), ("pntraloi", 6), ("pfimage", 16), ("pnimage", 8));
+            OpenPaper("IMP");
+            string file = Path.Combine(PublicVars.ExamDir, "IMP_L1.txt");
+            File.WriteAllLines(file, new[] { "001 101 ABCDA\\ s001.jpg", "002 102 A*\\\\DA", "003 101 *BCDAB s003.jpg" });
+            var tasks = (TaskList)FormatterServices.GetUninitializedObject(typeof(TaskList));
+            Assert.True((bool)Call(tasks, "ImportTask", file));
+            var rows = DbConnect.Select("Select mautin, sbd, made, traloi, locham, tenfile From vBaithi Where mamon='IMP' Order By mautin").Rows;
+            Assert.Equal(3, rows.Count);
+            Assert.Equal(new object[] { 1L, "001", "101", "ABCDA\\", "L1", "s001.jpg" }, rows[0].ItemArray);
+            Assert.Equal(new object[] { 2L, "002", "102", "A*\\\\DA", "L1", "" }, rows[1].ItemArray);
+            Assert.Equal("*BCDAB", rows[2]["traloi"]);
+        }
+
+        [Fact]
+        public void MarkingAPaperStoresTheScoresTheResultReportPrints()
+        {
+            OpenPaper("");
+            // Questions 1-4 for everyone, then a choice of question 5 or question 6; 2 points each;
+            // a sheet that answers both choices gets no points for them (MarkOpt 2).
+            Subject("CH1", 6, ("From1", 5), ("NoQuest1", 1), ("From2", 6), ("NoQuest2", 1), ("MarkOpt", 2), ("SkipSwap", true), ("RoundMode", 2), ("MaxPoint", 10.0));
+            DbConnect.ExecSql("Delete From dapan Where mamon='CH1'");
+            DbConnect.ExecSql("Delete From baithi Where mamon='CH1'");
+            Key("CH1", "ABCDAB", 2);
+            Sheet("CH1", 1, "001", "ABCDA\\");   // all right, choice 1: 8 + 2
+            Sheet("CH1", 2, "002", "ABCA\\B");   // question 4 wrong, choice 2: 6 + 2
+            Sheet("CH1", 3, "003", "A\\CDAB");   // question 2 blank, both choices: 6
+            OpenPaper("CH1");
+            Assert.Equal(3, DbTools.DoMark("CH1", true));
+            var marked = DbConnect.Select("Select sbd, diem, ketqua From vBaithi Where mamon='CH1' Order By mautin").AsEnumerable()
+                .Select(r => (r["sbd"].ToString(), r.Field<double>("diem"), r.Field<long>("ketqua"))).ToArray();
+            Assert.Equal(new[] { ("001", 10.0, 5L), ("002", 8.0, 4L), ("003", 6.0, 5L) }, marked);
+
+            DataTable printed = Preview(() => ResultPrinter.PrintResult("CH1"));
+            Assert.Equal(new[] { "001:10", "002:8", "003:6" },
+                printed.AsEnumerable().Select(r => r["sbd"] + ":" + r["diem"]).ToArray());
+        }
+
+        [Fact]
+        public void EachPartOfAGroupIsMarkedWithItsOwnKey()
+        {
+            OpenPaper("");
+            string g = Subject("GR", 4, ("IsMerge", true), ("RoundMode", 4), ("MaxPoint", 10.0), ("SkipSwap", true));
+            Subject("GR1", 2, ("SubjectGroupID", g), ("StartGroup", 1));
+            Subject("GR2", 2, ("SubjectGroupID", g), ("StartGroup", 3));
+            foreach (string m in new[] { "GR1", "GR2" })
+            {
+                DbConnect.ExecSql("Delete From dapan Where mamon=@0", m);
+                DbConnect.ExecSql("Delete From baithi Where mamon=@0", m);
+            }
+            Key("GR1", "AB", 1);
+            Key("GR2", "CD", 2.5m);
+            Sheet("GR1", 1, "001", "AB");
+            Sheet("GR2", 1, "001", "CA");
+            OpenPaper("GR");
+            Assert.Equal(2, DbTools.DoMark("GR", true));
+            Assert.Equal(2.0, DbConnect.Select("Select diem From baithi Where mamon='GR1'").Rows[0][0]);
+            Assert.Equal(2.5, DbConnect.Select("Select diem From baithi Where mamon='GR2'").Rows[0][0]);
+            Assert.Equal(4.5, DbConnect.Select("Select diemtotal From vBaithi Where mamon='GR2'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void QMarkScoresLettersNumbersAndTrueFalseMasks()
+        {
+            decimal[] pts = { 1, 2, 3, 4, 5 };
+            Assert.Equal(1, DbTools.QMark("B", "B", 'A', pts, out bool valid));
+            Assert.True(valid);
+            Assert.Equal(0, DbTools.QMark("C", "B", 'A', pts, out valid));
+            Assert.False(valid);
+            Assert.Equal(1, DbTools.QMark("2.5\\\\", "2.50", 'N', pts, out valid));
+            // Key 10100 and answer 10001 agree at three options: the third points.
+            Assert.Equal(3, DbTools.QMark("10001", "10100", 'Y', pts, out valid));
+            Assert.True(valid);
+            // A negative first point is given whatever the answer.
+            Assert.Equal(2, DbTools.QMark("\\", "A", 'A', new decimal[] { -2, 0, 0, 0, 0 }, out valid));
+            Assert.False(valid);
+        }
+
+        [Fact]
+        public void CheckOptionTellsWhichOptionalPartsWereAnswered()
+        {
+            DbTools.From1 = 5; DbTools.No1 = 2; DbTools.From2 = 7; DbTools.No2 = 2;
+            Assert.Equal(1, DbTools.CheckOption("ABCDAB\\\\"));
+            Assert.Equal(2, DbTools.CheckOption("ABCD\\\\C\\"));
+            Assert.Equal(3, DbTools.CheckOption("ABCD\\BC\\"));
+            Assert.Equal(3, DbTools.CheckOption(new[] { "A", "B", "C", "D", "12", "\\", "0.5", "\\" }));
+            Assert.Equal(3, DbTools.CheckOption("A,B,C,D,12,\\,0.5,\\"));
+            DbTools.No1 = DbTools.No2 = 0;
+            Assert.Equal(0, DbTools.CheckOption("ABCD\\BC\\"));
+        }
+
+        [Fact]
+        public void ScoresAreRoundedClampedOrConvertedByTheSubjectsTable()
+        {
+            OpenPaper("");
+            Subject("RD", 40, ("RoundMode", 4), ("MinPoint", 1.0));
+            Subject("QD", 40, ("quidiem", "[{\"SoCau\":0,\"Diem\":0},{\"SoCau\":10,\"Diem\":5},{\"SoCau\":20,\"Diem\":10}]"));
+            OpenPaper("RD");
+            DbTools.LoadOption("RD");
+            Assert.Equal(6.25m, DbTools.FinalScore(6.13m));
+            Assert.Equal(6m, DbTools.FinalScore(6.12m));
+            Assert.Equal(1m, DbTools.FinalScore(0.2m));
+            // No highest score set: 10.
+            Assert.Equal(10m, DbTools.FinalScore(12m));
+            OpenPaper("QD");
+            DbTools.LoadOption("QD");
+            Assert.Equal(2, DbTools.RoundMode);
+            Assert.Equal(5m, DbTools.FinalScore(15m));
+            Assert.Equal(10m, DbTools.FinalScore(20m));
+            // The next subject without a table is rounded again.
+            DbTools.LoadOption("RD");
+            Assert.Equal(7.5m, DbTools.FinalScore(7.4m));
+        }
+
+        [Fact]
+        public void TaskListChecksCandidateNumbersAndCorrectsExamCodes()
+        {
+            OpenPaper("");
+            Subject("SBD", 10);
+            DbConnect.ExecSql("Delete From ttlo Where mamon='SBD'");
+            DbConnect.ExecSql("Insert Into ttlo(mamon,sbdmin,sbdmax,thieu) Values('SBD',100,200,0),('SBD',150,159,1)");
+            OpenPaper("SBD");
+            var tasks = (TaskList)FormatterServices.GetUninitializedObject(typeof(TaskList));
+            Call(tasks, "LoadSetting");
+            Func<string, bool> ok = code => (bool)Call(tasks, "CodeCheck", code);
+            Assert.True(ok("120"));
+            Assert.True(ok("0200"));
+            Assert.False(ok("099"));
+            Assert.False(ok("201"));
+            Assert.False(ok("155"));
+            Assert.False(ok("12A"));
+            Assert.False(ok("1*0"));
+            Assert.False(ok(""));
+
+            var codes = new DataTable();
+            codes.Columns.Add("made");
+            foreach (string c in new[] { "132", "245", "1324" }) codes.Rows.Add(c);
+            Func<string, string> fix = de => (string)tasks.GetType().GetMethod("AutoCorrectSwaps", BindingFlags.NonPublic | BindingFlags.Instance,
+                null, new[] { typeof(string), typeof(DataTable) }, null).Invoke(tasks, new object[] { de, codes });
+            Assert.Equal("132", fix("182"));
+            Assert.Equal("245", fix("2*5"));
+            Assert.Null(fix("999"));
+        }
+    }
+}
