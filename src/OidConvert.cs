@@ -9,7 +9,7 @@ namespace SelvaRa
     /// </summary>
     static class OidConvert
     {
-        public static Guid ToGuid(object value)
+        public static Guid ToGuid(this object value)
         {
             if (value is Guid guid) return guid;
             ObjectId oid = value as ObjectId ?? PubFuncs.GetID(value is DBNull ? null : value);
@@ -19,7 +19,7 @@ namespace SelvaRa
             return new Guid(bytes);
         }
 
-        public static ObjectId ToOId(object value)
+        public static ObjectId ToOId(this object value)
         {
             if (value is ObjectId oid) return oid;
             Guid guid = value is Guid g ? g : (value == null || value is DBNull ? Guid.Empty : new Guid(value.ToString()));

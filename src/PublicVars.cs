@@ -346,9 +346,9 @@ namespace SelvaRa
                         catch (System.Exception) { }
                         try
                         {
-                            // Uses CurPaperInfo.ID, which stays that of the previous paper when
-                            // the code was not found.
-                            BankCount = DbConnect.Select("Select count(QuestionNbr) From Question Where SubjectID=@0 And ifnull(GroupYN,0)<>1", DbConnect.CnMain, CurPaperInfo.ID).Rows[0][0].ParseInt(0);
+                            // Counts the bank questions of the paper's bank subject; uses CurPaperInfo.SubID,
+                            // which stays that of the previous paper when the code was not found.
+                            BankCount = DbConnect.Select("Select count(QuestionNbr) From Question Where OSubjectID=@0 And ifnull(GroupYN,0)<>1", DbConnect.CnMain, CurPaperInfo.SubID).Rows[0][0].ParseInt(0);
                         }
                         catch { }
                     }

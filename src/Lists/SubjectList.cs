@@ -552,13 +552,13 @@ group by classnbr,c.descr,c.classid,c.subjectid", DbConnect.CnMain);
 			{
 				// For a unit, the subject comes from the unit's stored SubjectID. The parent node
 				// is still used for the caption text.
-				frm.SubjectID = ((tvMain.SelectedDataNode as ClassNode).SubjectID).ToGuid();
-				frm.ClassID = tvMain.SelectedDataNode.Oid.ToGuid();
+				frm.SubjectID = OidConvert.ToGuid((tvMain.SelectedDataNode as ClassNode).SubjectID);
+				frm.ClassID = OidConvert.ToGuid(tvMain.SelectedDataNode.Oid);
 				sub = tvMain.SelectedDataNode.Parent as SubjectNode;
 			}
 			else
 			{
-				frm.SubjectID = tvMain.SelectedDataNode.Oid.ToGuid();
+				frm.SubjectID = OidConvert.ToGuid(tvMain.SelectedDataNode.Oid);
 				sub = tvMain.SelectedDataNode as SubjectNode;
 			}
 			frm.txtSubName.Text = sub.Nbr + "-" + sub.Descr;

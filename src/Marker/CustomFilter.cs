@@ -42,6 +42,7 @@ namespace SelvaRa.Marker
 
 		private void InitializeComponent()
 		{
+			ClientSize = new Size(330, 210);
 			nBlank = new NumericUpDown { Location = new Point(230, 40), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
 			nDouble = new NumericUpDown { Location = new Point(230, 70), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
 			chkLogic = new PmtCheckBox { Location = new Point(20, 102), Size = new Size(300, 36), ForeColor = Color.Navy,
@@ -50,7 +51,6 @@ namespace SelvaRa.Marker
 			Controls.Add(new PmtLabel { Text = "Số câu tô kép từ", Location = new Point(20, 73), AutoSize = true, ForeColor = Color.Navy });
 			Controls.AddRange(new Control[] { nBlank, nDouble, chkLogic });
 			SetTitle("Tham Số Lọc");
-			ClientSize = new Size(330, 210);
 			LineLabel.Location = new Point(-5, 145);
 			bnOK1.Location = new Point(180, 155);
 			bnExit1.Location = new Point(250, 155);

@@ -38,6 +38,8 @@ namespace SelvaRa.Marker
 			}
 			// The answers take one column a question unless set otherwise.
 			if (nLen[2].Value == 0) nLen[2].Value = Math.Min(nLen[2].Maximum, PublicVars.CurPaperInfo.QuestCount);
+			// The recognition writes the sheet's image name in columns 12-41.
+			if (nFrom[3].Value == 0) { nFrom[3].Value = 12; nLen[3].Value = 30; }
 			nBlank.Value = Math.Max(0, StringFunctions.ParseInt(r["pblank"], 0));
 			nDouble.Value = Math.Max(0, StringFunctions.ParseInt(r["pdouble"], 0));
 		}
@@ -61,6 +63,7 @@ namespace SelvaRa.Marker
 
 		private void InitializeComponent()
 		{
+			ClientSize = new Size(330, 265);
 			Controls.Add(new PmtLabel { Text = "Từ cột", Location = new Point(150, 32), AutoSize = true, ForeColor = Color.Navy });
 			Controls.Add(new PmtLabel { Text = "Độ dài", Location = new Point(230, 32), AutoSize = true, ForeColor = Color.Navy });
 			for (int i = 0; i < fields.Length; i++)
@@ -74,7 +77,6 @@ namespace SelvaRa.Marker
 			Controls.Add(nBlank = Num(150, 168));
 			Controls.Add(nDouble = Num(230, 168));
 			SetTitle("Thông Số Import");
-			ClientSize = new Size(330, 265);
 			LineLabel.Location = new Point(-5, 200);
 			bnOK1.Location = new Point(180, 210);
 			bnExit1.Location = new Point(250, 210);

@@ -90,6 +90,7 @@ namespace SelvaRa.Marker
 
 		private void InitializeComponent()
 		{
+			ClientSize = new Size(465, 455);
 			var gOpt = new GroupBox { Text = "Bài thi làm cả 2 nhiệm ý", Location = new Point(12, 30), Size = new Size(220, 140), ForeColor = Color.Navy };
 			for (int i = 0; i < rOpt.Length; i++)
 				gOpt.Controls.Add(rOpt[i] = new RadioButton { Text = optTexts[i], Location = new Point(10, 20 + i * 23), AutoSize = true });
@@ -104,7 +105,7 @@ namespace SelvaRa.Marker
 			Controls.Add(nMin = Num(130, 283, 1000, 2));
 			Controls.Add(nMax = Num(130, 311, 1000, 2));
 			Controls.Add(nAnswers = Num(130, 339, 5, 0));
-			nAnswers.Minimum = 4;
+			nAnswers.Minimum = 2;
 			Controls.Add(chkStd = new PmtCheckBox { Text = "Chấm theo đáp án đề gốc và hoán vị", Location = new Point(12, 368), Size = new Size(230, 20), ForeColor = Color.Navy });
 			Controls.Add(new PmtLabel { Text = "Bảng quy điểm (điểm thô → điểm)", Location = new Point(250, 35), AutoSize = true, ForeColor = Color.Navy });
 			tbQuiDiem.Columns.Add("socau", typeof(decimal));
@@ -114,7 +115,6 @@ namespace SelvaRa.Marker
 			grdQuiDiem.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "diem", HeaderText = "Điểm", Width = 70 });
 			Controls.Add(grdQuiDiem);
 			SetTitle("Định Nghĩa Mô Hình Chấm");
-			ClientSize = new Size(465, 455);
 			LineLabel.Location = new Point(-5, 395);
 			bnOK1.Location = new Point(315, 405);
 			bnExit1.Location = new Point(385, 405);

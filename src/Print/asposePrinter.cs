@@ -195,7 +195,6 @@ namespace SelvaRa.Print
                                 PublicVars.CurPaperInfo.ID, r["questionid"]);
                             for (var ic = 0; ic < chil.Rows.Count; ic++)
                             {
-                                chil.Rows[ic]["cauhoi"] = k;
                                 var qc = assignQuest(chil.Rows[ic], false, k);
                                 qc.order = k++;
                                 qc.question = ToHtm(chil.Rows[ic]["question"], ref sw,

@@ -61,7 +61,10 @@ namespace SelvaRa.Question
 			Program.StartWait(this);
 			TreeHelper.ToolTipProvider.conn = DbConnect.Connection;
 			if (PublicVars.CurPaperInfo.SubID != ObjectId.Empty)
+			{
+				PublicVars.SubParentID = PublicVars.CurPaperInfo.SubID;
 				SynSubject(PublicVars.CurPaperInfo.SubID);
+			}
 			lblSubject.Text = PublicVars.CurPaperInfo.Descr;
 			lblExam.Text = PublicVars.CurExamDescr;
 			LoadPaper();

@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PmtSoft.Windows.Forms;
+using SelvaRa.Exam;
+using SelvaRa.Print;
+using Xunit;
+using static SelvaRa.Tests.PaperTestKit;
+using static SelvaRa.Tests.QuestionTestKit;
+
+namespace SelvaRa.Tests
+{
+    public class PaperTests
+    {
+        public PaperTests()
+        {
+            _ = TestData.DataDir;
+        }
+
+        [Fact]
+        public void NewExamGetsItsFolderAndDatabase()
+        {
+            using (var form = new EExam())
+            {
+                form.Show();
+                Get<PmtTextBox>(form, "dbeExamNbr").Text = "KT1";
+                Get<PmtTextBox>(form, "dbeDescr").Text = "Kỳ thi học kỳ 1";
+                form.ValidateChildren();
+                Call(form, "RunCmdDefault");
+                Assert.Equal(DialogResult.Yes, form.DialogResult);
+            }
+            Assert.True(File.Exists(Path.Combine(TestData.DataDir, "KT1", DbConnect.DatabaseName)));
+            Assert.Equal("Kỳ thi học kỳ 1", DbConnect.ReadField("Exam", "ExamNbr", "KT1", "Descr", DbConnect.CnMain));
+            Assert.Equal("KT1", PublicVars.CurExam);
+            var info = DbConnect.Select("Select ExamNbr, Descr From ExamInfo").Rows.Cast<DataRow>().Single();
+            Assert.Equal("KT1", info["ExamNbr"]);
+            Assert.Equal(0, DbConnect.Select("Select * From Subject").Rows.Count);
+        }
+
+        [Fact]
+        public void GeneratedPapersShuffleTheStandardPaperAndRemapItsAnswers()
+        {
+            UseExam();
+            var paper = AddPaper("G1");
+            using (var form = new GenSwap())
+            {
+                Get<NumericUpDown>(form, "nCount").Value = 3;
+                Call(form, "RunCmdDefault");
+            }
+            var codes = DbConnect.Select("Select PaperNbr From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
+            Assert.Equal(3, codes.Distinct().Count());
+            var std = DbConnect.Select("Select QuestionID From _StdAnswer Where PaperID=@0", paper).Rows.Cast<DataRow>().ToList();
+            foreach (var code in codes)
+            {
+                var rows = DbConnect.Select("Select * From _SwapInfo Where SubjectID=@0 And SWPaperNbr=@1", paper, code).Rows.Cast<DataRow>().ToList();
+                // Every question once, at places 1..5.
+                Assert.Equal(std.Select(r => r["QuestionID"]).OrderBy(x => x), rows.Select(r => r["QuestionID"]).OrderBy(x => x));
+                Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, rows.Select(r => (long)r["cautron"]).OrderBy(x => x));
+                foreach (var r in rows)
+                {
+                    var places = Enumerable.Range(1, 4).Select(i => (long)r["troncl" + i]).ToArray();
+                    Assert.Equal(new long[] { 1, 2, 3, 4 }, places.OrderBy(x => x));
+                    // The letter printed as the answer shows the option that is the standard answer.
+                    Assert.Equal((long)r["dapan"], places["ABCD".IndexOf((string)r["dapanhv"])]);
+                }
+                Assert.Equal(4L, rows.Single(r => (string)r["QuestionNbr"] == "000002")["troncl4"]);
+                // The group's two questions stay together, in their order.
+                var group = rows.Where(r => ((string)r["QuestionNbr"]).CompareTo("000004") >= 0 && ((string)r["QuestionNbr"]).CompareTo("000005") <= 0)
+                    .OrderBy(r => r["QuestionNbr"]).Select(r => (long)r["cautron"]).ToArray();
+                Assert.Equal(group[0] + 1, group[1]);
+                // dethi and hoanvi hold the code and its permutation for the marking.
+                Assert.Equal(1, DbConnect.Select("Select 1 From dethi Where mamon='G1' And made=@0", code).Rows.Count);
+                Assert.Equal(5, DbConnect.Select("Select 1 From hoanvi Where mamon='G1' And made=@0", code).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void PrintedStandardPaperHoldsItsQuestionsAndOptions()
+        {
+            UseExam();
+            var paper = AddPaper("P1");
+            string file = AsposePrinter.GetFileSave("DECHUAN.doc");
+            using (var form = new PrintStdSwap { PaperID = paper, SwapOrStd = "Std" })
+            {
+                form.Show();
+                var clock = Stopwatch.StartNew();
+                while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    Application.DoEvents();
+                form.Close();
+            }
+            Assert.EndsWith(Path.Combine("PAPERS", "PAPERS_P1_DECHUAN.doc"), file);
+            string text = Text(File.ReadAllBytes(file));
+            int at = 0;
+            foreach (var part in new[] { "Câu 1: Nội dung câu 000001", "A. Lựa chọn A 000001", "D. Lựa chọn D 000001",
+                "Câu 2: Nội dung câu 000002", "Đọc đoạn văn 000003", "Câu 3: Nội dung câu 000004", "Câu 4: Nội dung câu 000005",
+                "Câu 5: Nội dung câu 000006", "C. Lựa chọn C 000006" })
+            {
+                at = text.IndexOf(part, at, StringComparison.Ordinal);
+                Assert.True(at >= 0, part + " missing from:\n" + text);
+            }
+        }
+
+        [Fact]
+        public void OnlineExportWritesTheEncryptedEppFile()
+        {
+            UseExam();
+            AddPaper("W1");
+            for (int i = 1; i <= 5; i++)
+                DbConnect.ExecSql("Insert Into dapan(mamon, made, cauhoi, dapan, diem1) Values('W1','',@0,'A',1)", i);
+            string message = AsposePrinter.ExportWeb();
+            string file = Path.Combine(PublicVars.ExamDir, "PAPERS_W1_DECHUAN.epp");
+            Assert.Equal("Đã xuất file\n" + file, message);
+            byte[] data = File.ReadAllBytes(file);
+            Assert.True(data.Length > 1000);
+            Assert.DoesNotContain("subjectCode", System.Text.Encoding.UTF8.GetString(data));
+        }
+    }
+}
