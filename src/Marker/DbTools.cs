@@ -667,6 +667,8 @@ Where da.mamon=@0 and " + dk + " Order by hv.cautron";
             }
             if (cancel) return 0;
             if (!KtHoanvi(src)) return 0;
+            // A file for fewer than five options leaves the other permutation columns empty.
+            for (int i = nNoOfAnswers + 1; i <= 5; i++) if (!src.Columns.Contains("troncl" + i)) src.Columns.Add("troncl" + i);
             int cnt = 0;
             foreach (SubSubject mh in PubFuncs.ChildListSubject())
             {

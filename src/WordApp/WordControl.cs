@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.Word;
 namespace SelvaRa.WordApp
 {
     /// <summary>
-    /// Shows a Word document in a form. Navigate and LoadDocument open a working copy of a file (a
+    /// Shows a document in a form. Navigate and LoadDocument open a working copy of a file (a
     /// bare template name is looked for in Templates\ beside the program); AfterRunWord is raised
     /// once the document is ready, after the control is shown.
     /// </summary>

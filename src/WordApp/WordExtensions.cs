@@ -7,7 +7,7 @@ using WordRange = Microsoft.Office.Interop.Word.Range;
 namespace SelvaRa.WordApp
 {
     /// <summary>
-    /// Helpers on Word ranges and on stored content. Question, answer, group and header/footer
+    /// Helpers on document ranges and on stored content. Question, answer, group and header/footer
     /// content is stored as an RTF blob (see WordStorage).
     /// </summary>
     public static class WordExtensions
@@ -100,7 +100,7 @@ namespace SelvaRa
     using WordRange = Microsoft.Office.Interop.Word.Range;
 
     /// <summary>
-    /// How Word content is stored in the database: the RTF of a range, as UTF-8 bytes. In the
+    /// How document content is stored in the database: the RTF of a range, as UTF-8 bytes. In the
     /// SelvaRa namespace, so that every part of the program has these without a using.
     /// </summary>
     public static class WordStorage

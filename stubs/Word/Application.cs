@@ -1,6 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Word (not available here): the application, its documents, selection and dialogs. See README.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -92,15 +91,11 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         readonly Application app;
         internal readonly List<Document> List = new List<Document>();
         internal Documents(Application app) { this.app = app; }
-
-        public int Count => List.Count;
-        public Document this[int index] => List[index - 1];
-        public IEnumerator GetEnumerator() => List.GetEnumerator();
 
         internal void Remove(Document doc)
         {
@@ -140,25 +135,9 @@ namespace Microsoft.Office.Interop.Word
         internal Document Document => doc;
         internal void NewSearch() => find?.Forget();
 
-        public int Start
-        {
-            get => doc.Ui(b => b.SelectionStart);
-            set => doc.Select(value, Math.Max(value, End));
-        }
-
-        public int End
-        {
-            get => doc.Ui(Document.SelectionEnd);
-            set => doc.Select(Math.Min(Start, value), value);
-        }
-
+        public int Start => doc.Ui(b => b.SelectionStart);
+        internal int End => doc.Ui(Document.SelectionEnd);
         public Range Range => new Range(doc, Start, End);
-
-        public string Text
-        {
-            get => Range.Text;
-            set => Range.Text = value;
-        }
 
         public Find Find => find ?? (find = new Find(null, this));
         public Fields Fields => doc.Fields;
@@ -232,7 +211,7 @@ namespace Microsoft.Office.Interop.Word
         public Dialog this[WdWordDialog Index] => new Dialog(app, Index);
     }
 
-    /// <summary>Word's built-in dialogs, done with the WinForms ones. Show returns -1 for OK, 0 otherwise.</summary>
+    /// <summary>The built-in dialogs the program opens, done with the WinForms ones. Show returns -1 for OK, 0 otherwise.</summary>
     public class Dialog
     {
         readonly Application app;

@@ -31,9 +31,8 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int Count => items.Count;
         public Paragraph this[int index] => items[index - 1];
-        public Paragraph First => items[0];
+        internal Paragraph First => items[0];
         public Paragraph Last => items[items.Count - 1];
         public IEnumerator GetEnumerator() => items.GetEnumerator();
 
@@ -81,8 +80,6 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public float SpaceBefore { get; set; }
-        public float SpaceAfter { get; set; }
         public TabStops TabStops => new TabStops(range);
     }
 
@@ -97,7 +94,7 @@ namespace Microsoft.Office.Interop.Word
     /// The tables in a document or range. A table is plain text: one paragraph per row, its cells
     /// separated by tabs.
     /// </summary>
-    public class Tables : IEnumerable
+    public class Tables
     {
         readonly Document doc;
         readonly Range scope;
@@ -110,9 +107,7 @@ namespace Microsoft.Office.Interop.Word
         List<Table> Items => doc.TableList.Where(t => t.Range.End > t.Range.Start
             && (scope == null || t.Range.Start < scope.End && t.Range.End > scope.Start)).ToList();
 
-        public int Count => Items.Count;
         public Table this[int index] => Items[index - 1];
-        public IEnumerator GetEnumerator() => Items.GetEnumerator();
 
         public Table Add(Range Range, int NumRows, int NumColumns)
         {
@@ -120,7 +115,7 @@ namespace Microsoft.Office.Interop.Word
             string lead = pos > 0 && doc.Text[pos - 1] != '\r' ? "\r" : "";
             string row = new string('\t', Math.Max(0, NumColumns - 1)) + "\r";
             int n = doc.Replace(pos, Range.End, lead + string.Concat(Enumerable.Repeat(row, NumRows)), false);
-            var table = new Table(new Range(doc, pos + lead.Length, pos + n), NumRows, NumColumns);
+            var table = new Table(new Range(doc, pos + lead.Length, pos + n), NumRows);
             doc.TableList.Add(table);
             return table;
         }
@@ -131,16 +126,14 @@ namespace Microsoft.Office.Interop.Word
 
     public class Table
     {
-        internal Table(Range range, int rows, int columns)
+        internal Table(Range range, int rows)
         {
             Range = range;
             Rows = new Rows(rows);
-            ColumnCount = columns;
         }
 
         public Range Range { get; }
         public Rows Rows { get; }
-        internal int ColumnCount { get; }
 
         /// <summary>The cell in row r, column c (from 1): its text, without the tab or mark after it.</summary>
         public Cell Cell(int Row, int Column)
@@ -169,13 +162,11 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get; }
     }
 
-    public class Rows : IEnumerable
+    public class Rows
     {
         readonly List<Row> items;
         internal Rows(int count) { items = Enumerable.Range(0, count).Select(i => new Row()).ToList(); }
-        public int Count => items.Count;
         public Row this[int index] => items[index - 1];
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
     /// <summary>A row's height is kept, not shown.</summary>

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -68,8 +69,8 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public Application Application { get; }
-        public string FullName { get; private set; }
-        public string Name => Path.GetFileName(FullName ?? "");
+        internal string FullName { get; private set; }
+        internal string Name => Path.GetFileName(FullName ?? "");
         public Range Content => new Range(this, 0, Length);
         public Paragraphs Paragraphs => new Paragraphs(this, 0, Length, true);
         public Tables Tables => new Tables(this, null);
@@ -80,7 +81,7 @@ namespace Microsoft.Office.Interop.Word
         public Window ActiveWindow => new Window(this);
         internal Selection Selection { get; }
 
-        public void Activate() => Application.ActiveDocument = this;
+        internal void Activate() => Application.ActiveDocument = this;
 
         public void Save() => Write(FullName);
 
@@ -125,6 +126,27 @@ namespace Microsoft.Office.Interop.Word
 
         internal int Length => Text.Length;
 
+        // Mono's text box lays the whole text out again after each change; its document can hold
+        // that off (an internal API, absent elsewhere).
+        static readonly FieldInfo Layout = typeof(TextBoxBase).GetField("document", BindingFlags.NonPublic | BindingFlags.Instance);
+        static readonly MethodInfo Suspend = Layout?.FieldType.GetMethod("SuspendRecalc", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+        static readonly MethodInfo Resume = Layout?.FieldType.GetMethod("ResumeRecalc", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new[] { typeof(bool) }, null);
+        int batches;
+
+        /// <summary>Runs a series of changes with the layout held off till the end.</summary>
+        internal void Batch(Action<RichTextBox> work) => Ui(b =>
+        {
+            object layout = Suspend == null || Resume == null || batches > 0 ? null : Layout.GetValue(b);
+            batches++;
+            if (layout != null) Suspend.Invoke(layout, null);
+            try { work(b); }
+            finally
+            {
+                batches--;
+                if (layout != null) Resume.Invoke(layout, new object[] { true });
+            }
+        });
+
         internal void Track(Range r)
         {
             lock (ranges)
@@ -142,13 +164,14 @@ namespace Microsoft.Office.Interop.Word
             var runs = rtf ? Rtf.Read(Rtf.Prepare(value)) : null;
             if (!rtf) value = value.Replace("\r\n", "\n").Replace('\r', '\n');
             else value = string.Concat(runs.Runs.ConvertAll(r => r.Text));
-            int n = Ui(b =>
+            int n = 0;
+            Batch(b =>
             {
                 int before = b.TextLength;
                 Select(b, start, end);
                 b.SelectedText = value;
                 if (rtf) Format(b, start, runs);
-                return b.TextLength - before + end - start;
+                n = b.TextLength - before + end - start;
             });
             text = null;
             lock (ranges)
@@ -221,7 +244,7 @@ namespace Microsoft.Office.Interop.Word
 
         /// <summary>Changes the font of each run in [start, end) (of the whole span at once when it
         /// is long).</summary>
-        internal void ChangeFont(int start, int end, Func<System.Drawing.Font, System.Drawing.Font> change) => At(start, start, b =>
+        internal void ChangeFont(int start, int end, Func<System.Drawing.Font, System.Drawing.Font> change) => Batch(b => At(start, start, _ =>
         {
             for (int i = start; i < end;)
             {
@@ -234,7 +257,7 @@ namespace Microsoft.Office.Interop.Word
                 i = j;
             }
             return 0;
-        });
+        }));
 
         internal void Select(int start, int end)
         {
@@ -282,24 +305,18 @@ namespace Microsoft.Office.Interop.Word
     public class Sections : IEnumerable
     {
         readonly Section section;
-        internal Sections(Document doc) { section = new Section(doc); }
-        public int Count => 1;
-        public Section this[int index] => index == 1 ? section : throw new ArgumentOutOfRangeException(nameof(index));
+        internal Sections(Document doc) { section = new Section(); }
         public IEnumerator GetEnumerator() { yield return section; }
     }
 
     public class Section : _Section
     {
-        readonly Document doc;
-        internal Section(Document doc) { this.doc = doc; }
-        public Range Range => doc.Content;
         public HeadersFooters Headers { get; } = new HeadersFooters();
         public HeadersFooters Footers { get; } = new HeadersFooters();
     }
 
     public class HeadersFooters : IEnumerable
     {
-        public int Count => 0;
         public IEnumerator GetEnumerator() { yield break; }
     }
 
@@ -311,7 +328,6 @@ namespace Microsoft.Office.Interop.Word
     /// <summary>Floating shapes; a RichTextBox has none.</summary>
     public class Shapes : IEnumerable
     {
-        public int Count => 0;
         public IEnumerator GetEnumerator() { yield break; }
     }
 

@@ -1,7 +1,7 @@
-// Stand-in for Microsoft.Office.Interop.Word (not available here): the enums the program uses. See README.
+// Stand-in for Microsoft.Office.Interop.Word and Microsoft.Office.Core (not available here): the enums the program uses. See README.
 namespace Microsoft.Office.Interop.Word
 {
-    public enum WdCollapseDirection { wdCollapseEnd = 0, wdCollapseStart = 1 }
+    public enum WdCollapseDirection { wdCollapseEnd = 0 }
 
     public enum WdBreakType { wdLineBreak = 6, wdPageBreak = 7 }
 
@@ -13,7 +13,7 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdInformation { wdWithInTable = 12 }
 
-    public enum WdFieldType { wdFieldEmpty = -1, wdFieldPage = 33, wdFieldNumPages = 26 }
+    public enum WdFieldType { wdFieldEmpty = -1 }
 
     public enum WdSaveFormat { wdFormatDocument = 0, wdFormatRTF = 6, wdFormatHTML = 8, wdFormatWebArchive = 9, wdFormatFilteredHTML = 10 }
 
@@ -33,13 +33,13 @@ namespace Microsoft.Office.Interop.Word
         wdAlignParagraphJustify = 3,
     }
 
-    public enum WdDefaultTableBehavior { wdWord8TableBehavior = 0, wdWord9TableBehavior = 1 }
+    public enum WdDefaultTableBehavior { wdWord9TableBehavior = 1 }
 
-    public enum WdAutoFitBehavior { wdAutoFitFixed = 0, wdAutoFitContent = 1, wdAutoFitWindow = 2 }
+    public enum WdAutoFitBehavior { wdAutoFitFixed = 0, wdAutoFitContent = 1 }
 
-    public enum WdLineEndingType { wdCRLF = 0, wdCROnly = 1, wdLFOnly = 2 }
+    public enum WdLineEndingType { wdCRLF = 0 }
 
-    /// <summary>Colours as Word numbers them: 0xBBGGRR.</summary>
+    /// <summary>Colours as numbers 0xBBGGRR.</summary>
     public enum WdColor
     {
         wdColorAutomatic = -16777216,
@@ -60,5 +60,5 @@ namespace Microsoft.Office.Interop.Word
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoEncoding { msoEncodingUSASCII = 20127, msoEncodingUTF8 = 65001 }
+    public enum MsoEncoding { msoEncodingUSASCII = 20127 }
 }

@@ -9,8 +9,8 @@ using System.Windows.Forms;
 namespace Microsoft.Office.Interop.Word
 {
     /// <summary>
-    /// A span [Start, End) of a document's text. Like Word's, it moves when text is put in or
-    /// taken out before it, and grows when its own text is replaced.
+    /// A span [Start, End) of a document's text. It moves when text is put in or taken out before
+    /// it, and grows when its own text is replaced.
     /// </summary>
     public class Range
     {
@@ -155,8 +155,8 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    /// <summary>The font of a range: read from its first character, set on all of it. Word's
-    /// true is -1.</summary>
+    /// <summary>The font of a range: read from its first character, set on all of it. True is
+    /// -1.</summary>
     public class Font
     {
         readonly Range range;
@@ -196,7 +196,7 @@ namespace Microsoft.Office.Interop.Word
 
     /// <summary>
     /// Find and replace in a range or the selection. The search covers the range (the rest of the
-    /// document when it is empty or was the last hit, wrapping round with wdFindContinue). Word's
+    /// document when it is empty or was the last hit, wrapping round with wdFindContinue). The
     /// special marks ^p ^t ^m ^l ^s ^^ are understood; wildcards and the other options are not.
     /// </summary>
     public class Find
@@ -265,12 +265,15 @@ namespace Microsoft.Office.Interop.Word
             {
                 if (open && around) s = 0;
                 int n = 0;
-                for (int at = Next(doc.Text, what, s, e, cmp, whole); at >= 0; n++)
+                doc.Batch(b =>
                 {
-                    int put = doc.Replace(at, at + what.Length, with ?? "", false);
-                    e += put - what.Length;
-                    at = Next(doc.Text, what, at + put, e, cmp, whole);
-                }
+                    for (int at = Next(doc.Text, what, s, e, cmp, whole); at >= 0; n++)
+                    {
+                        int put = doc.Replace(at, at + what.Length, with ?? "", false);
+                        e += put - what.Length;
+                        at = Next(doc.Text, what, at + put, e, cmp, whole);
+                    }
+                });
                 return Found = n > 0;
             }
             int hit = Next(doc.Text, what, s, e, cmp, whole);
@@ -303,10 +306,7 @@ namespace Microsoft.Office.Interop.Word
     {
         readonly Range range;
         internal Characters(Range range) { this.range = range; }
-        public int Count => range.End - range.Start;
-        public Range this[int index] => new Range(range.Document, range.Start + index - 1, range.Start + index);
-        public Range First => this[1];
-        public Range Last => this[Count];
+        public Range First => new Range(range.Document, range.Start, range.Start + 1);
     }
 
     public class Shading

@@ -79,11 +79,12 @@ namespace Microsoft.Office.Interop.Word
                     if (j < rtf.Length && (rtf[j] == '-' || char.IsDigit(rtf[j])))
                         for (j++; j < rtf.Length && char.IsDigit(rtf[j]); j++) { }
                     if (j < rtf.Length && rtf[j] == ' ') j++;
-                    if (word == "par" || word == "tab" || word == "line")
+                    if (word == "par" || word == "tab" || word == "line" || word == "u")
                     {
                         if (p >= plain.Length) { i = j; continue; }   // the extra \par at the end
                         p++;
                     }
+                    if (word == "u" && j < rtf.Length && rtf[j] == '?') j++;   // newer Monos write \uN?
                     sb.Append(rtf, i, j - i);
                     i = j;
                     continue;
@@ -137,8 +138,8 @@ namespace Microsoft.Office.Interop.Word
             return rtf;
         }
 
-        /// <summary>RTF ready for the RichTextBox's reader: fields become their result (page numbers
-        /// their marker) and table cells are separated by tabs, rows by paragraphs.</summary>
+        /// <summary>RTF ready for Read: fields become their result (page numbers their marker), and a
+        /// row's last cell mark a paragraph.</summary>
         public static string Prepare(string rtf)
         {
             for (int i = rtf.IndexOf("{\\field"); i >= 0; i = rtf.IndexOf("{\\field", i + 1))
@@ -151,8 +152,7 @@ namespace Microsoft.Office.Interop.Word
                 string result = System.Array.IndexOf(PageFields, name) >= 0 ? "\\{" + name + "\\}" : "{" + Content(group, "{\\fldrslt") + "}";
                 rtf = rtf.Substring(0, i) + result + rtf.Substring(end);
             }
-            rtf = Regex.Replace(rtf, @"\\cell(?![a-z])(\s*\\row(?![a-z]))?", m => m.Groups[1].Success ? "\\par " : "\\tab ");
-            return Regex.Replace(rtf, @"\\row(?![a-z])", "\\par ");
+            return Regex.Replace(rtf, @"\\cell\s*\\row(?![a-z])", "\\par ");
         }
 
         // Index just past the group that opens at i, or -1.

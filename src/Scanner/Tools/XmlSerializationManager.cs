@@ -12,8 +12,9 @@ namespace SelvaRa.Scanner.Tools
 	/// <summary>
 	/// Writes an object tree (a template, or the designer's clipboard) as XML and reads it back.
 	/// Only properties marked [Stored] are kept: Value properties as attributes, in their
-	/// TypeConverter's invariant text; Entity properties as child elements, a list holding one
-	/// element per item. Every object element names its type in a "type" attribute.
+	/// TypeConverter's invariant text (enums by member name); Entity properties as child
+	/// elements, a list holding one element per item. Every object element names its type in a
+	/// "type" attribute.
 	/// </summary>
 	public class XmlSerializationManager
 	{
@@ -78,7 +79,7 @@ namespace SelvaRa.Scanner.Tools
 				if (mp.StoredMode == StoredModes.Entity)
 					entities.Add(mp);
 				else
-					w.WriteAttributeString(mp.Name, mp.Converter.ConvertToInvariantString(value));
+					w.WriteAttributeString(mp.Name, value is Enum ? value.ToString() : mp.Converter.ConvertToInvariantString(value));
 			}
 			foreach (MetaProperty mp in entities)
 			{

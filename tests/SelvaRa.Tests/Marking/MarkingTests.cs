@@ -119,6 +119,34 @@ namespace SelvaRa.Tests
                 printed.AsEnumerable().Select(r => r["sbd"] + ":" + r["diem"]).ToArray());
         }
 
+        static DataTable Table(string columns, params object[][] rows)
+        {
+            var t = new DataTable();
+            foreach (string c in columns.Split(',')) t.Columns.Add(c);
+            foreach (var r in rows) t.Rows.Add(r);
+            return t;
+        }
+
+        [Fact]
+        public void ImportedCodesPermutationsAndStandardKeyMarkEachCodeInItsOrder()
+        {
+            OpenPaper("");
+            Subject("HV", 3, ("AnswerOption", true), ("RoundMode", 1), ("MaxPoint", 10.0));
+            foreach (string t in new[] { "dapan", "hoanvi", "baithi" }) DbConnect.ExecSql("Delete From " + t + " Where mamon='HV'");
+            OpenPaper("HV");
+            DbTools.LoadOption();
+            Assert.Equal(2, DbTools.ImportDethi(Table("mamon,made", new object[] { "HV", "101" }, new object[] { "HV", "102" })));
+            // Code 102 puts question 2 first, then 3, then 1 with its options A and B swapped.
+            Assert.Equal(6, DbTools.ImportHoanvi(Table("mamon,made,cauhoi,cautron,troncl1,troncl2,troncl3,troncl4",
+                new object[] { "HV", "101", 1, 1, "a", "b", "c", "d" }, new object[] { "HV", "101", 2, 2, "a", "b", "c", "d" }, new object[] { "HV", "101", 3, 3, "a", "b", "c", "d" },
+                new object[] { "HV", "102", 2, 1, "a", "b", "c", "d" }, new object[] { "HV", "102", 3, 2, "a", "b", "c", "d" }, new object[] { "HV", "102", 1, 3, "b", "a", "c", "d" })));
+            Assert.Equal(3, DbTools.ImportDapan(Table("mamon,cauhoi,dapan,diem1", new object[] { "HV", 1, "A", 1 }, new object[] { "HV", 2, "B", 1 }, new object[] { "HV", 3, "C", 1 })));
+            Assert.Equal(new[] { "BCB" }, new[] { string.Join("", (System.Collections.Generic.List<string>)DbTools.LoadDapan("HV", "102")["dapan"]) });
+            DbConnect.ExecSql("Insert Into baithi(mamon,mautin,sbdc,made,traloi,xoa) Values('HV',1,'001','101','ABC',0),('HV',2,'002','102','BCB',0),('HV',3,'003','102','ABC',0)");
+            Assert.Equal(3, DbTools.DoMark("HV", true));
+            Assert.Equal(new[] { 3.0, 3.0, 0.0 }, DbConnect.Select("Select diem From baithi Where mamon='HV' Order By mautin").AsEnumerable().Select(r => r.Field<double>(0)).ToArray());
+        }
+
         [Fact]
         public void EachPartOfAGroupIsMarkedWithItsOwnKey()
         {

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using McScanner;
@@ -23,8 +22,8 @@ namespace SelvaRa.Tests.Scanner
             return w.ToString();
         }
 
-        /// <summary>A 600x800 sheet with three corner marks, a 5-question A-D answer grid and the given cells filled (shade 0 = black).</summary>
-        static LockBitmap Sheet(int dx, int dy, params (int q, int option, int shade)[] marks)
+        /// <summary>A 600x800 sheet image with three corner marks, a 5-question A-D answer grid and the given cells filled (shade 0 = black).</summary>
+        static string Sheet(int dx, int dy, params (int q, int option, int shade)[] marks)
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
             using (var b = new Bitmap(600, 800))
@@ -42,15 +41,14 @@ namespace SelvaRa.Tests.Scanner
                         g.FillEllipse(brush, FieldX + m.option * Cell + 8, FieldY + m.q * Cell + 8, 24, 24);
                 b.Save(file);
             }
-            var lb = new LockBitmap(file);
-            File.Delete(file);
-            return lb;
+            return file;
         }
 
-        static McTemplate Template(LockBitmap sample)
+        static McTemplate Template(string image)
         {
+            var sample = new LockBitmap(image);
             var t = new McTemplate { Name = "Template", Title = "Đề thử" };
-            var page = new McPage { Name = "mcPage1", MarkType = (int)MarkType.Full, LeftMark = Helper.IdentifyMark(sample, 1),
+            var page = new McPage(image) { Name = "mcPage1", MarkType = (int)MarkType.Full, LeftMark = Helper.IdentifyMark(sample, 1),
                 RightMark = Helper.IdentifyMark(sample, 2), BottMark = Helper.IdentifyMark(sample, 3) };
             var f = new McField { Name = "mcField1", FieldType = FieldNames.Traloi1, Type = TypeAnswer.Chucai, Direction = FieldDirection.Ngang,
                 Options = 4, Number = 5, FieldNum = 0, StdDark = 1 };
@@ -85,7 +83,7 @@ namespace SelvaRa.Tests.Scanner
         {
             McTemplate t = Template(Sheet(0, 0));
             // q1: B black, D lightly (an erased mark); q2 empty; q3 two black marks; the sheet is scanned 7,5 pixels off.
-            LockBitmap sheet = Sheet(7, 5, (0, 0, 0), (1, 1, 0), (1, 3, 200), (3, 2, 0), (3, 3, 0), (4, 3, 0));
+            var sheet = new LockBitmap(Sheet(7, 5, (0, 0, 0), (1, 1, 0), (1, 3, 200), (3, 2, 0), (3, 3, 0), (4, 3, 0)));
             var row = new ScannerUtils(t).CreateTableResult().NewRow();
             PubVars.ErrCode = ErrorCode.None;
 
@@ -99,9 +97,10 @@ namespace SelvaRa.Tests.Scanner
         [Fact]
         public void MarkSearchFindsTheCornerOfADarkSquareOnly()
         {
-            Assert.Equal(new Point(27, 25), Helper.IdentifyMark(Sheet(7, 5), 1));
-            Assert.Equal(new Point(586, 25), Helper.IdentifyMark(Sheet(7, 5), 2));
-            Assert.Equal(Point.Empty, Helper.IdentifyMark(Sheet(7, 5), 4));
+            var sheet = new LockBitmap(Sheet(7, 5));
+            Assert.Equal(new Point(27, 25), Helper.IdentifyMark(sheet, 1));
+            Assert.Equal(new Point(586, 25), Helper.IdentifyMark(sheet, 2));
+            Assert.Equal(Point.Empty, Helper.IdentifyMark(sheet, 4)); // no mark bottom right
         }
 
         [Fact]

@@ -41,7 +41,8 @@ namespace SelvaRa.Scanner.Define.Forms
 				{
 					try
 					{
-						using (var g = Graphics.FromImage(new Bitmap(1, 1)))
+						using (var b = new Bitmap(1, 1))
+						using (var g = Graphics.FromImage(b))
 							scaleFactor = g.DpiX / 300f;
 					}
 					catch
