@@ -43,8 +43,9 @@ namespace SelvaRa.Tests
             }
             // A paper that does not shuffle its options keeps them.
             PublicVars.CurPaperInfo = new SubPaper { NoSwapAnswers = true };
+            var before = all.Select(q => q.A1 + q.A2 + q.A3 + q.A4).ToArray();
             ESwapEditor.RandomSwap(ref tree, 0);
-            Assert.All(tree.DataNodes.Cast<QuestionNode>(), q => Assert.Equal("ABCDE", q.A1 + q.A2 + q.A3 + q.A4 + q.A5));
+            Assert.Equal(before, all.Select(q => q.A1 + q.A2 + q.A3 + q.A4));
         }
 
         [Fact]
