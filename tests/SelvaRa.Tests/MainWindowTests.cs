@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Aga.Controls.Tree;
+using PmtSoft.Windows.Forms;
+using SelvaRa.Exam;
+using SelvaRa.TreeHelper;
+using Xunit;
+using static SelvaRa.Tests.QuestionTestKit;
+
+namespace SelvaRa.Tests
+{
+    public class MainWindowTests
+    {
+        public MainWindowTests()
+        {
+            _ = TestData.DataDir;
+        }
+
+        [Fact]
+        public void MainWindowListsTheNewExamAndItsPapers()
+        {
+            using (var exam = new EExam())
+            {
+                exam.Show();
+                Get<PmtTextBox>(exam, "dbeExamNbr").Text = "MW1";
+                Get<PmtTextBox>(exam, "dbeDescr").Text = "Kỳ thi chính";
+                exam.ValidateChildren();
+                Call(exam, "RunCmdDefault");
+            }
+            using (var paper = new StdPaper())
+            {
+                paper.Show();
+                Get<PmtTextBox>(paper, "txtNbr").Text = "TOAN";
+                Get<PmtTextBox>(paper, "txtDescr").Text = "Toán";
+                Call(paper, "RunCmdDefault");
+                Assert.Equal(DialogResult.Yes, paper.DialogResult);
+            }
+            using (var main = new MainFormMix())
+            {
+                // The window loads, then its placeholder document licence (not Base64) throws
+                // (Mono then reports the form as disposed).
+                Assert.ThrowsAny<Exception>(() => main.Show());
+                var exams = Get<PmtTree>(main, "tvExam").DataNodes.Cast<ExamNode>();
+                Assert.Contains(exams, n => n.Nbr == "MW1" && n.Descr == "Kỳ thi chính");
+                var papers = Get<PmtTree>(main, "tvSubject").DataNodes.Cast<SubjectNode>();
+                Assert.Contains(papers, n => n.Nbr == "TOAN" && n.Descr == "Toán");
+            }
+        }
+    }
+}
