@@ -43,10 +43,10 @@ namespace SelvaRa
             Row("Đơn vị", txtDV2);
             Row("Người ký", txtKT);
             Row("", chkEdit);
+            ClientSize = new Size(425, y + 62);
             LineLabel.Location = new Point(-8, y + 2);
             bnOK1.Location = new Point(280, y + 10);
             bnExit1.Location = new Point(350, y + 10);
-            ClientSize = new Size(425, y + 62);
             bnOK1.Click += (s, e) => RunCmdDefault();
             var info = PublicVars.CustomerInfo;
             txtDV1.Text = info?.DV1 ?? PublicVars.RegCoName1;

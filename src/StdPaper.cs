@@ -36,7 +36,6 @@ namespace SelvaRa
         {
             SetTitle("Thêm/Sửa Môn Thi - Đề Thi");
             AllowSizing = false;
-            ClientSize = new Size(480, 440);
             int y = 34;
             void Row(string caption, Control c)
             {
@@ -58,10 +57,10 @@ namespace SelvaRa
             Row("Ngày thi", dtDate);
             Row("Tiền tố số câu", txtPrefix);
             Row("Ghi chú (5 dòng)", txtInfo);
+            ClientSize = new Size(480, y + 62);
             LineLabel.Location = new Point(-8, y + 2);
             bnOK1.Location = new Point(330, y + 10);
             bnExit1.Location = new Point(400, y + 10);
-            ClientSize = new Size(480, y + 62);
             bnOK1.Click += (s, e) => RunCmdDefault();
             chkMerge.CheckedChanged += (s, e) => cboGroup.Enabled = numStart.Enabled = !chkMerge.Checked;
             cboGroup.SelectedIndexChanged += (s, e) => numStart.Enabled = !chkMerge.Checked && cboGroup.SelectedIndex > 0;

@@ -15,14 +15,15 @@ namespace SelvaRa.Tests
     {
         const string Exam = "KTCHAM";
 
-        /// <summary>The exam database the marking part works in, made as EExam makes it, with the given paper current.</summary>
+        /// <summary>
+        /// The exam database the marking part works in, copied from the sample as EExam does (not
+        /// listed in the main database), with the given paper current.
+        /// </summary>
         static void OpenPaper(string nbr)
         {
             _ = TestData.DataDir;
             if (PublicVars.CurExam != Exam || DbConnect.Connection == null)
             {
-                if (DbConnect.Select("Select 0 From Exam Where ExamNbr=@0", DbConnect.CnMain, Exam).Rows.Count == 0)
-                    DbConnect.ExecSql("Insert Into Exam(ExamID, ExamNbr, Descr) Values(@0,@1,'Kỳ thi chấm')", DbConnect.CnMain, PubFuncs.CreateID().ToString(), Exam);
                 PublicVars.CurExam = Exam;
                 Directory.CreateDirectory(PublicVars.ExamDir);
                 string file = Path.Combine(PublicVars.ExamDir, DbConnect.DatabaseName);

@@ -26,10 +26,12 @@ namespace SelvaRa.Tests
             using (var form = new EExam())
             {
                 form.Show();
+                // As typed: each box is validated (written to the row) before the next is filled.
                 Get<PmtTextBox>(form, "dbeExamNbr").Text = "KT1";
+                form.ValidateChildren();
                 Get<PmtTextBox>(form, "dbeDescr").Text = "Kỳ thi học kỳ 1";
                 form.ValidateChildren();
-                Call(form, "RunCmdDefault");
+                Assert.Empty(ClosingBoxes(() => Call(form, "RunCmdDefault")));
                 Assert.Equal(DialogResult.Yes, form.DialogResult);
             }
             Assert.True(File.Exists(Path.Combine(TestData.DataDir, "KT1", DbConnect.DatabaseName)));
