@@ -1,3 +1,4 @@
+using System.Linq;
 using LiteDB;
 
 namespace SelvaRa.TreeHelper
@@ -10,9 +11,12 @@ namespace SelvaRa.TreeHelper
 
         public string OrderNo { get; set; }
         public string TheAnswer { get; set; }
-        public string SwapAnswer { get; set; }
+        /// <summary>The answer's letters in this order of the options (A1..A5 name the option at each place).</summary>
+        public string SwapAnswer => string.Concat((TheAnswer ?? "").Select(c => new[] { A1, A2, A3, A4, A5 }.ToList().IndexOf(c.ToString()))
+            .Where(i => i >= 0).Select(i => "ABCDE"[i]).OrderBy(c => c));
         public string QClass { get; set; }
         public string DiffID { get; set; }
+        public string Diff => DiffID;
         public string QVersion { get; set; }
         public string Used { get; set; }
         public string A1 { get; set; }

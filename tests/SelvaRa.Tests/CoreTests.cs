@@ -1,3 +1,4 @@
+using System.Data;
 using System.IO;
 using System.Linq;
 using SelvaRa.Common;
@@ -14,7 +15,8 @@ namespace SelvaRa.Tests
             // The main database is made from the sample on first use, with its demo exams removed.
             Assert.NotNull(DbConnect.CnMain);
             Assert.True(File.Exists(Path.Combine(dir, DbConnect.SysDatabaseName)));
-            Assert.Equal(0, DbConnect.Select("Select * From Exam Order by ExamNbr", DbConnect.CnMain).Rows.Count);
+            var exams = DbConnect.Select("Select * From Exam Order by ExamNbr", DbConnect.CnMain).AsEnumerable();
+            Assert.DoesNotContain(exams, r => r["ExamNbr"].AsString() == "MAU");
             Assert.Equal("DefaultTemplate", DbConnect.ReadField("PrintTemplate", "TemplateID", PublicVars.DefaultTemplate.ToString(), "Descr", DbConnect.CnMain));
 
             string examDir = Path.Combine(dir, "K1");

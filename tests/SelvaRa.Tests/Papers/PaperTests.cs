@@ -26,11 +26,12 @@ namespace SelvaRa.Tests
             using (var form = new EExam())
             {
                 form.Show();
-                // As typed: each box is validated (written to the row) before the next is filled.
-                Get<PmtTextBox>(form, "dbeExamNbr").Text = "KT1";
-                form.ValidateChildren();
-                Get<PmtTextBox>(form, "dbeDescr").Text = "Kỳ thi học kỳ 1";
-                form.ValidateChildren();
+                // As typed: each box is written to the row (on leaving it) before the next is filled.
+                foreach (var (box, text) in new[] { ("dbeExamNbr", "KT1"), ("dbeDescr", "Kỳ thi học kỳ 1") })
+                {
+                    Get<PmtTextBox>(form, box).Text = text;
+                    Get<PmtTextBox>(form, box).DataBindings[0].WriteValue();
+                }
                 Assert.Empty(ClosingBoxes(() => Call(form, "RunCmdDefault")));
                 Assert.Equal(DialogResult.Yes, form.DialogResult);
             }
