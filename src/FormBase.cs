@@ -99,6 +99,9 @@ namespace SelvaRa
         protected override void OnLoad(EventArgs e)
         {
             if (string.IsNullOrEmpty(Text)) Text = lblTitle.Text;
+            // The OK and Exit buttons sit on the status strip.
+            bnOK1.BringToFront();
+            bnExit1.BringToFront();
             base.OnLoad(e);
         }
 

@@ -23,10 +23,12 @@ namespace SelvaRa.Tests
             using (var exam = new EExam())
             {
                 exam.Show();
-                Get<PmtTextBox>(exam, "dbeExamNbr").Text = "MW1";
-                Get<PmtTextBox>(exam, "dbeDescr").Text = "Kỳ thi chính";
-                exam.ValidateChildren();
-                Call(exam, "RunCmdDefault");
+                foreach (var (box, text) in new[] { ("dbeExamNbr", "MW1"), ("dbeDescr", "Kỳ thi chính") })
+                {
+                    Get<PmtTextBox>(exam, box).Text = text;
+                    Get<PmtTextBox>(exam, box).DataBindings[0].WriteValue();
+                }
+                Assert.Empty(ClosingBoxes(() => Call(exam, "RunCmdDefault")));
             }
             using (var paper = new StdPaper())
             {

@@ -69,7 +69,8 @@ namespace SelvaRa.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         var grid = f.Controls.OfType<DataGridView>().FirstOrDefault();
-                        if (grid != null) shown = (grid.DataSource as DataView)?.ToTable() ?? grid.DataSource as DataTable;
+                        if (grid != null && grid.DataSource == null) continue; // not filled yet
+                        shown = (grid?.DataSource as DataView)?.ToTable() ?? grid?.DataSource as DataTable ?? shown;
                         f.Close();
                     }
                 };
