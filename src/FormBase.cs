@@ -107,7 +107,10 @@ namespace SelvaRa
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) baseComponents.Dispose();
+            // A dialog left to the finalizer would, under Mono, lay out its owner form again
+            // from the finalizer thread, after the owner has gone.
+            if (!disposing) return;
+            baseComponents.Dispose();
             base.Dispose(disposing);
         }
     }
