@@ -334,7 +334,6 @@ namespace SelvaRa.Marker
 			this.bnImportParam.Text = "Thông số import";
 			this.bnImportParam.Title = "";
 			this.bnImportParam.UseVisualStyleBackColor = true;
-			this.bnImportParam.Visible = false;
 			this.bnImportParam.Click += new System.EventHandler(this.bnImportParam_Click);
 			// 
 			// bnImport
@@ -369,7 +368,6 @@ namespace SelvaRa.Marker
 			this.bnImport.Text = "Import file";
 			this.bnImport.Title = "";
 			this.bnImport.UseVisualStyleBackColor = true;
-			this.bnImport.Visible = false;
 			this.bnImport.Click += new System.EventHandler(this.bnImport_Click);
 			// 
 			// bnSubInfo
