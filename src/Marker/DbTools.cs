@@ -103,6 +103,11 @@ namespace SelvaRa.Marker
             if (dt.Rows.Count > 0 & auto) return;
             DbConnect.ExecSql("Delete From dapan Where mamon=@0 And (made is null Or made='')", PublicVars.CurPaperInfo.Nbr);
             dt = DbConnect.Select("SELECT Distinct SPPaperNbr as mamon,cauhoi, dapan FROM _SwapInfo WHERE SPPaperNbr=@0 ORDER BY SPPaperNbr, Cauhoi", PublicVars.CurPaperInfo.Nbr);
+            // The key letters replace the answer numbers, so the column takes text.
+            var keys = dt.Clone();
+            keys.Columns["dapan"].DataType = typeof(string);
+            foreach (DataRow r in dt.Rows) keys.ImportRow(r);
+            dt = keys;
             dt.AsEnumerable().ToList().ForEach(r =>
             {
                 var ai = StringFunctions.ParseInt(r["dapan"], 0);
