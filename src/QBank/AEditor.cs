@@ -54,7 +54,8 @@ namespace SelvaRa.QBank
             base.Dispose(disposing);
         }
 
-        private static PmtMenuButton MenuButton(string text, int x, EventHandler click)
+        /// <summary>A command button of the bank forms' bottom panel.</summary>
+        internal static PmtMenuButton MenuButton(string text, int x, EventHandler click)
         {
             var b = new PmtMenuButton
             {

@@ -148,26 +148,6 @@ namespace SelvaRa.QBank
                 LoadQuestions();
         }
 
-        private static PmtMenuButton MenuButton(string text, int x, EventHandler click)
-        {
-            var b = new PmtMenuButton
-            {
-                Anchor = AnchorStyles.Bottom | AnchorStyles.Left,
-                Arrow = PmtMenuButton.e_arrow.None,
-                FlatStyle = FlatStyle.Flat,
-                Font = new Font("Tahoma", 9F),
-                ForeColor = Color.Navy,
-                ImageLocation = PmtMenuButton.e_imagelocation.Left,
-                Location = new Point(x, 7),
-                Radius = 4,
-                ShowBase = PmtMenuButton.e_showbase.Always,
-                Size = new Size(83, 26),
-                Text = text,
-            };
-            b.FlatAppearance.BorderSize = 0;
-            b.Click += click;
-            return b;
-        }
 
         private static NodeTextBox Column(PmtTree tree, string header, int width, string property)
         {
@@ -186,12 +166,12 @@ namespace SelvaRa.QBank
             split = new SplitContainer();
             pnlCommand = new Panel();
             popup = new ContextMenuStrip();
-            bnAdd = MenuButton("Thêm", 12, (s, e) => Add());
-            bnEdit = MenuButton("Sửa", 101, (s, e) => Edit());
-            bnDelete = MenuButton("Xóa", 190, (s, e) => Delete());
-            bnExport = MenuButton("Xuất", 279, (s, e) => Export());
-            bnImport = MenuButton("Nhập", 368, (s, e) => Import());
-            bnExit = MenuButton("Thoát", 685, (s, e) => Close());
+            bnAdd = AEditor.MenuButton("Thêm", 12, (s, e) => Add());
+            bnEdit = AEditor.MenuButton("Sửa", 101, (s, e) => Edit());
+            bnDelete = AEditor.MenuButton("Xóa", 190, (s, e) => Delete());
+            bnExport = AEditor.MenuButton("Xuất", 279, (s, e) => Export());
+            bnImport = AEditor.MenuButton("Nhập", 368, (s, e) => Import());
+            bnExit = AEditor.MenuButton("Thoát", 685, (s, e) => Close());
             bnExit.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             mnuAdd = new ToolStripMenuItem("Thêm câu hỏi", null, (s, e) => Add());
             mnuEdit = new ToolStripMenuItem("Sửa câu hỏi", null, (s, e) => Edit());

@@ -56,35 +56,15 @@ namespace SelvaRa.Sample
             base.Dispose(disposing);
         }
 
-        private static PmtMenuButton MenuButton(string text, int x, EventHandler click)
-        {
-            var b = new PmtMenuButton
-            {
-                Anchor = AnchorStyles.Bottom | AnchorStyles.Right,
-                Arrow = PmtMenuButton.e_arrow.None,
-                FlatStyle = FlatStyle.Flat,
-                Font = new Font("Tahoma", 9F),
-                ForeColor = Color.Navy,
-                ImageLocation = PmtMenuButton.e_imagelocation.Left,
-                Location = new Point(x, 7),
-                Radius = 4,
-                ShowBase = PmtMenuButton.e_showbase.Auto,
-                Size = new Size(83, 26),
-                Text = text,
-            };
-            b.FlatAppearance.BorderSize = 0;
-            b.Click += click;
-            return b;
-        }
 
         private void InitializeComponent()
         {
             components = new Container();
             oWeb = new WordControl(components);
             pnlCommand = new Panel();
-            bnImport = MenuButton("Import", 507, (s, e) => QEditor.OpenWord(oWeb.oWordDoc));
-            bnSave = MenuButton("Lưu", 596, (s, e) => RunCmdDefault());
-            bnExit = MenuButton("Thoát", 685, (s, e) => Close());
+            bnImport = QBank.AEditor.MenuButton("Import", 507, (s, e) => QEditor.OpenWord(oWeb.oWordDoc));
+            bnSave = QBank.AEditor.MenuButton("Lưu", 596, (s, e) => RunCmdDefault());
+            bnExit = QBank.AEditor.MenuButton("Thoát", 685, (s, e) => Close());
             SuspendLayout();
             oWeb.Dock = DockStyle.Fill;
             oWeb.Name = "oWeb";
