@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 using System.IO;
@@ -58,6 +59,8 @@ namespace SelvaRa.Tests
         static object Call(object owner, string method, params object[] args) =>
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 
+        static IEnumerable<Control> Descendants(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+
         /// <summary>Runs a print, reading the table of the preview it opens and closing it.</summary>
         static DataTable Preview(Action print)
         {
@@ -68,9 +71,11 @@ namespace SelvaRa.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        var grid = f.Controls.OfType<DataGridView>().FirstOrDefault();
-                        if (grid != null && grid.DataSource == null) continue; // not filled yet
-                        shown = (grid?.DataSource as DataView)?.ToTable() ?? grid?.DataSource as DataTable ?? shown;
+                        // The preview shows a grid per data source (in tabs when there are several).
+                        var grids = Descendants(f).OfType<DataGridView>().ToList();
+                        if (grids.Any(g => g.DataSource == null)) continue; // not filled yet
+                        shown = grids.Select(g => (g.DataSource as DataView)?.ToTable() ?? g.DataSource as DataTable)
+                            .FirstOrDefault(t => t != null && t.Columns.Contains("sbd")) ?? shown;
                         f.Close();
                     }
                 };
@@ -116,7 +121,10 @@ namespace SelvaRa.Tests
                 .Select(r => (r["sbd"].ToString(), r.Field<double>("diem"), r.Field<long>("ketqua"))).ToArray();
             Assert.Equal(new[] { ("001", 10.0, 5L), ("002", 8.0, 4L), ("003", 6.0, 5L) }, marked);
 
-            DataTable printed = Preview(() => ResultPrinter.PrintResult("CH1"));
+            // Under Mono the preview now and then closes before the timer sees it: print again.
+            DataTable printed = null;
+            for (int i = 0; i < 3 && printed == null; i++)
+                printed = Preview(() => ResultPrinter.PrintResult("CH1"));
             Assert.Equal(new[] { "001:10", "002:8", "003:6" },
                 printed.AsEnumerable().Select(r => r["sbd"] + ":" + r["diem"]).ToArray());
         }
