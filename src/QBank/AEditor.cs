@@ -12,7 +12,8 @@ namespace SelvaRa.QBank
 {
     /// <summary>
     /// Edits the custom answer (the worked answer printed with the key) of one question of the
-    /// current paper. Saving empty text clears it.
+    /// current paper. Saving empty text clears it. Other stored documents are edited through the
+    /// same window by overriding Caption, LoadContent and SaveContent (Sample.GroupEditor).
     /// </summary>
     public class AEditor : FormBase
     {
@@ -27,22 +28,31 @@ namespace SelvaRa.QBank
             InitializeComponent();
         }
 
+        /// <summary>The caption shown above the document.</summary>
+        protected virtual string Caption => "Đáp Án Tùy Chỉnh - Câu " + DbConnect.ReadField("Question", "QuestionID", QuestionID, "QuestionNbr", BaseConnection).AsString();
+
+        /// <summary>The stored content the document opens with.</summary>
+        protected virtual object LoadContent() => DbConnect.ReadField("Question", "QuestionID", QuestionID, "CustomAnswer", BaseConnection);
+
+        /// <summary>Stores the document's content (DBNull when it is empty).</summary>
+        protected virtual void SaveContent(object content) =>
+            DbConnect.ExecSql("Update Question Set CustomAnswer=@0 Where QuestionID=@1", BaseConnection, content, QuestionID);
+
         private void AEditor_Load(object sender, EventArgs e)
         {
-            lblTitle.Text = "Đáp Án Tùy Chỉnh - Câu " + DbConnect.ReadField("Question", "QuestionID", QuestionID, "QuestionNbr", BaseConnection).AsString();
+            lblTitle.Text = Caption;
             if (!DesignMode)
                 oWeb.Navigate("NewQuestion.doc");
         }
 
         private void oWeb_AfterRunWord(object sender, EventArgs e)
         {
-            oWeb.oWordDoc.Content.ToWord(DbConnect.ReadField("Question", "QuestionID", QuestionID, "CustomAnswer", BaseConnection));
+            oWeb.oWordDoc.Content.ToWord(LoadContent());
         }
 
         protected override void RunCmdDefault()
         {
-            object content = oWeb.oWordDoc.Content.Text.Trim() == "" ? DBNull.Value : oWeb.oWordDoc.Content.ToClipboard();
-            DbConnect.ExecSql("Update Question Set CustomAnswer=@0 Where QuestionID=@1", BaseConnection, content, QuestionID);
+            SaveContent(oWeb.oWordDoc.Content.Text.Trim() == "" ? DBNull.Value : oWeb.oWordDoc.Content.ToClipboard());
             DialogResult = DialogResult.Yes;
             Close();
         }
@@ -99,7 +109,7 @@ namespace SelvaRa.QBank
             Controls.Add(oWeb);
             pnlCommand.BringToFront();
             oWeb.BringToFront();
-            Name = "AEditor";
+            Name = GetType().Name;
             Load += AEditor_Load;
             ResumeLayout(false);
         }

@@ -80,9 +80,7 @@ namespace SelvaRa.QBank
             if (tvBank.SelectedNodes.Count != 1 || tvBank.SelectedDataNode == null) return;
             try
             {
-                string s = WordStorage.Decode(DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", DbConnect.CnMain, tvBank.SelectedDataNode.Oid) as byte[]);
-                if (s.StartsWith("{\\rtf")) txtPreview.Rtf = s;
-                else txtPreview.Text = s;
+                txtPreview.ShowContent(DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", DbConnect.CnMain, tvBank.SelectedDataNode.Oid));
             }
             catch (Exception) { }
             statusBarPanel2.Text = "Đã chọn " + tvBank.SelectedNodes.Count + " câu";
@@ -146,13 +144,6 @@ namespace SelvaRa.QBank
             Close();
         }
 
-        private static NodeTextBox Column(PmtTree tree, string header, int width, string property)
-        {
-            tree.Columns.Add(new TreeColumn { Header = header, Width = width, BgColor = Color.White });
-            var c = new NodeTextBox { Column = tree.Columns.Count - 1, DataPropertyName = property };
-            tree.NodeControls.Add(c);
-            return c;
-        }
 
         private void InitializeComponent()
         {
@@ -185,11 +176,11 @@ namespace SelvaRa.QBank
             tvBank.ShowNodeToolTips = true;
             tvBank.SelectionMode = TreeSelectionMode.MultiSameParent;
             tvBank.Name = "tvBank";
-            Column(tvBank, "Mã câu hỏi", 110, "Descr").ToolTipProvider = new ToolTipProvider();
-            Column(tvBank, "Đáp án", 50, "TheAnswer");
-            Column(tvBank, "ĐVKT", 60, "QClass");
-            Column(tvBank, "Độ khó", 50, "DiffID");
-            Column(tvBank, "Đã dùng", 55, "Used");
+            QBank.Column(tvBank, "Mã câu hỏi", 110, "Descr").ToolTipProvider = new ToolTipProvider();
+            QBank.Column(tvBank, "Đáp án", 50, "TheAnswer");
+            QBank.Column(tvBank, "ĐVKT", 60, "QClass");
+            QBank.Column(tvBank, "Độ khó", 50, "DiffID");
+            QBank.Column(tvBank, "Đã dùng", 55, "Used");
             tvBank.SelectionChanged += tvBank_SelectionChanged;
             tvBank.NodeMouseDoubleClick += (s, e) => RunCmdDefault();
             txtPreview.Dock = DockStyle.Fill;

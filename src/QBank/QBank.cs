@@ -88,9 +88,7 @@ namespace SelvaRa.QBank
             if (q == null) return;
             try
             {
-                string s = WordStorage.Decode(DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", DbConnect.CnMain, q.Oid) as byte[]);
-                if (s.StartsWith("{\\rtf")) txtPreview.Rtf = s;
-                else txtPreview.Text = s;
+                txtPreview.ShowContent(DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", DbConnect.CnMain, q.Oid));
                 if (q.QuestionType != QuestionType.qtCombo)
                     txtPreview.AppendText("\n***Đáp án: " + q.TheAnswer);
             }
@@ -149,7 +147,8 @@ namespace SelvaRa.QBank
         }
 
 
-        private static NodeTextBox Column(PmtTree tree, string header, int width, string property)
+        /// <summary>Adds a text column bound to the node property.</summary>
+        internal static NodeTextBox Column(PmtTree tree, string header, int width, string property)
         {
             tree.Columns.Add(new TreeColumn { Header = header, Width = width, BgColor = Color.White });
             var c = new NodeTextBox { Column = tree.Columns.Count - 1, DataPropertyName = property };

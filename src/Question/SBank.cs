@@ -129,9 +129,7 @@ namespace SelvaRa.Question
 					bytes = DbConnect.ReadImage("Select Content From Question Where QuestionID = @0", "Content", n.Oid) as byte[];
 				else
 					bytes = DbConnect.ReadImage("Select Content From SamplePaperGroup Where PaperID = @0 And GroupNo=" + n.Id, "Content", PublicVars.CurPaperInfo.ID) as byte[];
-				string s = WordStorage.Decode(bytes);
-				if (s.StartsWith("{\\rtf")) txtPreview.Rtf = s;
-				else txtPreview.Text = s;
+				txtPreview.ShowContent(bytes);
 				// The answer line is added for questions that are not combo questions.
 				if (n is TreeHelper.QuestionNode && (n as TreeHelper.QuestionNode).QuestionType != QuestionType.qtCombo)
 					txtPreview.AppendText("\n\n***Đáp án: " + (n as TreeHelper.QuestionNode).TheAnswer);

@@ -137,6 +137,14 @@ namespace SelvaRa
             finally { File.Delete(file); }
         }
 
+        /// <summary>Shows stored content (an RTF or text blob) in the box.</summary>
+        public static void ShowContent(this System.Windows.Forms.RichTextBox box, object blob)
+        {
+            string s = Decode(blob as byte[]);
+            if (s.StartsWith("{\\rtf")) box.Rtf = s;
+            else box.Text = s;
+        }
+
         internal static string Decode(byte[] blob)
         {
             string s;
