@@ -187,14 +187,16 @@ namespace SelvaRa
          }
 
          using (var updColumnCmd = new SQLiteCommand("pragma table_info(baithi);", cn))
+         using (var columns = updColumnCmd.ExecuteReader())
          {
-            if (updColumnCmd.ExecuteReader().Cast<IDataRecord>().FirstOrDefault(r => r["name"].AsString() == "diemct") == null)
+            if (columns.Cast<IDataRecord>().FirstOrDefault(r => r["name"].AsString() == "diemct") == null)
                ExecSql("alter table baithi add diemct text", cn);
          }
 
          using (var updColumnCmd = new SQLiteCommand("pragma table_info(question);", cn))
+         using (var columns = updColumnCmd.ExecuteReader())
          {
-            if (updColumnCmd.ExecuteReader().Cast<IDataRecord>().FirstOrDefault(r => r["name"].AsString() == "sourceid") == null)
+            if (columns.Cast<IDataRecord>().FirstOrDefault(r => r["name"].AsString() == "sourceid") == null)
                ExecSql("alter table question add sourceid nvarchar(50)", cn);
          }
       }

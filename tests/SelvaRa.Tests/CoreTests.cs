@@ -32,6 +32,24 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void TheExamStaysWritableAfterItIsSelectedAgain()
+        {
+            string examDir = Path.Combine(TestData.DataDir, "K2");
+            Directory.CreateDirectory(examDir);
+            Assert.True(DbConnect.CopySampleData(Path.Combine(examDir, DbConnect.DatabaseName)));
+            // The main window's selection: the old connection is disposed, the exam's is opened and updated.
+            foreach (var exam in new[] { "K2", "", "K2" })
+            {
+                DbConnect.Connection?.Dispose();
+                PublicVars.CurExam = exam;
+                DbConnect.ResetConnecttion();
+                DbConnect.updateDB(DbConnect.Connection);
+            }
+            Assert.Equal(1, DbConnect.ExecSql("Insert Into Subject(SubjectID, SubjectNbr, Descr) Values(@0,'T2','Lý')", PubFuncs.CreateID()));
+            PublicVars.CurExam = "";
+        }
+
+        [Fact]
         public void QuestionNumbersFollowTheHighestTopLevelNumber()
         {
             _ = TestData.DataDir;
