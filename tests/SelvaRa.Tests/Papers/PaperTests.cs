@@ -41,6 +41,31 @@ namespace SelvaRa.Tests
             var info = DbConnect.Select("Select ExamNbr, Descr From ExamInfo").Rows.Cast<DataRow>().Single();
             Assert.Equal("KT1", info["ExamNbr"]);
             Assert.Equal(0, DbConnect.Select("Select * From Subject").Rows.Count);
+            Assert.Equal(0, DbConnect.Select("Select * From Question").Rows.Count);
+        }
+
+        [Fact]
+        public void RestoredSampleExamHoldsAPaperThatShuffles()
+        {
+            using (var form = new EExam { IsSample = true })
+            {
+                form.Show();
+                foreach (var (box, text) in new[] { ("dbeExamNbr", "MAU"), ("dbeDescr", "Kỳ thi mẫu") })
+                {
+                    Get<PmtTextBox>(form, box).Text = text;
+                    Get<PmtTextBox>(form, box).DataBindings[0].WriteValue();
+                }
+                Assert.Empty(ClosingBoxes(() => Call(form, "RunCmdDefault")));
+            }
+            PublicVars.CurPaper = "TOAN";
+            var answers = DbConnect.Select("Select dapanabc From _StdAnswer Where mamon='TOAN' Order By cauhoi").Rows.Cast<DataRow>();
+            Assert.Equal(new[] { "B", "B", "C" }, answers.Select(r => r[0]));
+            using (var form = new GenSwap())
+            {
+                Get<NumericUpDown>(form, "nCount").Value = 2;
+                Call(form, "RunCmdDefault");
+            }
+            Assert.Equal(6, DbConnect.Select("Select * From _SwapInfo Where SPPaperNbr='TOAN'").Rows.Count);
         }
 
         [Fact]
