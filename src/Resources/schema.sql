@@ -99,7 +99,7 @@ GO
 -- papers and printing (issue 6): a question's number in the standard paper (cauhoi) and in a shuffled one (cautron)
 -- both come from the order numbers (steps of 100; a child adds its place under its group, from 1), group headers left out.
 -- A paper's group is its question's GroupNo, or the group question's for a child.
-CREATE VIEW vSwapQuestionGroup AS SELECT sq.PaperID, sq.QuestionID, sq.OrderNo, CASE WHEN ifnull(q.ChildYN,0)=1 THEN p.GroupNo ELSE q.GroupNo END AS GroupNo
+CREATE VIEW vSwapQuestionGroup AS SELECT sq.PaperID, sq.QuestionID, sq.OrderNo, CAST(CASE WHEN ifnull(q.ChildYN,0)=1 THEN p.GroupNo ELSE q.GroupNo END AS INTEGER) AS GroupNo
  FROM SwapPaperQuestion sq JOIN Question q ON q.QuestionID=sq.QuestionID LEFT JOIN Question p ON p.QuestionID=q.ParentID;
 GO
 -- The standard paper is the subject itself (PaperID = SubjectID).

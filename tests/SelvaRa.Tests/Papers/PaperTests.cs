@@ -81,6 +81,26 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void ShuffledPaperWithGroupsOpensWithEachGroupsQuestions()
+        {
+            UseExam();
+            var paper = AddPaper("K1");
+            DbConnect.ExecSql("Insert Into SamplePaperGroup(PaperID, GroupNo) Values(@0,1),(@0,2)", paper);
+            DbConnect.ExecSql("Update Question Set GroupNo=Case When QuestionNbr<'000003' Then 1 Else 2 End Where SubjectID=@0", paper);
+            var tree = new Aga.Controls.Tree.PmtTree();
+            int groups = 0;
+            using (var form = new GenSwap())
+            {
+                Get<NumericUpDown>(form, "nCount").Value = 1;
+                Call(form, "RunCmdDefault");
+                ESwapEditor.LoadSwapPaper(tree, form.FirstPaper, ref groups);
+            }
+            Assert.Equal(2, groups);
+            // Group 1 holds questions 1 and 2; group 2 the group question (its children beneath it) and question 6.
+            Assert.Equal(new[] { 2, 2 }, tree.DataNodes.Select(g => g.Nodes.Count));
+        }
+
+        [Fact]
         public void PrintedStandardPaperHoldsItsQuestionsAndOptions()
         {
             UseExam();
