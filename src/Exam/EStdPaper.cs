@@ -201,9 +201,11 @@ namespace SelvaRa.Exam
                 using (SQLiteCommand cmd = connection.CreateCommand())
                 {
                     // Only top-level rows get a base order; rows with ChildYN true are placed
-                    // later under their parent. Null ChildYN counts as top-level.
+                    // later under their parent. Null ChildYN counts as top-level. They keep the
+                    // paper's order as the bank shows it, unnumbered ones last.
                     foreach (DataRow row in from r in questList.AsEnumerable()
                                             where !r.Field<bool?>("ChildYN").GetValueOrDefault()
+                                            orderby r.Field<long?>("TestOrderNo").GetValueOrDefault() == 0, r.Field<long?>("TestOrderNo")
                                             select r)
                     {
                         DbConnect.BatchSave(cmd, "Update Question Set TestOrderNo=" + StringFunctions.AsString(num) + " Where QuestionID=@0", new object[]

@@ -101,6 +101,18 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void SavedOrderStaysThroughAGroupCountChange()
+        {
+            UseExam();
+            var paper = AddPaper("O1");
+            // As the bank saves a drag of the last question to the top.
+            DbConnect.ExecSql("Update Question Set TestOrderNo=50 Where SubjectID=@0 And QuestionNbr='000006'", paper);
+            EStdPaper.SaveQuestions("2");
+            var order = DbConnect.Select("Select QuestionNbr From Question Where SubjectID=@0 Order By TestOrderNo", paper).Rows.Cast<DataRow>().Select(r => (string)r[0]);
+            Assert.Equal(new[] { "000006", "000001", "000002", "000003", "000004", "000005" }, order);
+        }
+
+        [Fact]
         public void PrintedStandardPaperHoldsItsQuestionsAndOptions()
         {
             UseExam();
