@@ -445,7 +445,7 @@ namespace SelvaRa.QBank
                     int count = CountQuest(grdMain);
                     if (count + i - v > NoOfQuestion)
                     {
-                        MsgBox.Show(string.Format("Số câu hỏi chọn {0} đã vượt quá {1}!", count + i, NoOfQuestion));
+                        MsgBox.Show(string.Format("Số câu hỏi chọn {0} đã vượt quá {1}!", count + i - v, NoOfQuestion));
                         e.Cancel = true;
                     }
                 }
