@@ -50,7 +50,7 @@ namespace SelvaRa.Tests
             using (var form = new EExam { IsSample = true })
             {
                 form.Show();
-                foreach (var (box, text) in new[] { ("dbeExamNbr", "MAU"), ("dbeDescr", "Kỳ thi mẫu") })
+                foreach (var (box, text) in new[] { ("dbeExamNbr", "KTM"), ("dbeDescr", "Kỳ thi mẫu") })
                 {
                     Get<PmtTextBox>(form, box).Text = text;
                     Get<PmtTextBox>(form, box).DataBindings[0].WriteValue();
