@@ -136,7 +136,7 @@ namespace SelvaRa.Exam
         {
             var resources = new ComponentResourceManager(typeof(GenSwap));
             pmtLabel2 = new PmtLabel();
-            nCount = new NumericUpDown();
+            nCount = new PmtNumericUpDown();
             panelHeader.SuspendLayout();
             ((ISupportInitialize)statusBarPanel1).BeginInit();
             ((ISupportInitialize)statusBarPanel2).BeginInit();

@@ -10,7 +10,16 @@ namespace PmtSoft.Windows.Forms
 
     public class PmtRadioButton : RadioButton { }
 
-    public class PmtNumericUpDown : NumericUpDown { }
+    /// <summary>
+    /// A NumericUpDown that takes a typed number. Mono's UpDownBase marks the text it writes itself and
+    /// clears the mark on the text's next change; when the text written is the one shown there is no
+    /// change, and the first character typed after it is not taken as an edit. WinForms clears the mark
+    /// once the text is written, as this does.
+    /// </summary>
+    public class PmtNumericUpDown : NumericUpDown
+    {
+        public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
+    }
 
     public class PmtRichTextBox : RichTextBox { }
 

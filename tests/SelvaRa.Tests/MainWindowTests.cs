@@ -35,8 +35,10 @@ namespace SelvaRa.Tests
                 paper.Show();
                 Get<PmtTextBox>(paper, "txtNbr").Text = "TOAN";
                 Get<PmtTextBox>(paper, "txtDescr").Text = "Toán";
+                Get<PmtNumericUpDown>(paper, "numQuestions").Controls.OfType<TextBox>().Single().Text = "3"; // typed over the 0
                 Call(paper, "RunCmdDefault");
                 Assert.Equal(DialogResult.Yes, paper.DialogResult);
+                Assert.Equal(3L, DbConnect.Select("Select NoOfQuestions From Subject Where SubjectNbr='TOAN'").Rows[0][0]);
             }
             using (var main = new MainFormMix())
             {

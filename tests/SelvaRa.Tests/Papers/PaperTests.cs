@@ -50,8 +50,12 @@ namespace SelvaRa.Tests
             var paper = AddPaper("G1");
             using (var form = new GenSwap())
             {
-                Get<NumericUpDown>(form, "nCount").Value = 3;
-                Call(form, "RunCmdDefault");
+                // Typed: 12, refused at the question, then 3.
+                var typed = Get<NumericUpDown>(form, "nCount").Controls.OfType<TextBox>().Single();
+                typed.Text = "12";
+                Assert.Single(ClosingBoxes(() => Call(form, "RunCmdDefault")));
+                typed.Text = "3";
+                Assert.Empty(ClosingBoxes(() => Call(form, "RunCmdDefault")));
             }
             var codes = DbConnect.Select("Select PaperNbr From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
             Assert.Equal(3, codes.Distinct().Count());
