@@ -191,11 +191,12 @@ namespace SelvaRa.Marker
         public static void PrintReport(string mon)
         {
             DataTable tb = DbConnect.Select("Select *,'' as tenfile, @1 as temmon, @2 as kythi, @3 as ngaythi From vBienban Where mamon=@0 or mamon in (select subjectnbr from subject where subjectgroupid in (select subjectid from subject where subjectnbr=@0)) Order By gid,mamon,mautin", mon, PublicVars.CurPaperInfo.Descr, PublicVars.CurExamDescr, PublicVars.NgayThi);
-            DataTable bt = DbConnect.Select("select mautin, traloi0 as traloi, mamon, tenfile from vbaithi where mamon=@0 or mamon in (select subjectnbr from subject where subjectgroupid in (select subjectid from subject where subjectnbr=@0))", mon);
+            DataTable bt = DbConnect.Select("select mautin, traloi0 as traloi, mamon, tenfile from vbaithi where mamon=@0 or mamon in (select subjectnbr from subject where subjectgroupid in (select subjectid from subject where subjectnbr=@0)) order by ifnull(xoa,0)=-1", mon);
             tb.AsEnumerable().Select(r =>
              {
-                 // Sheets are matched on subject code and sheet number; a row with no matching
-                 // sheet keeps an empty tenfile and its traloi unchanged.
+                 // Sheets are matched on subject code and sheet number, the sheets in use before
+                 // deleted ones (a batch imported again numbers its sheets again); a row with no
+                 // matching sheet keeps an empty tenfile and its traloi unchanged.
                  DataRow a = bt.AsEnumerable().FirstOrDefault(x => x["mamon"].ToString() == r["mamon"].ToString() && StringFunctions.ParseInt(x["mautin"], 0) == StringFunctions.ParseInt(r["mautin"], 0));
                  if (a != null)
                  {

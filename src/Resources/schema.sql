@@ -49,13 +49,13 @@ CREATE TABLE Student (StudentCode nvarchar(50) PRIMARY KEY, StudentName nvarchar
 GO
 CREATE TABLE StudentSubject (SubjectID nvarchar(24), StudentCode nvarchar(50), UNIQUE (SubjectID, StudentCode));
 GO
--- One row per sheet with the user's edits (sbd1/made1/traloi1) over what was read (sbdc/made/traloi = traloi0);
+-- One row per sheet with the user's edits (sbd1/made1/traloi1) over what was read (sbdc, made = made0, traloi = traloi0);
 -- diemtotal sums the sheet's scores over the parts of its group; the flag columns are filled in by the task list.
 CREATE VIEW vBaithi AS SELECT b.mamon, b.mautin, b.locham, b.tenfile, b.sotrang, b.xoa, b.sbdc, b.sbd1, b.made1, b.traloi1,
  CASE WHEN ifnull(b.sbd1,'')<>'' THEN b.sbd1 ELSE b.sbdc END AS sbd,
  CASE WHEN ifnull(b.made1,'')<>'' THEN b.made1 ELSE b.made END AS made,
  CASE WHEN ifnull(b.traloi1,'')<>'' THEN b.traloi1 ELSE b.traloi END AS traloi,
- b.traloi AS traloi0, b.diem, b.ketqua, b.diemct,
+ b.traloi AS traloi0, b.made AS made0, b.diem, b.ketqua, b.diemct,
  (SELECT sum(x.diem) FROM baithi x WHERE x.mautin=b.mautin AND ifnull(x.xoa,0)>=0 AND x.mamon IN
    (SELECT g.SubjectNbr FROM Subject g WHERE g.SubjectNbr=b.mamon OR (ifnull(g.SubjectGroupID,'')<>'' AND g.SubjectGroupID=(SELECT p.SubjectGroupID FROM Subject p WHERE p.SubjectNbr=b.mamon)))) AS diemtotal,
  '' AS loide, '' AS loisbd, '' AS loitrung, '' AS loibl, 0 AS slblk, 0 AS sldbl
@@ -65,7 +65,7 @@ GO
 CREATE VIEW vbienban AS
 SELECT 1 AS gid, 'Sửa bài làm' AS loai, b.mamon, s.Descr AS descr, b.mautin, b.sbd, b.made, b.traloi0 AS cu, b.traloi1 AS moi, b.traloi1 AS traloi FROM vBaithi b LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE ifnull(b.xoa,0)=0 AND ifnull(b.traloi1,'')<>'' AND b.traloi1<>ifnull(b.traloi0,'')
 UNION ALL SELECT 2, 'Sửa số báo danh', b.mamon, s.Descr, b.mautin, b.sbd, b.made, b.sbdc, b.sbd1, b.traloi FROM vBaithi b LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE ifnull(b.xoa,0)=0 AND ifnull(b.sbd1,'')<>'' AND b.sbd1<>ifnull(b.sbdc,'')
-UNION ALL SELECT 3, 'Sửa mã đề', b.mamon, s.Descr, b.mautin, b.sbd, b.made, c.made, b.made1, b.traloi FROM vBaithi b JOIN baithi c ON c.mamon=b.mamon AND c.mautin=b.mautin LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE ifnull(b.xoa,0)=0 AND ifnull(b.made1,'')<>'' AND b.made1<>ifnull(c.made,'')
+UNION ALL SELECT 3, 'Sửa mã đề', b.mamon, s.Descr, b.mautin, b.sbd, b.made, b.made0, b.made1, b.traloi FROM vBaithi b LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE ifnull(b.xoa,0)=0 AND ifnull(b.made1,'')<>'' AND b.made1<>ifnull(b.made0,'')
 UNION ALL SELECT 4, 'Thêm bài thi', b.mamon, s.Descr, b.mautin, b.sbd, b.made, '', '', b.traloi FROM vBaithi b LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE b.xoa=1
 UNION ALL SELECT 5, 'Xóa bài thi', b.mamon, s.Descr, b.mautin, b.sbd, b.made, '', '', b.traloi FROM vBaithi b LEFT JOIN Subject s ON s.SubjectNbr=b.mamon WHERE b.xoa=-1;
 GO

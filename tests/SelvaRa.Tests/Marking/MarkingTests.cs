@@ -103,6 +103,46 @@ namespace SelvaRa.Tests
         }
 
         [Fact]
+        public void ChangeRecordComparesEachSheetWithItselfAfterABatchIsImportedAgain()
+        {
+            OpenPaper("");
+            DbConnect.ExecSql("Delete From baithi Where mamon='BB'");
+            Subject("BB", 4, ("pfsbd", 2), ("pnsbd", 3), ("pftraloi", 10), ("pntraloi", 4)); // wrong positions
+            OpenPaper("BB");
+            string file = Path.Combine(PublicVars.ExamDir, "BB_L1.txt");
+            File.WriteAllLines(file, new[] { "001 101 ABCD", "002 102 BCDA" });
+            var tasks = (TaskList)FormatterServices.GetUninitializedObject(typeof(TaskList));
+            Call(tasks, "ImportTask", file);
+            foreach (int mautin in new[] { 1, 2 }) // the sheets deleted in the task list
+            {
+                var row = new DataGridViewRow();
+                row.Cells.Add(new DataGridViewTextBoxCell { Value = mautin });
+                Call(tasks, "grid_OnPmtGridDeleteRow", new DataGridViewRowEventArgs(row));
+            }
+            Subject("BB", 4, ("pfsbd", 1), ("pnsbd", 3), ("pfmade", 5), ("pnmade", 3), ("pftraloi", 9), ("pntraloi", 4));
+            OpenPaper("BB");
+            Call(tasks, "ImportTask", file); // numbered from 1 again
+            using (var host = new Form())
+            {
+                var grid = new DataGridView { DataSource = TaskList.GetAllTasks() };
+                host.Controls.Add(grid);
+                host.Show();
+                using (var editor = new EditorForm(null) { CurRow = grid.Rows[1] })
+                {
+                    editor.Show();
+                    ((List<QControlBase>)editor.GetType().GetField("answers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor))[3].Value = "D";
+                    Call(editor, "RunCmdDefault");
+                }
+            }
+            DataTable printed = null;
+            for (int i = 0; i < 3 && printed == null; i++)
+                printed = Preview(() => ResultPrinter.PrintReport("BB"));
+            // Only the real answer change, and each deleted sheet as it was read.
+            Assert.Equal(new[] { "1 2 002 4: A=D", @"5 1 01 \\\\", @"5 2 02 \\\\" },
+                printed.AsEnumerable().Select(r => string.Join(" ", r["gid"], r["mautin"], r["sbd"].ToString().Trim(), r["traloi"])).ToArray());
+        }
+
+        [Fact]
         public void MarkingAPaperStoresTheScoresTheResultReportPrints()
         {
             OpenPaper("");
