@@ -43,8 +43,8 @@ namespace SelvaRa.Marker
 		private void InitializeComponent()
 		{
 			ClientSize = new Size(330, 210);
-			nBlank = new NumericUpDown { Location = new Point(230, 40), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
-			nDouble = new NumericUpDown { Location = new Point(230, 70), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
+			nBlank = new PmtNumericUpDown { Location = new Point(230, 40), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
+			nDouble = new PmtNumericUpDown { Location = new Point(230, 70), Size = new Size(70, 22), Maximum = 1000, TextAlign = HorizontalAlignment.Right };
 			chkLogic = new PmtCheckBox { Location = new Point(20, 102), Size = new Size(300, 36), ForeColor = Color.Navy,
 				Text = "Lọc cả các bài lỗi số báo danh, mã đề, trùng bài, làm cả 2 nhiệm ý" };
 			Controls.Add(new PmtLabel { Text = "Số câu bỏ trống từ", Location = new Point(20, 43), AutoSize = true, ForeColor = Color.Navy });

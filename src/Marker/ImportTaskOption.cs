@@ -59,7 +59,7 @@ namespace SelvaRa.Marker
 		}
 
 		private NumericUpDown Num(int x, int y) =>
-			new NumericUpDown { Location = new Point(x, y), Size = new Size(70, 22), Maximum = 2000 };
+			new PmtNumericUpDown { Location = new Point(x, y), Size = new Size(70, 22), Maximum = 2000 };
 
 		private void InitializeComponent()
 		{
