@@ -59,9 +59,10 @@ namespace SelvaRa.Print
             var t = 0;
             // The template body is copied once as RTF before any content is appended, so each
             // later variant gets a fresh copy of the original template, not one that already holds
-            // earlier variants.
+            // earlier variants. Mono's clipboard is used on the window's thread: read or set from
+            // this print thread it races the window's own message loop and can come back empty.
             oWeb.oWordDoc.Content.Copy();
-            var clipboard = Clipboard.GetText(TextDataFormat.Rtf);
+            var clipboard = (string)Invoke(new Func<string>(() => Clipboard.GetText(TextDataFormat.Rtf)));
 
             var isFirstPage = true;
             do
@@ -72,7 +73,7 @@ namespace SelvaRa.Print
                 if(!isFirstPage && !IsAnswer)
                 {
                     AsposePrinter.NewLine(oWeb.oWordDoc);
-                    Clipboard.SetText(clipboard, TextDataFormat.Rtf);
+                    Invoke(new Action(() => Clipboard.SetText(clipboard, TextDataFormat.Rtf)));
                     oWeb.oWordDoc.Paragraphs.Last.Range.Select();
                     oWeb.oWordApp.Selection.Paste();
                 }

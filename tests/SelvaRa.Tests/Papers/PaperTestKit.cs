@@ -1,5 +1,6 @@
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using LiteDB;
 using SelvaRa.Exam;
 using SelvaRa.TreeHelper;
@@ -45,6 +46,16 @@ namespace SelvaRa.Tests
             PublicVars.CurPaper = nbr;
             EStdPaper.SaveQuestions("");
             return id;
+        }
+
+        /// <summary>Generates shuffled papers of the current paper through GenSwap.</summary>
+        public static void Shuffle(int count)
+        {
+            using (var form = new GenSwap())
+            {
+                Get<NumericUpDown>(form, "nCount").Value = count;
+                Call(form, "RunCmdDefault");
+            }
         }
 
         static ObjectId AddQuestion(ObjectId paper, string nbr, int answer, bool fixD, ObjectId group, int child)

@@ -48,11 +48,7 @@ namespace SelvaRa.Tests
         {
             UseExam();
             var paper = AddPaper("G1");
-            using (var form = new GenSwap())
-            {
-                Get<NumericUpDown>(form, "nCount").Value = 3;
-                Call(form, "RunCmdDefault");
-            }
+            Shuffle(3);
             var codes = DbConnect.Select("Select PaperNbr From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
             Assert.Equal(3, codes.Distinct().Count());
             var std = DbConnect.Select("Select QuestionID From _StdAnswer Where PaperID=@0", paper).Rows.Cast<DataRow>().ToList();
@@ -104,6 +100,47 @@ namespace SelvaRa.Tests
                 at = text.IndexOf(part, at, StringComparison.Ordinal);
                 Assert.True(at >= 0, part + " missing from:\n" + text);
             }
+        }
+
+        [Fact]
+        public void CardsPrintOneSheetAndOneKeyPerShuffledPaper()
+        {
+            UseExam();
+            var paper = AddPaper("C1");
+            Shuffle(2);
+            var rows = DbConnect.Select("Select PaperNbr, PaperID From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().ToList();
+            string ids = string.Join(",", rows.Select(r => r["PaperID"].ToString()));
+            string sheets = PrintedCard("phieutraloi_mobile.doc", ids, false), keys = PrintedCard("phieudapan_mobile.doc", ids, true);
+            Assert.Equal(2, sheets.Split(new[] { "PHIẾU TRẢ LỜI TRẮC NGHIỆM" }, StringSplitOptions.None).Length - 1);
+            foreach (var r in rows)
+            {
+                Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", sheets);
+                Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", keys);
+            }
+        }
+
+        /// <summary>The text of the card PrintCard saves, printed while the window's thread reads the
+        /// clipboard too (as when the user pastes meanwhile); the window is hidden, so it spends its
+        /// time on that and not on painting.</summary>
+        static string PrintedCard(string template, string ids, bool answers)
+        {
+            string file = AsposePrinter.GetFileSave(template);
+            using (var form = new PrintCard(template) { PaperID = ids, IsAnswer = answers })
+            {
+                form.Show();
+                form.Hide();
+                var clock = Stopwatch.StartNew();
+                Assert.Single(ClosingBoxes(() =>
+                {
+                    while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        Clipboard.GetText(TextDataFormat.Rtf);
+                        Application.DoEvents();
+                    }
+                }));
+                form.Close();
+            }
+            return Text(File.ReadAllBytes(file));
         }
 
         [Fact]
