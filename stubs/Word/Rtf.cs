@@ -97,10 +97,11 @@ namespace Microsoft.Office.Interop.Word
                     continue;
                 }
                 Dropped();
-                if (c == '{' || c == '}') { sb.Append(c); i++; continue; }
+                // A brace is text where the text has one (Mono leaves some near the end of a run unescaped).
+                if ((c == '{' || c == '}') && (p >= plain.Length || plain[p] != c)) { sb.Append(c); i++; continue; }
                 if (p >= plain.Length || plain[p] != c) return Plain(plain);
                 p++;
-                sb.Append(c == '\t' ? "\\tab " : c.ToString());
+                if (c == '\t') sb.Append("\\tab "); else Char(sb, c);
                 i++;
             }
             return Fields(sb.ToString());

@@ -6,7 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using PmtSoft.Windows.Forms;
 using SelvaRa.Exam;
+using SelvaRa.Lists;
 using SelvaRa.Print;
+using SelvaRa.WordApp;
 using Xunit;
 using static SelvaRa.Tests.PaperTestKit;
 using static SelvaRa.Tests.QuestionTestKit;
@@ -80,16 +82,7 @@ namespace SelvaRa.Tests
         public void PrintedStandardPaperHoldsItsQuestionsAndOptions()
         {
             UseExam();
-            var paper = AddPaper("P1");
-            string file = AsposePrinter.GetFileSave("DECHUAN.doc");
-            using (var form = new PrintStdSwap { PaperID = paper, SwapOrStd = "Std" })
-            {
-                form.Show();
-                var clock = Stopwatch.StartNew();
-                while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
-                    Application.DoEvents();
-                form.Close();
-            }
+            string file = PrintedStandardPaper(AddPaper("P1"));
             Assert.EndsWith(Path.Combine("PAPERS", "PAPERS_P1_DECHUAN.doc"), file);
             string text = Text(File.ReadAllBytes(file));
             int at = 0;
@@ -100,6 +93,38 @@ namespace SelvaRa.Tests
                 at = text.IndexOf(part, at, StringComparison.Ordinal);
                 Assert.True(at >= 0, part + " missing from:\n" + text);
             }
+        }
+
+        [Fact]
+        public void HeaderFieldsAtLineEndsPrintFilled()
+        {
+            UseExam();
+            var paper = AddPaper("H1");
+            using (var editor = new HfftEditor { IsHeader = true })
+            {
+                editor.Show();
+                Get<WordControl>(editor, "oWeb").oWordDoc.Content.Text = "Ma mon: {MAMON}\rDe thi: {dethi_text1}";
+                Get<PmtTextBox>(editor, "txtTen").Text = "Đầu đề";
+                Call(editor, "RunCmdDefault");
+                DbConnect.ExecSql("Update Subject Set HeaderID=@1, text1='Đề số 1' Where SubjectID=@0", paper, editor.HfftID);
+            }
+            string text = Text(File.ReadAllBytes(PrintedStandardPaper(paper)));
+            Assert.Contains("Ma mon: H1\nDe thi: Đề số 1", text.Replace("\r", ""));
+        }
+
+        /// <summary>The file PrintStdSwap saves for the standard paper.</summary>
+        static string PrintedStandardPaper(LiteDB.ObjectId paper)
+        {
+            string file = AsposePrinter.GetFileSave("DECHUAN.doc");
+            using (var form = new PrintStdSwap { PaperID = paper, SwapOrStd = "Std" })
+            {
+                form.Show();
+                var clock = Stopwatch.StartNew();
+                while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    Application.DoEvents();
+                form.Close();
+            }
+            return file;
         }
 
         [Fact]
