@@ -6,7 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using PmtSoft.Windows.Forms;
 using SelvaRa.Exam;
+using SelvaRa.Lists;
 using SelvaRa.Print;
+using SelvaRa.WordApp;
 using Xunit;
 using static SelvaRa.Tests.PaperTestKit;
 using static SelvaRa.Tests.QuestionTestKit;
@@ -60,11 +62,7 @@ namespace SelvaRa.Tests
             PublicVars.CurPaper = "TOAN";
             var answers = DbConnect.Select("Select dapanabc From _StdAnswer Where mamon='TOAN' Order By cauhoi").Rows.Cast<DataRow>();
             Assert.Equal(new[] { "B", "B", "C" }, answers.Select(r => r[0]));
-            using (var form = new GenSwap())
-            {
-                Get<NumericUpDown>(form, "nCount").Value = 2;
-                Call(form, "RunCmdDefault");
-            }
+            Shuffle(2);
             Assert.Equal(6, DbConnect.Select("Select * From _SwapInfo Where SPPaperNbr='TOAN'").Rows.Count);
         }
 
@@ -145,16 +143,7 @@ namespace SelvaRa.Tests
         public void PrintedStandardPaperHoldsItsQuestionsAndOptions()
         {
             UseExam();
-            var paper = AddPaper("P1");
-            string file = AsposePrinter.GetFileSave("DECHUAN.doc");
-            using (var form = new PrintStdSwap { PaperID = paper, SwapOrStd = "Std" })
-            {
-                form.Show();
-                var clock = Stopwatch.StartNew();
-                while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
-                    Application.DoEvents();
-                form.Close();
-            }
+            string file = PrintedStandardPaper(AddPaper("P1"));
             Assert.EndsWith(Path.Combine("PAPERS", "PAPERS_P1_DECHUAN.doc"), file);
             string text = Text(File.ReadAllBytes(file));
             int at = 0;
@@ -165,6 +154,79 @@ namespace SelvaRa.Tests
                 at = text.IndexOf(part, at, StringComparison.Ordinal);
                 Assert.True(at >= 0, part + " missing from:\n" + text);
             }
+        }
+
+        [Fact]
+        public void HeaderFieldsAtLineEndsPrintFilled()
+        {
+            UseExam();
+            var paper = AddPaper("H1");
+            using (var editor = new HfftEditor { IsHeader = true })
+            {
+                editor.Show();
+                Get<WordControl>(editor, "oWeb").oWordDoc.Content.Text = "Ma mon: {MAMON}\rDe thi: {dethi_text1}";
+                Get<PmtTextBox>(editor, "txtTen").Text = "Đầu đề";
+                Call(editor, "RunCmdDefault");
+                DbConnect.ExecSql("Update Subject Set HeaderID=@1, text1='Đề số 1' Where SubjectID=@0", paper, editor.HfftID);
+            }
+            string text = Text(File.ReadAllBytes(PrintedStandardPaper(paper)));
+            Assert.Contains("Ma mon: H1\nDe thi: Đề số 1", text.Replace("\r", ""));
+        }
+
+        /// <summary>The file PrintStdSwap saves for the standard paper.</summary>
+        static string PrintedStandardPaper(LiteDB.ObjectId paper)
+        {
+            string file = AsposePrinter.GetFileSave("DECHUAN.doc");
+            using (var form = new PrintStdSwap { PaperID = paper, SwapOrStd = "Std" })
+            {
+                form.Show();
+                var clock = Stopwatch.StartNew();
+                while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    Application.DoEvents();
+                form.Close();
+            }
+            return file;
+        }
+
+        [Fact]
+        public void CardsPrintOneSheetAndOneKeyPerShuffledPaper()
+        {
+            UseExam();
+            var paper = AddPaper("C1");
+            Shuffle(2);
+            var rows = DbConnect.Select("Select PaperNbr, PaperID From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().ToList();
+            string ids = string.Join(",", rows.Select(r => r["PaperID"].ToString()));
+            string sheets = PrintedCard("phieutraloi_mobile.doc", ids, false), keys = PrintedCard("phieudapan_mobile.doc", ids, true);
+            Assert.Equal(2, sheets.Split(new[] { "PHIẾU TRẢ LỜI TRẮC NGHIỆM" }, StringSplitOptions.None).Length - 1);
+            foreach (var r in rows)
+            {
+                Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", sheets);
+                Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", keys);
+            }
+        }
+
+        /// <summary>The text of the card PrintCard saves, printed while the window's thread reads the
+        /// clipboard too (as when the user pastes meanwhile); the window is hidden, so it spends its
+        /// time on that and not on painting.</summary>
+        static string PrintedCard(string template, string ids, bool answers)
+        {
+            string file = AsposePrinter.GetFileSave(template);
+            using (var form = new PrintCard(template) { PaperID = ids, IsAnswer = answers })
+            {
+                form.Show();
+                form.Hide();
+                var clock = Stopwatch.StartNew();
+                Assert.Single(ClosingBoxes(() =>
+                {
+                    while ((!File.Exists(file) || form.Thread?.IsAlive == true) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        Clipboard.GetText(TextDataFormat.Rtf);
+                        Application.DoEvents();
+                    }
+                }));
+                form.Close();
+            }
+            return Text(File.ReadAllBytes(file));
         }
 
         [Fact]
