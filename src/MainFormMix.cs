@@ -799,8 +799,8 @@ namespace SelvaRa
         private void bnScanner_Click(object sender, EventArgs e)
         {
             if (!CheckSubjectDefine()) return;
-            var mainForm = new MainForm();
-            mainForm.ShowDialog(this);
+            using (var mainForm = new MainForm())
+                mainForm.ShowDialog(this);
         }
 
         private void bnEditTask_Click(object sender, EventArgs e)

@@ -722,8 +722,8 @@ namespace SelvaRa.Scanner
 
 		private void mnuAnalyse_Click(object sender, System.EventArgs e)
 		{
-			DoScanFile form = new DoScanFile();
-			form.ShowDialog(this);
+			using (DoScanFile form = new DoScanFile())
+				form.ShowDialog(this);
 		}
 
 		private void mnuDoScan_Click(object sender, System.EventArgs e)
@@ -738,8 +738,8 @@ namespace SelvaRa.Scanner
 				return;
 			}
 			//Start scanning...
-			Progress scanForm = new Progress();
-			scanForm.ShowDialog(this);
+			using (Progress scanForm = new Progress())
+				scanForm.ShowDialog(this);
 		}
 
 
@@ -759,11 +759,13 @@ namespace SelvaRa.Scanner
 				return;
 			}
 			//Start scanning...
-			Progress scanForm = new Progress();
-			//Test run options
-			scanForm.IsTest = true;
+			using (Progress scanForm = new Progress())
+			{
+				//Test run options
+				scanForm.IsTest = true;
 
-			scanForm.ShowDialog(this);
+				scanForm.ShowDialog(this);
+			}
 		}
 	}
 }

@@ -1,11 +1,16 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using McScanner;
 using SelvaRa.Scanner;
 using SelvaRa.Scanner.Define.Objects;
+using SelvaRa.Scanner.Reporting;
 using SelvaRa.Scanner.Tools;
 using SelvaRa.Scanner.Tools.GraphicTools;
 using Xunit;
+using static SelvaRa.Tests.QuestionTestKit;
 
 namespace SelvaRa.Tests.Scanner
 {
@@ -101,6 +106,37 @@ namespace SelvaRa.Tests.Scanner
             Assert.Equal(new Point(27, 25), Helper.IdentifyMark(sheet, 1));
             Assert.Equal(new Point(586, 25), Helper.IdentifyMark(sheet, 2));
             Assert.Equal(Point.Empty, Helper.IdentifyMark(sheet, 4)); // no mark bottom right
+        }
+
+        /// <summary>
+        /// Under Mono a message box stays owned by the window it was shown over. The test run's
+        /// window must let go of its box once closed: left to the finalizer, the box would lay out
+        /// that gone window from the finalizer's thread, which ends the program. (The crash itself
+        /// is not seen here: the test host ignores exceptions thrown by finalizers.)
+        /// </summary>
+        [Fact]
+        public void TestRunOfTheScannerWindowLetsGoOfItsBox()
+        {
+            _ = TestData.DataDir;
+            PaperTestKit.UseExam();
+            PublicVars.CurPaperInfo = new SubPaper { Nbr = "SCAN10" };
+            Directory.CreateDirectory(PaperScan.PaperDir);
+            File.Copy(Sheet(0, 0), PaperScan.PaperDir + @"\s1.png", true);
+            Progress run = null;
+            using (var scanner = new MainForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                // The run is started (it reports in a box), then the box and the window are closed.
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        if (run == null && f is Progress p) { run = p; p.BeginInvoke((Action)(() => Call(p, "Run"))); }
+                        else f.Close();
+                };
+                timer.Start();
+                Call(scanner, "mnuOneMark_Click", null, EventArgs.Empty);
+            }
+            Assert.Empty(run.OwnedForms);
         }
 
         [Fact]
