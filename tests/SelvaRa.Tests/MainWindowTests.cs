@@ -50,6 +50,9 @@ namespace SelvaRa.Tests
                 var papers = Get<PmtTree>(main, "tvSubject").DataNodes.Cast<SubjectNode>();
                 Assert.Contains(papers, n => n.Nbr == "TOAN" && n.Descr == "Toán");
             }
+            // The failed start leaves a message in the queue that ends the next modal loop at once
+            // (a later test's ShowDialog would return before its window is seen).
+            Application.DoEvents();
         }
     }
 }
