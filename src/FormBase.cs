@@ -105,6 +105,15 @@ namespace SelvaRa
             base.OnLoad(e);
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Under Mono a message box stays owned by the form it was shown over; left to the
+            // finalizer together with this form, it would lay this gone form out from there.
+            foreach (Form box in OwnedForms)
+                if (!box.Visible) box.Owner = null;
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             // A dialog left to the finalizer would, under Mono, lay out its owner form again

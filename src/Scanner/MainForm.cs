@@ -738,8 +738,8 @@ namespace SelvaRa.Scanner
 				return;
 			}
 			//Start scanning...
-			using (Progress scanForm = new Progress())
-				scanForm.ShowDialog(this);
+			Progress scanForm = new Progress();
+			scanForm.ShowDialog(this);
 		}
 
 
@@ -759,13 +759,11 @@ namespace SelvaRa.Scanner
 				return;
 			}
 			//Start scanning...
-			using (Progress scanForm = new Progress())
-			{
-				//Test run options
-				scanForm.IsTest = true;
+			Progress scanForm = new Progress();
+			//Test run options
+			scanForm.IsTest = true;
 
-				scanForm.ShowDialog(this);
-			}
+			scanForm.ShowDialog(this);
 		}
 	}
 }
