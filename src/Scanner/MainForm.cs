@@ -729,9 +729,9 @@ namespace SelvaRa.Scanner
 		private void mnuDoScan_Click(object sender, System.EventArgs e)
 		{
 			//Check that exam image files exist.
-			string[] files = Directory.GetFiles(PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, "*.*", SearchOption.AllDirectories);
-			// Any file at any depth counts, whatever its type. A missing paper folder makes
-			// Directory.GetFiles throw instead of showing this message.
+			string paperDir = PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr;
+			string[] files = Directory.Exists(paperDir) ? Directory.GetFiles(paperDir, "*.*", SearchOption.AllDirectories) : new string[0];
+			// Any file at any depth counts, whatever its type; a paper folder not made yet holds none.
 			if (files.Length == 0)
 			{
 				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, FormBase.ProductInfo.Value);
@@ -752,7 +752,8 @@ namespace SelvaRa.Scanner
 		private void mnuOneMark_Click(object sender, System.EventArgs e)
 		{
 			//Check that exam image files exist.
-			string[] files = Directory.GetFiles(PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, "*.*", SearchOption.AllDirectories);
+			string paperDir = PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr;
+			string[] files = Directory.Exists(paperDir) ? Directory.GetFiles(paperDir, "*.*", SearchOption.AllDirectories) : new string[0];
 			if (files.Length == 0)
 			{
 				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, FormBase.ProductInfo.Value);

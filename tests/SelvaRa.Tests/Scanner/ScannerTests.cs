@@ -18,6 +18,11 @@ namespace SelvaRa.Tests.Scanner
     {
         const int Cell = 40, FieldX = 100, FieldY = 150;
 
+        public ScannerTests()
+        {
+            _ = TestData.DataDir;
+        }
+
         static float In(float px) => Unit.Convert(px, Unit.Point, Unit.InternalUnit);
 
         static string Xml(object o)
@@ -117,7 +122,6 @@ namespace SelvaRa.Tests.Scanner
         [Fact]
         public void TestRunOfTheScannerWindowLetsGoOfItsBox()
         {
-            _ = TestData.DataDir;
             PaperTestKit.UseExam();
             PublicVars.CurPaperInfo = new SubPaper { Nbr = "SCAN10" };
             Directory.CreateDirectory(PaperScan.PaperDir);
@@ -137,6 +141,20 @@ namespace SelvaRa.Tests.Scanner
                 Call(scanner, "mnuOneMark_Click", null, EventArgs.Empty);
             }
             Assert.Empty(run.OwnedForms);
+        }
+
+        /// <summary>Recognition before any sheet is taken in: the paper has no folder yet, so each run says so in a box.</summary>
+        [Fact]
+        public void RecognitionBeforeAnyIntakeSaysThereIsNoSheet()
+        {
+            PaperTestKit.UseExam();
+            PublicVars.CurPaperInfo = new SubPaper { Nbr = "NOSHEET" };
+            using (var scanner = new MainForm())
+                Assert.Equal(2, ClosingBoxes(() =>
+                {
+                    Call(scanner, "mnuDoScan_Click", null, EventArgs.Empty);
+                    Call(scanner, "mnuOneMark_Click", null, EventArgs.Empty);
+                }).Count);
         }
 
         [Fact]
