@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelvaRa.Common;
 using SelvaRa.Marker;
+using PmtSoft.Windows.Forms;
 using Xunit;
 
 namespace SelvaRa.Tests
@@ -15,6 +16,11 @@ namespace SelvaRa.Tests
     public class MarkingTests
     {
         const string Exam = "KTCHAM";
+
+        public MarkingTests()
+        {
+            _ = TestData.DataDir;
+        }
 
         /// <summary>
         /// The exam database the marking part works in, copied from the sample as EExam does (not
@@ -195,6 +201,45 @@ namespace SelvaRa.Tests
             DbConnect.ExecSql("Insert Into baithi(mamon,mautin,sbdc,made,traloi,xoa) Values('HV',1,'001','101','ABC',0),('HV',2,'002','102','BCB',0),('HV',3,'003','102','ABC',0)");
             Assert.Equal(3, DbTools.DoMark("HV", true));
             Assert.Equal(new[] { 3.0, 3.0, 0.0 }, DbConnect.Select("Select diem From baithi Where mamon='HV' Order By mautin").AsEnumerable().Select(r => r.Field<double>(0)).ToArray());
+        }
+
+        /// <summary>
+        /// "Lấy từ đề đã trộn" then "Chấm thi", in the edition that reads the marking option: each sheet is
+        /// marked through the standard key and its code's permutation, and the option is shown ticked.
+        /// </summary>
+        [Fact]
+        public void KeyTakenFromTheShuffledPapersMarksEachCodeAtOnce()
+        {
+            PaperTestKit.UseExam();
+            PaperTestKit.AddPaper("SK");
+            PaperTestKit.Shuffle(2);
+            PublicVars.CurPaperInfo.Struct = "AAAAA"; // as recognition stores it from the template
+            var keys = DbConnect.Select("Select SWPaperNbr, group_concat(dapanhv,'') From (Select * From _SwapInfo Where SPPaperNbr='SK' Order By cautron) Group By SWPaperNbr")
+                .AsEnumerable().Select(r => (code: (string)r[0], key: (string)r[1])).ToList();
+            // Each code's sheet with its own key, then the second code's sheet with the first code's key.
+            foreach (var (code, key) in keys.Append((keys[1].code, keys[0].key)))
+                DbConnect.ExecSql("Insert Into baithi(mamon,mautin,sbdc,made,traloi,xoa) Values('SK',(Select count(*)+1 From baithi Where mamon='SK'),@0,@0,@1,0)", code, key);
+            var edition = CommForVersion.FullVersion;
+            CommForVersion.FullVersion = AppVersion.McTest24;
+            try
+            {
+                using (var form = new MakeScore())
+                    QuestionTestKit.ClosingBoxes(() =>
+                    {
+                        Call(form, "SynKey");
+                        DbConnect.ExecSql("Update dapan Set diem1=2 Where mamon='SK'"); // the points, as "Nhập đáp án - thang điểm" shares them
+                        Call(form, "Mark", false);
+                    });
+            }
+            finally { CommForVersion.FullVersion = edition; }
+            int same = keys[0].key.Zip(keys[1].key, (a, b) => a == b).Count(x => x);
+            Assert.Equal(new[] { 10.0, 10.0, 2.0 * same }, DbConnect.Select("Select diem From baithi Where mamon='SK' Order By mautin").AsEnumerable().Select(r => r.Field<double>(0)));
+            using (var options = new ScoreSubOption(""))
+            {
+                options.Show();
+                Assert.True(QuestionTestKit.Get<PmtCheckBox>(options, "chkStd").Checked);
+                options.Close();
+            }
         }
 
         [Fact]
