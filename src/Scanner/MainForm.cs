@@ -734,7 +734,7 @@ namespace SelvaRa.Scanner
 			// Any file at any depth counts, whatever its type; a paper folder not made yet holds none.
 			if (files.Length == 0)
 			{
-				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, FormBase.ProductInfo.Value);
+				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + paperDir, FormBase.ProductInfo.Value);
 				return;
 			}
 			//Start scanning...
@@ -756,7 +756,7 @@ namespace SelvaRa.Scanner
 			string[] files = Directory.Exists(paperDir) ? Directory.GetFiles(paperDir, "*.*", SearchOption.AllDirectories) : new string[0];
 			if (files.Length == 0)
 			{
-				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + PublicVars.ExamDir + @"\" + PublicVars.CurPaperInfo.Nbr, FormBase.ProductInfo.Value);
+				MsgBox.Show("Chưa có file ảnh bài thi trong thư mục:\n" + paperDir, FormBase.ProductInfo.Value);
 				return;
 			}
 			//Start scanning...

@@ -28,7 +28,6 @@ namespace SelvaRa.Tests
         /// </summary>
         static void OpenPaper(string nbr)
         {
-            _ = TestData.DataDir;
             if (PublicVars.CurExam != Exam || DbConnect.Connection == null)
             {
                 PublicVars.CurExam = Exam;
