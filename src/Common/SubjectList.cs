@@ -168,14 +168,16 @@ namespace SelvaRa.Common
         }
 
         /// <summary>
-        /// Moves the selected node across with no check for a null selection, and ListChange is not
-        /// raised on this path.
+        /// Moves the selected node across with no check for a null selection, and raises ListChange
+        /// with the target tree as sender, as a drop does.
         /// </summary>
         private void tvLeft_NodeMouseDoubleClick(object sender, TreeNodeAdvMouseEventArgs e)
         {
             var node = tvLeft.SelectedDataNode;
             tvLeft.DataNodes.Remove(node);
             tvMain.DataNodes.Add(node);
+            if (ListChange != null)
+                ListChange(tvMain, null);
         }
 
         private void tvMain_NodeMouseDoubleClick(object sender, TreeNodeAdvMouseEventArgs e)
@@ -183,6 +185,8 @@ namespace SelvaRa.Common
             var node = tvMain.SelectedDataNode;
             tvMain.DataNodes.Remove(node);
             tvLeft.DataNodes.Add(node);
+            if (ListChange != null)
+                ListChange(tvLeft, null);
         }
     }
 }
