@@ -68,6 +68,7 @@ namespace SelvaRa.DB
 
         public void Dispose()
         {
+            CloseDB();
             // Deletes only the temporary export file; an import source stays on disk.
             if (!isImport && File.Exists(path)) File.Delete(path);
         }
