@@ -161,6 +161,7 @@ namespace SelvaRa
             if (PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName)))
             {
                Connection = GetConnection(PublicVars.ExamDir, DatabaseName);
+               updateDB(Connection);
                ExecSql("vacuum");
             }
             else
