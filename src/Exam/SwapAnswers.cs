@@ -126,6 +126,10 @@ namespace SelvaRa.Exam
         private void tvMain_DragDrop(object sender, DragEventArgs e)
         {
             QuestionNode item = (QuestionNode)e.Data.GetData(typeof(QuestionNode));
+            if (this.tvMain.DropPosition.Node != null && this.tvMain.DropPosition.Node.Tag == item)
+            {
+                return;
+            }
             // The item is removed before the target index is read, so Insert uses the index after
             // removal.
             this.tvMain.DataNodes.Remove(item);
