@@ -9,6 +9,8 @@ namespace SelvaRa.Exam
 {
     class SwapTools
     {
+        private static readonly Random rnd = new Random();
+
         /// <summary>
         /// Trộn thứ tự các đáp án. Hàm nhận đầu vào là một DataRow, dữ liệu lấy từ bảng Question.
         /// </summary>
@@ -56,7 +58,7 @@ namespace SelvaRa.Exam
         private static void SwapQuestions(DataRow[] drs)
         {
             int x, y;
-            Random rr = new Random(-1);
+            Random rr = rnd;
             for (int i = 0; i < drs.Length; i++)
             {
                 // Choices are shuffled for every row in the set before deciding whether the row
@@ -68,8 +70,8 @@ namespace SelvaRa.Exam
                     continue;
                 if (i == x)
                     continue;
-                // The flag tested belongs to row i, not row x.
-                if (drs[x]["ChildYN"].AsString() == "True" && drs[i]["ChildSwapYN"].AsString() != "True")
+                // The flag tested belongs to row x.
+                if (drs[x]["ChildYN"].AsString() == "True" && drs[x]["ChildSwapYN"].AsString() != "True")
                     continue;
 
                 // Only OrderNo values are exchanged; the rows stay where they are in the array.
@@ -86,7 +88,7 @@ namespace SelvaRa.Exam
         {
             int i, iGroupCount = 0;
             try
-            { iGroupCount = DbConnect.Select("Select GroupCount Subject Where SubjectID=@0",
+            { iGroupCount = DbConnect.Select("Select GroupCount From Subject Where SubjectID=@0",
                                               PublicVars.CurPaperInfo.ID).
                                               Rows[0][0].ParseInt(); }
             catch { }
@@ -95,7 +97,7 @@ namespace SelvaRa.Exam
                 iGroupCount = 0;
             DataTable t = DbConnect.Select("Select swpq.*, GroupNo From " +
                                             PublicVars.ESwapPaperQuestionAll +
-                                            ", Question q Where q.QuestionID=swpq.QuestionID And PaperID=@1 And q.SubjectID=@0 Order By swpq.OrderNo",
+                                            ", Question q Where q.QuestionID=swpq.QuestionID And PaperID=@0 And q.SubjectID=@1 Order By swpq.OrderNo",
                                             paper, PublicVars.CurPaperInfo.ID);
             // Without groups all top-level questions are shuffled together, then the children of
             // each group header among themselves.
@@ -120,12 +122,12 @@ namespace SelvaRa.Exam
             }
 
 
-            // Only the view is sorted; t.Select below returns rows in table order.
+            // The view and the selects below are sorted by GroupNo and OrderNo.
             t.DefaultView.Sort = "GroupNo,OrderNo";
             // Top-level questions are numbered in steps of 100 and children follow their parent as
             // parent+1, +2..., e.g. parent 200 gives children 201, 202 and the next parent 300.
             int iOrderNo = 100;
-            foreach (DataRow dr in t.Select("ChildYN=False"))
+            foreach (DataRow dr in t.Select("ChildYN=False", "GroupNo,OrderNo"))
             {
                 if (dr["ChildYN"].AsString() != "True")
                 {
@@ -135,7 +137,7 @@ namespace SelvaRa.Exam
                 }
                 if (dr["GroupYN"].AsString() == "True")
                 {
-                    foreach (DataRow dr1 in t.Select("ParentID='" + dr["QuestionID"].AsString() + "'"))
+                    foreach (DataRow dr1 in t.Select("ParentID='" + dr["QuestionID"].AsString() + "'", "OrderNo"))
                     {
                         dr1["OrderNo"] = ++iOrderNo;
                         DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo=@0 Where QuestionID=@1 And PaperID=@2",
