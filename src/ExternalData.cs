@@ -29,7 +29,7 @@ namespace SelvaRa
                     $"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={file};Extended Properties=\"Excel 8.0;HDR=Yes;IMEX=1\"";
             else if (info.Extension.ToLower() == ".csv")
                 cn.ConnectionString = 
-                    $"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={file};Extended Properties=\"text;HDR=Yes;FMT=Delimited\"";
+                    $"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={info.DirectoryName};Extended Properties=\"text;HDR=Yes;FMT=Delimited\"";
                     
             else
                 cn.ConnectionString = $"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={info.DirectoryName};" +
