@@ -142,8 +142,8 @@ namespace SelvaRa.Lists
 
                 object objFieldType = WdFieldType.wdFieldEmpty;
 
-                // This starts as NUMPAGES, so {SOTRANG} inserts a page count. After a {TRANG} node
-                // sets it to PAGE, later {SOTRANG} nodes in the same selection also get PAGE.
+                // This starts as NUMPAGES, so {SOTRANG} inserts a page count. A {TRANG} node sets it
+                // to PAGE, and each {SOTRANG} node sets it back to NUMPAGES.
                 object objField = "NUMPAGES  ";
                 object objPreserveFormatting = true;
 
@@ -164,8 +164,11 @@ namespace SelvaRa.Lists
                             objField = "PAGE ";
                             objSel.Fields.Add(objSel.Range, ref objFieldType, ref objField, ref objPreserveFormatting);
                         }else
+                        {
+                            objField = "NUMPAGES  ";
                             objSel.Fields.Add(objSel.Range, ref objFieldType, ref objField,
                                 ref objPreserveFormatting);
+                        }
                     }
                 }
             }
