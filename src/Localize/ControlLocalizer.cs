@@ -15,6 +15,7 @@ namespace SelvaRa.Localize
 		private System.ComponentModel.Container components;
 		private Control control;
 		private bool needMirror;
+		private bool mirrored;
 		private string section;
 
 		/// <summary>
@@ -64,6 +65,7 @@ namespace SelvaRa.Localize
 					this.control.HandleCreated -= new EventHandler(ControlLoad);
 
 				this.control = value;
+				this.mirrored = false;
 
 				if (this.control != null)
 					this.control.HandleCreated += new EventHandler(ControlLoad);
@@ -219,7 +221,7 @@ namespace SelvaRa.Localize
 		}
 
 		/// <summary>
-		/// Mirroring runs only when NeedMirror is set and the loaded file says RightToLeft is Yes;
+		/// Controls are kept mirrored while NeedMirror is set and the loaded file says RightToLeft is Yes;
 		/// subscribers are notified even without a control.
 		/// </summary>
 		public void PerformLocalization()
@@ -227,8 +229,12 @@ namespace SelvaRa.Localize
 			if (this.control != null && !this.DesignMode)
 			{
 				LocalizationManager.LocalizeControl(this.control, this.section);
-				if (this.NeedMirror && LocalizationManager.RightToLeft)
+				bool wantMirror = this.NeedMirror && LocalizationManager.RightToLeft;
+				if (wantMirror != this.mirrored)
+				{
 					Mirror(this.control);
+					this.mirrored = wantMirror;
+				}
 			}
 			OnLocalize();
 		}
