@@ -120,7 +120,7 @@ namespace SelvaRa.Localize
 
 			// The ids are placed into the XPath expression unescaped, so an id with a quote makes
 			// the expression invalid.
-			string path = "//section[id='" + section + "']/object[id='" + obj + "']/string[id='" + prop + "']/text()";
+			string path = "//section[@id='" + section + "']/object[@id='" + obj + "']/string[@id='" + prop + "']/text()";
 			XPathNodeIterator it = navigator.Select(path);
 			if (!it.MoveNext())
 				return defaultValue;
@@ -158,7 +158,7 @@ namespace SelvaRa.Localize
 			if (document != null)
 			{
 
-				string path = "//section[id='" + section + "']/string[id='" + id + "']/text()";
+				string path = "//section[@id='" + section + "']/string[@id='" + id + "']/text()";
 				XPathNodeIterator it = null;				
 				it = navigator.Select(path);
 
@@ -269,7 +269,7 @@ namespace SelvaRa.Localize
 				}
 
 
-				string path = "//section[id='" + section + "']";
+				string path = "//section[@id='" + section + "']";
 				XPathNodeIterator it = navigator.Select(path);
 				if (it.MoveNext())
 				{
@@ -284,6 +284,16 @@ namespace SelvaRa.Localize
 					return;
 
 				Hashtable sectionHash = GetSectionHashtable(section);
+				foreach (string key in sectionHash.Keys)
+				{
+					string[] keyPath = key.Split('.');
+					if (keyPath[0] != control.Name)
+						continue;
+
+					PropertyInfo pi = control.GetType().GetProperty(keyPath[1]);
+					if (pi != null)
+						pi.SetValue(control, sectionHash[key], null);
+				}
 				LocalizeSubControlsFromHash(control, sectionHash);
 			}
 		}
@@ -322,7 +332,7 @@ namespace SelvaRa.Localize
 				LocalizeSubControls(subControl, section, sectionHash);
 
 				// next, read the control properties
-				string path = "object[id='" + subControl.Name + "']";
+				string path = "object[@id='" + subControl.Name + "']";
 				XPathNodeIterator it = section.Select(path);
 				if (!it.MoveNext())
 					continue;
@@ -340,7 +350,8 @@ namespace SelvaRa.Localize
 					if (sectionHash != null)
 					{
 						object oldValue = pi.GetValue(subControl, null);
-						sectionHash.Add(subControl.Name + "." + property, oldValue);
+						if (!sectionHash.Contains(subControl.Name + "." + property))
+							sectionHash.Add(subControl.Name + "." + property, oldValue);
 					}
 
 					object val = TypeUtils.CastType(it2.Current.Value, pi.PropertyType);
