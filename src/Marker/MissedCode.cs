@@ -65,7 +65,10 @@ namespace SelvaRa.Marker
       {
         DialogResult dialogResult = MsgBox.Show("Dữ liệu đã thay đổi, có lưu không?", (MsgBoxButton) 2);
         if (dialogResult == DialogResult.Yes)
+        {
           this.bnOK_Click((object) null, (EventArgs) null);
+          return;
+        }
         // Cancel keeps the dialog open. No closes it and drops the edits.
         if (dialogResult == DialogResult.Cancel)
           return;
@@ -158,7 +161,8 @@ namespace SelvaRa.Marker
       // so the grid contents become the complete saved set.
       DbConnect.ExecSql("delete from ttlo where mamon=@0 And ifnull(thieu,0)=1", (object) PublicVars.CurPaperInfo.Nbr);
       foreach (DataRow row in dataSource.Rows)
-        DbConnect.ExecSql("insert into ttlo(mamon,sbdmin,sbdmax,thieu) values(@0,@1,@2,@3)", (object) PublicVars.CurPaperInfo.Nbr, row["sbdmin"], row["sbdmax"], (object) 1);
+        if (row.RowState != DataRowState.Deleted)
+          DbConnect.ExecSql("insert into ttlo(mamon,sbdmin,sbdmax,thieu) values(@0,@1,@2,@3)", (object) PublicVars.CurPaperInfo.Nbr, row["sbdmin"], row["sbdmax"], (object) 1);
       this.DialogResult = DialogResult.Yes;
       this.Close();
     }

@@ -345,6 +345,16 @@ namespace SelvaRa.Tests
             Assert.Equal("132", fix("182"));
             Assert.Equal("245", fix("2*5"));
             Assert.Null(fix("999"));
+
+            // The stored gap is deleted in the gap list and the list is saved: the number is valid again.
+            using (var gaps = new MissedCode(200, 100))
+            {
+                gaps.Show();
+                Call(gaps, "mnuDel_Click", null, EventArgs.Empty);
+                Call(gaps, "bnOK_Click", null, EventArgs.Empty);
+            }
+            Call(tasks, "LoadSetting");
+            Assert.True(ok("155"));
         }
     }
 }
