@@ -267,6 +267,7 @@ namespace SelvaRa.Marker
 			this.txtNum.Size = new System.Drawing.Size(71, 20);
 			this.txtNum.TabIndex = 8;
 			this.txtNum.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtNum_KeyUp);
+			this.txtNum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.A1_KeyDown);
 			// 
 			// QControlNum
 			// 
