@@ -80,8 +80,8 @@ namespace SelvaRa.Marker
                     sl[i].Nbr, PublicVars.CurExamDescr, PublicVars.NgayThi);
                 // Candidates missing from earlier sub-papers are appended from this one; their d1
                 // is 0.0 from the query.
-                if (tb.Rows.Count > 0)
-                    (from d in stm.AsEnumerable() join s in tb.AsEnumerable() on d["sbd"] equals s["sbd"] into lj from r in lj.DefaultIfEmpty() where r == null select d).ToList().ForEach(r => tb.Rows.Add(r.ItemArray));
+                if (stm.Rows.Count > 0)
+                    (from d in stm.AsEnumerable() join s in tb.AsEnumerable() on d["sbd"] equals s["sbd"] into lj from r in lj.DefaultIfEmpty() where r == null select d).ToList().ForEach(r => tb.Rows.Add(r.ItemArray)["diem"] = 0.0);
                 (from s in tb.AsEnumerable() join d in stm.AsEnumerable() on s["sbd"] equals d["sbd"] into lj from r in lj.DefaultIfEmpty() where r != null select s["d" + idx] = r["diem"]).ToList();
                 (from s in tb.AsEnumerable() join d in stm.AsEnumerable() on s["sbd"] equals d["sbd"] into lj from r in lj.DefaultIfEmpty() where r != null select s["diem"] = (double)s["diem"] + (double)r["diem"]).ToList();
                 idx++;

@@ -257,11 +257,17 @@ namespace SelvaRa.Tests
             Key("GR2", "CD", 2.5m);
             Sheet("GR1", 1, "001", "AB");
             Sheet("GR2", 1, "001", "CA");
+            Sheet("GR2", 2, "002", "CD");
             OpenPaper("GR");
-            Assert.Equal(2, DbTools.DoMark("GR", true));
+            Assert.Equal(3, DbTools.DoMark("GR", true));
             Assert.Equal(2.0, DbConnect.Select("Select diem From baithi Where mamon='GR1'").Rows[0][0]);
             Assert.Equal(2.5, DbConnect.Select("Select diem From baithi Where mamon='GR2'").Rows[0][0]);
             Assert.Equal(4.5, DbConnect.Select("Select diemtotal From vBaithi Where mamon='GR2'").Rows[0][0]);
+
+            // The merged report: a candidate with a sheet in the second part only counts that part once.
+            var merged = Preview(() => ResultPrinter.PrintMergeResult("GR")).AsEnumerable().ToDictionary(r => r["sbd"], r => r["diem"]);
+            Assert.Equal(4.5, merged["001"]);
+            Assert.Equal(5.0, merged["002"]);
         }
 
         [Fact]
