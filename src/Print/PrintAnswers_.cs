@@ -119,6 +119,8 @@ namespace SelvaRa.Print
                         }
                     }
                 }
+                this.oWeb.oWordDoc.Paragraphs.Last.Range.InsertParagraphAfter();
+                wrdRange = this.oWeb.oWordDoc.Paragraphs.Last.Range;
             }
 
             // The key's file name includes the paper number; the blank sheet uses a fixed name.
