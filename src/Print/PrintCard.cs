@@ -149,7 +149,7 @@ namespace SelvaRa.Print
                             // This only leaves the inner loop. The outer loop still advances rows,
                             // but since the row count is a ceiling, the last row is the only one
                             // that can be partly filled.
-                            if (j == dt.Rows.Count)
+                            if (j == dt.Rows.Count + Math.Max(0, PublicVars.CurPaperInfo.Start - 1))
                             {
                                 break;
                             }

@@ -194,10 +194,14 @@ namespace SelvaRa.Tests
             UseExam();
             var paper = AddPaper("C1");
             Shuffle(2);
+            // A part of a group paper, numbered from its third question.
+            DbConnect.ExecSql("Update Subject Set StartGroup=3 Where SubjectID=@0", paper);
+            PublicVars.CurPaper = "C1";
             var rows = DbConnect.Select("Select PaperNbr, PaperID From SwapPaper Where SubjectID=@0", paper).Rows.Cast<DataRow>().ToList();
             string ids = string.Join(",", rows.Select(r => r["PaperID"].ToString()));
             string sheets = PrintedCard("phieutraloi_mobile.doc", ids, false), keys = PrintedCard("phieudapan_mobile.doc", ids, true);
             Assert.Equal(2, sheets.Split(new[] { "PHIẾU TRẢ LỜI TRẮC NGHIỆM" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("No.07:", sheets);
             foreach (var r in rows)
             {
                 Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", sheets);
