@@ -547,7 +547,7 @@ namespace SelvaRa.Print
                 colCount = Math.Min(pw / len, 4);
                 if (colCount == 3)
                     colCount = 2;
-                rowCount = asize / colCount;
+                rowCount = asize / colCount + ((asize % colCount != 0) ? 1 : 0);
                 section.Body.AppendChild(p);
                 fOut = true;
             }
@@ -959,7 +959,18 @@ namespace SelvaRa.Print
                 qq += StringFunctions.AsString(txt[i]);
             }
             if (!string.IsNullOrEmpty(qq))
-                range.Replace(qq, "", FindMode);
+                range.Replace(qq, "", new FindReplaceOptions() { MatchCase = false, ReplacingCallback = new FirstMatchOnly() });
+        }
+
+        private class FirstMatchOnly : IReplacingCallback
+        {
+            private bool done;
+            public ReplaceAction Replacing(ReplacingArgs args)
+            {
+                if (done) return ReplaceAction.Stop;
+                done = true;
+                return ReplaceAction.Replace;
+            }
         }
 
         internal static void RTrim(Document doc)
@@ -1047,12 +1058,12 @@ namespace SelvaRa.Print
                 WriteCell(i1++, table, "Người nhập", StringFunctions.AsString(r["AuthorName"]), 0);
                 WriteCell(i1++, table, "Ngày nhập", PubFuncs.DateToStr(r["InputDate"]), 0);
                 WriteCell(i1, table, "Ngày duyệt", PubFuncs.DateToStr(r["ApprovedDate"]), 0);
-                WriteCell(i1++, table, "Người duyệt", StringFunctions.AsString(r["ApprovedBy"]), 0);
+                WriteCell(i1++, table, "Người duyệt", StringFunctions.AsString(r["ApprovedBy"]), 2);
                 WriteCell(i1++, table, "Ngày khóa", PubFuncs.DateToStr(r["LockedDate"]), 0);
                 WriteCell(i1, table, "Ngày sửa đổi", PubFuncs.DateToStr(r["LUpdateDate"]), 0);
-                WriteCell(i1++, table, "Người sửa", StringFunctions.AsString(r["LUpdateName"]), 0);
+                WriteCell(i1++, table, "Người sửa", StringFunctions.AsString(r["LUpdateName"]), 2);
                 WriteCell(i1, table, "Ngày loại bỏ", PubFuncs.DateToStr(r["ActiveSetDate"]), 0);
-                WriteCell(i1++, table, "Người loại bỏ", StringFunctions.AsString(r["ActiveSetBy"]), 0);
+                WriteCell(i1++, table, "Người loại bỏ", StringFunctions.AsString(r["ActiveSetBy"]), 2);
                 ck = "";
                 try
                 {
@@ -1098,8 +1109,8 @@ namespace SelvaRa.Print
             oDoc.FirstSection.Body.AppendChild(title);
             Table table = new Table(oDoc);
             int[] width = { 15, 25, 25, 25, 25, 25, 25 };
-            // There are two header rows and then one row per child. Each child is placed at the
-            // row given by its ChildOrderNo plus 2.
+            // There are two header rows and then one row per child. The children fill the rows
+            // after the headers in ChildOrderNo order.
             for (int i = 0; i < qi.Rows.Count + 2; i++)
             {
                 // Create a row.
@@ -1125,21 +1136,23 @@ namespace SelvaRa.Print
             WriteCell(0, table, "Độ phân biệt", "0", 5);
             WriteCell(1, table, "Chủ quan", "Khách quan", 3);
             int ba = 0;
+            int ri = 2;
             string bx = "";
             foreach (var r in qi.AsEnumerable())
             {
                 ba = StringFunctions.ParseInt(r["ChildOrderNo"]);
-                table.Rows[ba + 2].Cells[0].LastParagraph.AppendChild(createText(oDoc, StringFunctions.AsString(ba)));
+                table.Rows[ri].Cells[0].LastParagraph.AppendChild(createText(oDoc, StringFunctions.AsString(ba)));
                 if (StringFunctions.AsString(r["TheAnswer"]) != "0")
-                    table.Rows[ba + 2].Cells[1].LastParagraph.AppendChild(createText(oDoc, AnswerHelper.ChangeToABC(StringFunctions.ParseInt(r["TheAnswer"]))));
+                    table.Rows[ri].Cells[1].LastParagraph.AppendChild(createText(oDoc, AnswerHelper.ChangeToABC(StringFunctions.ParseInt(r["TheAnswer"]))));
                 if (StringFunctions.AsString(r["ChildSwapYN"]) == "True")
                 {
-                    table.Rows[ba + 2].Cells[2].LastParagraph.AppendChild(createText(oDoc, "x"));
+                    table.Rows[ri].Cells[2].LastParagraph.AppendChild(createText(oDoc, "x"));
                     bx = bx + "," + StringFunctions.AsString(ba);
                 }
-                WriteCell(ba + 2, table, StringFunctions.AsString(r["DiffLvlSubjective"]), StringFunctions.AsString(r["DiffLvlAvgStat"]), 3);
-                WriteCell(ba + 2, table, StringFunctions.AsString(r["DistincLvlSubjective"]), StringFunctions.AsString(r["DistincLvlAvgStat"]), 5);
+                WriteCell(ri, table, StringFunctions.AsString(r["DiffLvlSubjective"]), StringFunctions.AsString(r["DiffLvlAvgStat"]), 3);
+                WriteCell(ri++, table, StringFunctions.AsString(r["DistincLvlSubjective"]), StringFunctions.AsString(r["DistincLvlAvgStat"]), 5);
             }
+            oDoc.FirstSection.Body.AppendChild(table);
         }
 
         public static void AppendText(Document doc, string text, Aspose.Words.Font font = null)
