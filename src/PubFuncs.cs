@@ -122,7 +122,7 @@ namespace SelvaRa
 			if (StringFunctions.LowerCase(sql).IndexOf("select ") < 0)
 				sql = "Select " + valField + ", " + disField + " From " + sql;
 			DataTable tb = DbConnect.Select(sql, PublicVars.CurPaperInfo.ID);
-			BindSource(lst, tb, valField, disField, rowAllText);
+			BindSource(lst, tb, valField, disField, addRowAll ? rowAllText : null);
 		}
 		/// <summary>
 		/// A null rowAllText adds no row, and an empty one becomes "Tất cả". The extra row goes
@@ -570,7 +570,7 @@ namespace SelvaRa
                 try
                 {
                     DbConnect.ExecSql("Delete From dethi where mamon=@0 And made=@1",
-                                      PublicVars.CurSubjectGroup.Nbr,
+                                      PublicVars.CurPaperInfo.Nbr,
                                       (nodeAdv.Tag as TreeHelper.SwapPaperNode).Nbr);
                 }
                 catch { }
@@ -635,10 +635,10 @@ namespace SelvaRa
                     MsgBoxButton.YesNo, MsgBoxIcon.Question) != DialogResult.Yes)
                     return false;
             }
-            Node node;
+            TreeHelper.BaseNode node;
             foreach (TreeNodeAdv nodeAdv in tree.SelectedNodes)
             {
-                node = nodeAdv.Tag as Node;
+                node = nodeAdv.Tag as TreeHelper.BaseNode;
                 DeleteStd(node.Oid);
 				//Xóa hoan vi đã làm tương ứng
 				DbConnect.ExecSql("Delete From hoanvi where mamon=@0", (node as TreeHelper.StdPaperNode).Nbr);
