@@ -101,6 +101,7 @@ namespace SelvaRa.Question
 		{
 			if (PaperID != "")
 			{
+				BuildSubjectCombo();
 				GetSubjectFromPP(PaperID);
 			}
 			chkResult.Value = 0;
