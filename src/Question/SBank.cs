@@ -186,6 +186,7 @@ namespace SelvaRa.Question
 			foreach(TreeNodeAdv o in tvMain.SelectedNodes)
 			{
 				TreeHelper.QuestionNode n=o.Tag as TreeHelper.QuestionNode;
+				if (n == null) continue;
 				DbConnect.ExecSql("Delete From Question Where (QuestionID=@0 Or ParentID=@0) And SubjectID=@1", DbConnect.Connection, n.Oid, PublicVars.CurPaperInfo.ID);
 				DbConnect.ExecSql("Update Question Set Used=Used-1 Where Used is not null And Used>0 And QuestionID=@0", DbConnect.CnMain, n.Oid);
 			}
