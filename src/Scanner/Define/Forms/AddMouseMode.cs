@@ -23,6 +23,7 @@ namespace SelvaRa.Scanner.Define.Forms
 		private Type controlType;
 		protected McControl newObject;
         private Vector oldSize;
+        private bool added;
 
 		public AddMouseMode(Type controlType)
 		{
@@ -85,6 +86,7 @@ namespace SelvaRa.Scanner.Define.Forms
 				// Opens a command group so the add and the later resize are closed together in
 				// MouseUp.
 				Designer.BeginCommand();
+				added = true;
 				// The new control was just appended, so its index is the last one.
 				Designer.AddCommand(new AddCommand(newObject, c.Controls, c.Controls.Count - 1));
 				drag = true;
@@ -128,11 +130,17 @@ namespace SelvaRa.Scanner.Define.Forms
 		{
 			base.MouseUp(e);
 			Designer.MouseMode = MainMouseMode.Select;
+			if (!added)
+			{
+				Designer.UpdateView();
+				return;
+			}
+			added = false;
 			// A click with no drag leaves a zero size; it gets a default of 2 by 1 centimetres.
 			if (newObject.Size.Width == 0 || newObject.Size.Height == 0)
 				newObject.Size = new Vector(2, 1).ConvertUnits(Unit.Centimeter, Unit.InternalUnit);
 			if (Designer.GridEnabled)
-				newObject.Size.Quant(Designer.GridStep, Designer.GridStep);
+				newObject.Size = newObject.Size.Quant(Designer.GridStep, Designer.GridStep);
 			if (oldSize != newObject.Size)
 				Designer.AddCommand(new ChangePropertyCommand(newObject, "Size", newObject.Size, oldSize));
 			// Closes the group opened in MouseDown.
