@@ -56,7 +56,7 @@ namespace SelvaRa.Scanner.Define.Forms
 					{
 						index = value;
 						ensureVisible = true;
-						Invalidate();
+						tabPanel.Invalidate();
 					}
 					else
 						throw new IndexOutOfRangeException("Tab index must be from 0 to " + StringFunctions.AsString(Tabs.Length - 1));
@@ -91,6 +91,8 @@ namespace SelvaRa.Scanner.Define.Forms
 				if (tabs != value)
 				{
 					tabs = value;
+					if ((TabCount > 0) && (index >= TabCount))
+						index = TabCount - 1;
 					ensureVisible = true;
 					tabPanel.Invalidate();
 				}
@@ -318,7 +320,7 @@ namespace SelvaRa.Scanner.Define.Forms
 				hScrollBar.Enabled = true;
 				int i = (WidthOnTab(TabCount) + Math.Max(1, MinTabWidth / 10) - tabPanel.Width);
 				hScrollBar.Maximum = i + i / TabCount / 2;
-				hScrollBar.LargeChange = hScrollBar.Maximum / TabCount / 2;
+				hScrollBar.LargeChange = Math.Max(1, hScrollBar.Maximum / TabCount / 2);
 				hScrollBar.SmallChange = hScrollBar.Maximum / TabCount / 2;
 			}
 			else
