@@ -227,10 +227,10 @@ namespace SelvaRa.Scanner.Define.Forms
 
       public override void EnsureVisible(Objects.McControl control, bool alignTop)
       {
-         // The field is set directly instead of through PageNumber, so switching pages here
-         // neither reloads the cached bitmap nor invalidates.
+         // The page is switched through PageNumber, so switching pages here reloads the
+         // cached bitmap and invalidates.
          if (control.Page != CurrentPage)
-            pageNumber = Document.Pages.IndexOf(control.Page);
+            PageNumber = Document.Pages.IndexOf(control.Page);
          MakeVisible(control, alignTop);
       }
 
