@@ -542,9 +542,9 @@ namespace SelvaRa.Scanner.Define.Forms
                     }
                 }
                 SaveDocument();
-                // The save may end without a file, for example when Save As is cancelled. newFile
-                // then stays true and the caller is told not to continue.
-                return !newFile;
+                // The save may end without writing, for example when Save As is cancelled. The
+                // template then stays modified and the caller is told not to continue.
+                return !IsModified;
             }
             return !(msgr == DialogResult.Cancel);
         }
@@ -1334,16 +1334,16 @@ namespace SelvaRa.Scanner.Define.Forms
                     switch (e.KeyCode)
                     {
                         case Keys.Left:
-                            ViewController.PanView(Document.GridStep, 0);
+                            ViewController.PanView(GridStep, 0);
                             break;
                         case Keys.Up:
-                            ViewController.PanView(0, Document.GridStep);
+                            ViewController.PanView(0, GridStep);
                             break;
                         case Keys.Right:
-                            ViewController.PanView(-Document.GridStep, 0);
+                            ViewController.PanView(-GridStep, 0);
                             break;
                         case Keys.Down:
-                            ViewController.PanView(0, -Document.GridStep);
+                            ViewController.PanView(0, -GridStep);
                             break;
                     }
                 }
