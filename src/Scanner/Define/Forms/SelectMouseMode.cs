@@ -261,7 +261,7 @@ namespace SelvaRa.Scanner.Define.Forms
 					}
 					// resizeRect may hold a negative width or height once an edge is dragged past
 					// its opposite; PositiveRectangle normalizes only the applied bounds, while
-					// resizeRect keeps the raw value for undo.
+					// resizeRect keeps the raw value so later deltas accumulate correctly.
 					VectorRect newBounds = resizeRect.PositiveRectangle();
 					if (!Designer.GridEnabled)
 						Selection.Main.Bounds = newBounds;
@@ -321,8 +321,8 @@ namespace SelvaRa.Scanner.Define.Forms
 				{
 					// The command is recorded only if bounds changed, storing new and old values
 					// so undo restores resizeRectOld.
-					if (resizeRectOld != resizeRect)
-						Designer.AddCommand(new ChangePropertyCommand(Selection.Main, "Bounds", resizeRect, resizeRectOld));
+					if (resizeRectOld != Selection.Main.Bounds)
+						Designer.AddCommand(new ChangePropertyCommand(Selection.Main, "Bounds", Selection.Main.Bounds, resizeRectOld));
 				}
 				else
 				{
