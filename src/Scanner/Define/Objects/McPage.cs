@@ -325,10 +325,14 @@ namespace SelvaRa.Scanner.Define.Objects
 				return null;
 			}
 			if (drawMark){
-				bmp = new Bitmap(new PictureBox(){
+				Bitmap src = bmp;
+				using (PictureBox pb = new PictureBox(){
 					Bounds = new Rectangle(0,0,bmp.Width,bmp.Height),
-					Image = (Bitmap)bmp.Clone()}.Image
-				);
+					Image = (Bitmap)bmp.Clone()}){
+					bmp = new Bitmap(pb.Image);
+					pb.Image.Dispose();
+				}
+				src.Dispose();
 
 				// The bottom mark is also drawn for any MarkType whenever it has been set to a
 				// non-empty point.
