@@ -140,6 +140,7 @@ namespace SelvaRa.Scanner.Define.Objects
 			this.GridStep = templ.GridStep;
 			this.MetricUnit = templ.MetricUnit;
 			this.Name = templ.Name;
+			this.Title = templ.Title;
 			this.SnapToGrid = templ.SnapToGrid;
 			this.ShowGrid = templ.ShowGrid;
 			this.IsTemplate = templ.IsTemplate;
