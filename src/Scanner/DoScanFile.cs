@@ -729,8 +729,12 @@ namespace SelvaRa.Scanner
             {
                 sIndex--;
             }
-            // There is no bounds check here. If the folder ends part-way through a sheet, files[k]
-            // runs past the array end and throws.
+            // If the folder ends part-way through a sheet, the scan stops here.
+            if (sIndex + defs.Length > files.Length)
+            {
+                MsgBox.Show("Error!");
+                return;
+            }
             for (k = sIndex; k < sIndex + defs.Length; k++)
             {
                 ListFile[k - sIndex] = files[k];
@@ -767,8 +771,9 @@ namespace SelvaRa.Scanner
                 // columns of one combined record.
                 pre[i].ScanResult(newRow, true);
                 // Columns 0 to 4 of the result table are skipped. Column 5 shows as row number 1,
-                // because STT is r - 4. The loop runs once per page over all columns, so the grid
-                // gets one copy of the whole field list for each page.
+                // because STT is r - 4. The grid is cleared on each page, so only the last pass,
+                // holding every page's values, remains.
+                grdSource.Rows.Clear();
                 for (int r = 5; r < result.Columns.Count; r++)
                 {
                     DataRow dr = grdSource.NewRow();
