@@ -143,7 +143,7 @@ namespace SelvaRa.Scanner
 				}
 			};
 
-			return Enumerable.Range((int)Math.Ceiling(cell.Left) - radius, radius * 2).SelectMany(x => Enumerable.Range((int)Math.Ceiling(cell.Top) - radius, radius * 2), (x, y) => dark(x, y)).Sum(x => x);
+			return Enumerable.Range((int)center.X - radius, radius * 2 + 1).SelectMany(x => Enumerable.Range((int)center.Y - radius, radius * 2 + 1), (x, y) => dark(x, y)).Sum(x => x);
 		}
 
 		/// <summary>
