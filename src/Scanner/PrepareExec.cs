@@ -130,6 +130,7 @@ namespace SelvaRa.Scanner
 					{
 						PubVars.ErrCode = ErrorCode.MarkNotFound;
 						ShiffMark = pa.LeftMark;
+						StdMark = pa.LeftMark;
 						Top = pa.RightMark;
 						Right = pa.BottMark;
 					}
