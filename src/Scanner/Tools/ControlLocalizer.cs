@@ -18,6 +18,7 @@ namespace SelvaRa.Scanner.Tools
         private System.ComponentModel.Container components;
         private Control control;
         private bool needMirror;
+        private bool mirrored;
         private string section;
 
         public event EventHandler Localize;	
@@ -56,6 +57,7 @@ namespace SelvaRa.Scanner.Tools
                         control.HandleCreated -= new EventHandler(ControlLoad);
                     }
                     control = value;
+                    mirrored = false;
                     if (control != null)
                     {
                         // Localization runs when the handle is created, after designer layout, so
@@ -196,9 +198,10 @@ namespace SelvaRa.Scanner.Tools
             if ((control != null) && (!DesignMode))
             {
                 LocalizationManager.LocalizeControl(control, section);
-                if (NeedMirror && LocalizationManager.RightToLeft)
+                if (NeedMirror && (LocalizationManager.RightToLeft != mirrored))
                 {
                     Mirror(control);
+                    mirrored = !mirrored;
                 }
             }
             // Raised even when nothing was localized, so listeners always hear of a language
