@@ -267,6 +267,17 @@ namespace SelvaRa.Scanner.Tools
 
 				Hashtable h = GetSectionHashtable(section);
 				LocalizeSubControlsFromHash(control, h);
+
+				foreach (string s in h.Keys)
+				{
+					string[] s2 = s.Split(new char[] { '.' });
+					if (s2[0] == control.Name)
+					{
+						PropertyInfo pi = control.GetType().GetProperty(s2[1]);
+						if (pi != null)
+							pi.SetValue(control, h[s], null);
+					}
+				}
 			}
 		}
 
@@ -326,7 +337,8 @@ namespace SelvaRa.Scanner.Tools
 							if (sectionHash != null)
 							{
 								object oldValue = pi.GetValue(c, null);
-								sectionHash.Add(c.Name + "." + propName, oldValue);
+								if (!sectionHash.Contains(c.Name + "." + propName))
+									sectionHash.Add(c.Name + "." + propName, oldValue);
 							}
 
 							object newValue = TypeUtils.CastType(ni2.Current.Value, pi.PropertyType);
