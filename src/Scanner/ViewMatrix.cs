@@ -251,6 +251,7 @@ namespace SelvaRa.Scanner
 			this.bnViewVars.TabIndex = 123;
 			this.bnViewVars.Text = "Thoát";
 			this.bnViewVars.UseVisualStyleBackColor = true;
+			this.bnViewVars.Click += new EventHandler(this.bnViewVars_Click);
 			// 
 			// ViewMatrix
 			// 
