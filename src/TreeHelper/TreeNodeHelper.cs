@@ -50,7 +50,7 @@ namespace SelvaRa.TreeHelper
                     {
                         // Falls back to the node's own text when the question has no stored
                         // content.
-                        obj2 = Encoding.ASCII.GetBytes((node.Tag as QuestionNode).Text);
+                        obj2 = Encoding.UTF8.GetBytes((node.Tag as QuestionNode).Text);
                     }
                 }
                 else
