@@ -50,7 +50,7 @@ INSERT INTO HFFT (HFFTID, Descr, HeaderYN, Content) VALUES ('0000000000000000000
 GO
 INSERT INTO HFFT (HFFTID, Descr, HeaderYN, Content) VALUES ('000000000000000000000004', 'DefaultFooter', 0, X'7B5C727466315C616E73695C616E7369637067313235325C64656666307B5C666F6E7474626C7B5C66305C66726F6D616E2054696D6573204E657720526F6D616E3B7D7D5C70617065727731313930365C70617065726831363833385C6D6172676C313133345C6D61726772313133345C6D61726774313133345C6D61726762313133345C66305C66733234205C706172645C7163202D2D2D20485C75373837303F54202D2D2D5C706172207D');
 GO
--- marking and online (issue 7): keys, SBD ranges, students, and the views of the task list and the result reports
+-- marking and online: keys, SBD ranges, students, and the views of the task list and the result reports
 CREATE TABLE dapan (mamon nvarchar(50), made nvarchar(20), cauhoi integer, dapan nvarchar(50), diem1 double, diem2 double, diem3 double, diem4 double, diem5 double, diemtru integer);
 GO
 CREATE TABLE ttlo (mamon nvarchar(50), sbdmin integer, sbdmax integer, thieu bit);
@@ -86,7 +86,7 @@ CREATE VIEW ____ExportHoanvi AS SELECT SPPaperNbr AS mamon, SWPaperNbr AS made, 
  substr('ABCDE', troncl1, 1) AS troncl1, substr('ABCDE', troncl2, 1) AS troncl2, substr('ABCDE', troncl3, 1) AS troncl3,
  substr('ABCDE', troncl4, 1) AS troncl4, substr('ABCDE', troncl5, 1) AS troncl5 FROM _SwapInfo;
 GO
--- question bank (issue 5): matrices, difficulty levels, mentality types, the subjects of a sample paper,
+-- question bank: matrices, difficulty levels, mentality types, the subjects of a sample paper,
 -- the question list with its knowledge-unit code, and the answer key by question number (TestOrderNo/100,
 -- plus ChildOrderNo-1 for a child question; group headers left out)
 CREATE TABLE Matrix (MatrixID nvarchar(24) PRIMARY KEY, MatrixNbr nvarchar(50), Descr nvarchar(255), NoOfQuestions integer, SubjectID nvarchar(24));
@@ -106,7 +106,7 @@ GO
 CREATE VIEW ____ExportDapan AS SELECT s.SubjectNbr AS mamon, q.TestOrderNo/100 + CASE WHEN ifnull(q.ChildYN,0)=0 THEN 0 ELSE q.TestOrderNo%100-1 END AS cauhoi, q.TheAnswer AS dapan
  FROM Question q JOIN Subject s ON q.SubjectID=s.SubjectID WHERE ifnull(q.GroupYN,0)=0;
 GO
--- papers and printing (issue 6): a question's number in the standard paper (cauhoi) and in a shuffled one (cautron)
+-- papers and printing: a question's number in the standard paper (cauhoi) and in a shuffled one (cautron)
 -- both come from the order numbers (steps of 100; a child adds its place under its group, from 1), group headers left out.
 -- A paper's group is its question's GroupNo, or the group question's for a child.
 CREATE VIEW vSwapQuestionGroup AS SELECT sq.PaperID, sq.QuestionID, sq.OrderNo, CAST(CASE WHEN ifnull(q.ChildYN,0)=1 THEN p.GroupNo ELSE q.GroupNo END AS INTEGER) AS GroupNo
