@@ -63,10 +63,10 @@ namespace SelvaRa.Marker
       DataTable changes = ((DataTable) this.grid.DataSource).GetChanges();
       if (changes != null && changes.Rows.Count > 0)
       {
-        DialogResult dialogResult = MsgBox.Show("Dữ liệu đã thay đổi, có lưu không?", (MsgBoxButton) 2);
+        DialogResult dialogResult = MsgBox.Show("Dữ liệu đã thay đổi, có lưu không?", MsgBoxButton.YesNoCancel);
         if (dialogResult == DialogResult.Yes)
         {
-          this.bnOK_Click((object) null, (EventArgs) null);
+          this.bnOK_Click(null, null);
           return;
         }
         // Cancel keeps the dialog open. No closes it and drops the edits.
@@ -83,7 +83,7 @@ namespace SelvaRa.Marker
         this.grid.AutoGenerateColumns = false;
         // Columns bind through DataPropertyName to sbdmin and sbdmax. The rows are ordered by
         // sbdmax.
-        this.grid.DataSource = (object) DbConnect.Select("Select sbdmin,sbdmax From ttlo Where mamon=@0 And thieu=1 Order By sbdmax", (object) PublicVars.CurPaperInfo.Nbr);
+        this.grid.DataSource = DbConnect.Select("Select sbdmin,sbdmax From ttlo Where mamon=@0 And thieu=1 Order By sbdmax", PublicVars.CurPaperInfo.Nbr);
       }
       this.KeyPreview = true;
     }
@@ -115,7 +115,7 @@ namespace SelvaRa.Marker
         }
         catch
         {
-          MsgBox.Show("Số báo danh min phải nhập kiểu số!", (object) FormBase.ProductInfo.Value);
+          MsgBox.Show("Số báo danh min phải nhập kiểu số!", FormBase.ProductInfo.Value);
           this.grid.CurrentCell = row.Cells[0];
           return false;
         }
@@ -125,26 +125,26 @@ namespace SelvaRa.Marker
         }
         catch
         {
-          MsgBox.Show("Số báo danh max phải nhập kiểu số!", (object) FormBase.ProductInfo.Value);
+          MsgBox.Show("Số báo danh max phải nhập kiểu số!", FormBase.ProductInfo.Value);
           this.grid.CurrentCell = row.Cells[1];
           return false;
         }
         if (minValue < this.min || minValue > this.max)
         {
-          MsgBox.Show(string.Format("Số báo danh phải trong khoảng ({0},{1}).", (object) this.min, (object) this.max), (object) FormBase.ProductInfo.Value);
+          MsgBox.Show(string.Format("Số báo danh phải trong khoảng ({0},{1}).", this.min, this.max), FormBase.ProductInfo.Value);
           this.grid.CurrentCell = row.Cells[0];
           return false;
         }
         if (maxValue < this.min || maxValue > this.max)
         {
-          MsgBox.Show(string.Format("Số báo danh phải trong khoảng ({0},{1}).", (object) this.min, (object) this.max), (object) FormBase.ProductInfo.Value);
+          MsgBox.Show(string.Format("Số báo danh phải trong khoảng ({0},{1}).", this.min, this.max), FormBase.ProductInfo.Value);
           this.grid.CurrentCell = row.Cells[1];
           return false;
         }
         // Equal ends are allowed, so a range of 7–7 marks a single missing number.
         if (maxValue < minValue)
         {
-          MsgBox.Show("Phải nhập số báo danh max lớn hơn!", (object) FormBase.ProductInfo.Value);
+          MsgBox.Show("Phải nhập số báo danh max lớn hơn!", FormBase.ProductInfo.Value);
           this.grid.CurrentCell = row.Cells[1];
           return false;
         }
@@ -159,10 +159,10 @@ namespace SelvaRa.Marker
       DataTable dataSource = (DataTable) this.grid.DataSource;
       // Every existing gap row of the paper is deleted first and each grid row is then reinserted,
       // so the grid contents become the complete saved set.
-      DbConnect.ExecSql("delete from ttlo where mamon=@0 And ifnull(thieu,0)=1", (object) PublicVars.CurPaperInfo.Nbr);
+      DbConnect.ExecSql("delete from ttlo where mamon=@0 And ifnull(thieu,0)=1", PublicVars.CurPaperInfo.Nbr);
       foreach (DataRow row in dataSource.Rows)
         if (row.RowState != DataRowState.Deleted)
-          DbConnect.ExecSql("insert into ttlo(mamon,sbdmin,sbdmax,thieu) values(@0,@1,@2,@3)", (object) PublicVars.CurPaperInfo.Nbr, row["sbdmin"], row["sbdmax"], (object) 1);
+          DbConnect.ExecSql("insert into ttlo(mamon,sbdmin,sbdmax,thieu) values(@0,@1,@2,@3)", PublicVars.CurPaperInfo.Nbr, row["sbdmin"], row["sbdmax"], 1);
       this.DialogResult = DialogResult.Yes;
       this.Close();
     }
@@ -180,7 +180,7 @@ namespace SelvaRa.Marker
       }
       catch
       {
-        MsgBox.Show("Phải nhập số!", (object) FormBase.ProductInfo.Value);
+        MsgBox.Show("Phải nhập số!", FormBase.ProductInfo.Value);
         e.Cancel = true;
       }
     }
@@ -228,7 +228,7 @@ namespace SelvaRa.Marker
       }
       catch
       {
-        MsgBox.Show("Số báo danh max phải nhập kiểu số!", (object) FormBase.ProductInfo.Value);
+        MsgBox.Show("Số báo danh max phải nhập kiểu số!", FormBase.ProductInfo.Value);
         this.grid.CurrentCell = dr.Cells[0];
         return false;
       }
@@ -238,13 +238,13 @@ namespace SelvaRa.Marker
       }
       catch
       {
-        MsgBox.Show("Số báo danh max phải nhập kiểu số!", (object) FormBase.ProductInfo.Value);
+        MsgBox.Show("Số báo danh max phải nhập kiểu số!", FormBase.ProductInfo.Value);
         this.grid.CurrentCell = dr.Cells[1];
         return false;
       }
       if (maxValue >= minValue)
         return true;
-      MsgBox.Show("Phải nhập số báo danh max lớn hơn!", (object) FormBase.ProductInfo.Value);
+      MsgBox.Show("Phải nhập số báo danh max lớn hơn!", FormBase.ProductInfo.Value);
       this.grid.CurrentCell = dr.Cells[1];
       return false;
     }
@@ -295,7 +295,7 @@ namespace SelvaRa.Marker
           string[] parts = x.Split('\t');
           if (parts.Length != 2 || StringFunctions.ParseInt(parts[0], 0) <= 0 || StringFunctions.ParseInt(parts[1], 0) < StringFunctions.ParseInt(parts[0], 0))
             return;
-          tb.Rows.Add((object) StringFunctions.ParseInt(parts[0], 0), (object) StringFunctions.ParseInt(parts[1], 0));
+          tb.Rows.Add(StringFunctions.ParseInt(parts[0], 0), StringFunctions.ParseInt(parts[1], 0));
         }));
       }
       catch (FormatException)
@@ -472,7 +472,7 @@ namespace SelvaRa.Marker
       this.mnuDel.Size = new Size(180, 22);
       this.mnuDel.Text = "Xóa";
       this.mnuDel.Click += new EventHandler(this.mnuDel_Click);
-      this.bnExit.Arrow = (PmtMenuButton.e_arrow) 0;
+      this.bnExit.Arrow = PmtMenuButton.e_arrow.None;
       this.bnExit.BackColor = Color.Transparent;
       this.bnExit.ColorBase = Color.FromArgb(186, 209, 240);
       this.bnExit.ColorBaseStroke = Color.FromArgb(152, 187, 213);
@@ -505,7 +505,7 @@ namespace SelvaRa.Marker
       this.bnExit.Title = "";
       this.bnExit.UseVisualStyleBackColor = true;
       this.bnExit.Click += new EventHandler(this.bnExit_Click);
-      this.bnOK.Arrow = (PmtMenuButton.e_arrow) 0;
+      this.bnOK.Arrow = PmtMenuButton.e_arrow.None;
       this.bnOK.BackColor = Color.Transparent;
       this.bnOK.ColorBase = Color.FromArgb(186, 209, 240);
       this.bnOK.ColorBaseStroke = Color.FromArgb(152, 187, 213);
@@ -539,7 +539,7 @@ namespace SelvaRa.Marker
       this.bnOK.Title = "";
       this.bnOK.UseVisualStyleBackColor = true;
       this.bnOK.Click += new EventHandler(this.bnOK_Click);
-      this.bnImport.Arrow = (PmtMenuButton.e_arrow) 0;
+      this.bnImport.Arrow = PmtMenuButton.e_arrow.None;
       this.bnImport.BackColor = Color.Transparent;
       this.bnImport.ColorBase = Color.FromArgb(186, 209, 240);
       this.bnImport.ColorBaseStroke = Color.FromArgb(152, 187, 213);
