@@ -263,20 +263,20 @@ namespace SelvaRa.Print
 			}
             // For swapped papers, each group's place comes from the order of its lowest-ordered
             // question in the subject; for standard papers, the group number is its own order.
-            DataTable dataTable = DbConnect.Select((this.SwapOrStd == "Swap") ? "\r\nselect s.GroupNo GroupNo,OrderNo from vSwapQuestionGroup s join\r\n(\r\n\tselect QuestionID from Question q join (select min(testorderno) ord from Question where SubjectID=@1 group by groupno) as g \r\n    on q.testorderno=g.ord where q.SubjectID=@1\r\n) gn on s.QuestionID = gn.QuestionID where s.PaperID=@0 and s.GroupNo > 0\r\norder by OrderNo\r\n" : "Select GroupNo, GroupNo OrderNo From SamplePaperGroup Where PaperID=@0 order by GroupNo", new object[]
+            DataTable groups = DbConnect.Select((this.SwapOrStd == "Swap") ? "\r\nselect s.GroupNo GroupNo,OrderNo from vSwapQuestionGroup s join\r\n(\r\n\tselect QuestionID from Question q join (select min(testorderno) ord from Question where SubjectID=@1 group by groupno) as g \r\n    on q.testorderno=g.ord where q.SubjectID=@1\r\n) gn on s.QuestionID = gn.QuestionID where s.PaperID=@0 and s.GroupNo > 0\r\norder by OrderNo\r\n" : "Select GroupNo, GroupNo OrderNo From SamplePaperGroup Where PaperID=@0 order by GroupNo", new object[]
 			{
 				this.PaperID,
 				PublicVars.CurPaperInfo.ID
 			});
             // Counts the non-group rows only, to use as the progress bar's total.
-            DataTable dataTable2 = DbConnect.Select("Select 0 From " + PublicVars.EPrintPaperContent + " Where PaperID=@1 And ifnull(GroupYN,0)<>1", new object[]
+            DataTable questions = DbConnect.Select("Select 0 From " + PublicVars.EPrintPaperContent + " Where PaperID=@1 And ifnull(GroupYN,0)<>1", new object[]
 			{
 				PublicVars.CurPaperInfo.ID,
 				this.PaperID
 			});
-			int count = dataTable2.Rows.Count;
-			string text = "";
-			int num = 0;
+			int count = questions.Rows.Count;
+			string groupNo = "";
+			int groupIndex = 0;
 			// Numbering starts at the paper's Start value, or at 1 when Start is 1 or less;
 			// questNo holds one less because it is incremented before each print.
 			int questNo = ((PublicVars.CurPaperInfo.Start > 1) ? PublicVars.CurPaperInfo.Start : 1) - 1;
@@ -295,23 +295,23 @@ namespace SelvaRa.Print
 				}
 				// Groups are used only when there is more than one group row; a single group falls
 				// through to printing the whole paper.
-				if (dataTable.Rows.Count > 1)
+				if (groups.Rows.Count > 1)
 				{
-					text = StringFunctions.AsString(dataTable.Rows[num]["GroupNo"]);
+					groupNo = StringFunctions.AsString(groups.Rows[groupIndex]["GroupNo"]);
 				}
-                if (text != "")
+                if (groupNo != "")
 				{
-                    dataTable2 = DbConnect.Select("Select * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0)<>1 AND QuestionID in (Select Distinct QuestionID From v" + this.SwapOrStd + "QuestionGroup Where PaperID=@1 And GroupNo=@2) ORDER BY OrderNo", new object[]
+                    questions = DbConnect.Select("Select * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0)<>1 AND QuestionID in (Select Distinct QuestionID From v" + this.SwapOrStd + "QuestionGroup Where PaperID=@1 And GroupNo=@2) ORDER BY OrderNo", new object[]
                     {
                         PublicVars.CurPaperInfo.ID,
                         this.PaperID,
-                        StringFunctions.ParseInt(text, 0)
+                        StringFunctions.ParseInt(groupNo, 0)
                     });
-					AsposePrinter.PrintGroup(doc, PublicVars.CurPaperInfo.ID, text, this.ForWeb);
+					AsposePrinter.PrintGroup(doc, PublicVars.CurPaperInfo.ID, groupNo, this.ForWeb);
                 }
 				else
 				{
-                    dataTable2 = DbConnect.Select("Select * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0)<>1 ORDER BY OrderNo", new object[]
+                    questions = DbConnect.Select("Select * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0)<>1 ORDER BY OrderNo", new object[]
                     {
                         PublicVars.CurPaperInfo.ID,
                         this.PaperID
@@ -319,26 +319,25 @@ namespace SelvaRa.Print
                 }
 				// Multi-answer layout is turned on only in grouped mode, and only when some answer
 				// decodes to more than one letter, all within A to E.
-				AsposePrinter.IsMultiAnswer = dataTable.Rows.Count > 1 && dataTable2.AsEnumerable().Select(r => StringFunctions.ParseInt(r["theanswer"], 0)).Any(x =>
+				AsposePrinter.IsMultiAnswer = groups.Rows.Count > 1 && questions.AsEnumerable().Select(r => StringFunctions.ParseInt(r["theanswer"], 0)).Any(x =>
 				{
 					string abc = AnswerHelper.ToAbc(x);
 					return abc.Length > 1 && !abc.Any(ch => !"ABCDE".Contains(ch));
 				});
-				int num2 = 0;
-                while (num2 < dataTable2.Rows.Count)
+				int row = 0;
+                while (row < questions.Rows.Count)
 				{
-					int num3 = questNo;
-					questNo = num3 + 1;
+					questNo++;
 					try
 					{
-						if (dataTable2.Rows[num2].Field<bool?>("GroupYN").GetValueOrDefault())
+						if (questions.Rows[row].Field<bool?>("GroupYN").GetValueOrDefault())
 						{
-							AsposePrinter.MPrint(doc, dataTable2.Rows[num2], questNo, false, 2, this.ForWeb);
-							questNo += StringFunctions.ParseInt(dataTable2.Rows[num2]["NoOfChildren"], 0) - 1;
+							AsposePrinter.MPrint(doc, questions.Rows[row], questNo, false, 2, this.ForWeb);
+							questNo += StringFunctions.ParseInt(questions.Rows[row]["NoOfChildren"], 0) - 1;
 						}
 						else
 						{
-							AsposePrinter.SPrint(doc, dataTable2.Rows[num2], questNo, false, 2, this.ForWeb);
+							AsposePrinter.SPrint(doc, questions.Rows[row], questNo, false, 2, this.ForWeb);
 						}
 					}
 					catch (System.Exception e)
@@ -354,14 +353,14 @@ namespace SelvaRa.Print
 						value = Math.Min(value, (float)count) * 100f / count;
 						this.progressBar.Value = (int)Math.Round((double)value);
 					}));
-					num2++;
+					row++;
 				}
 				AsposePrinter.IsMultiAnswer = false;
-				num++;
+				groupIndex++;
 			}
-			while (num < dataTable.Rows.Count);
-            string text3 = (this.SwapOrStd == "Swap") ? (this.made + ".doc") : "DECHUAN.doc";
-			string text4 = AsposePrinter.GetFileSave(text3);
+			while (groupIndex < groups.Rows.Count);
+            string fileName = (this.SwapOrStd == "Swap") ? (this.made + ".doc") : "DECHUAN.doc";
+			string file = AsposePrinter.GetFileSave(fileName);
 			using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
 			{
 				doc.Save(memoryStream, Aspose.Words.SaveFormat.WordML);
@@ -387,21 +386,21 @@ namespace SelvaRa.Print
 				this.oWeb.oWordDoc.Save();
 				if (!this.ForWeb)
 				{
-					string text5 = "";
+					string message = "";
 					if (this.ShowMessage)
 					{
 						if (this.NumPages > 1)
 						{
 							// With several pages, files are saved per paper, so the message shows
 							// a "_xxx" pattern in place of one name.
-							text5 = "Đã lưu các đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_xxx.doc";
+							message = "Đã lưu các đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_xxx.doc";
 						}
 						else
 						{
-							text5 = "Đã lưu đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_" + text3;
+							message = "Đã lưu đề thi vào\n" + PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaperInfo.Nbr + "_" + fileName;
 						}
 					}
-					this.SaveFile(text4, text5, false);
+					this.SaveFile(file, message, false);
 				}
 			}
 			// Web papers always close once loaded, which triggers OnClosed to store the archive
