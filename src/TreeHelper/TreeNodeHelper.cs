@@ -34,7 +34,7 @@ namespace SelvaRa.TreeHelper
             {
                 connection = (node.Tag as BaseNode).Tag as SQLiteConnection;
             }
-            object obj2 = null;
+            object content = null;
             RichTextBox box = new RichTextBox();
             try
             {
@@ -45,25 +45,25 @@ namespace SelvaRa.TreeHelper
                 }
                 if (node.Tag is QuestionNode)
                 {
-                    obj2 = DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", connection, new object[] { (node.Tag as QuestionNode).Oid });
-                    if (obj2 == null)
+                    content = DbConnect.ReadImage("Select Content From Question Where QuestionID=@0", "Content", connection, new object[] { (node.Tag as QuestionNode).Oid });
+                    if (content == null)
                     {
                         // Falls back to the node's own text when the question has no stored
                         // content.
-                        obj2 = Encoding.UTF8.GetBytes((node.Tag as QuestionNode).Text);
+                        content = Encoding.UTF8.GetBytes((node.Tag as QuestionNode).Text);
                     }
                 }
                 else
                 {
                     // Group content is read without an explicit connection. PaperID is bound as @0
                     // and the group number as @1.
-                    obj2 = DbConnect.ReadImage("Select Content From SamplePaperGroup Where GroupNo=@1 And PaperID=@0", "Content", new object[] { (node.Tag as GroupNode).PaperID, (node.Tag as BaseNode).Id });
+                    content = DbConnect.ReadImage("Select Content From SamplePaperGroup Where GroupNo=@1 And PaperID=@0", "Content", new object[] { (node.Tag as GroupNode).PaperID, (node.Tag as BaseNode).Id });
                 }
-                if (string.IsNullOrEmpty(StringFunctions.AsString(obj2)) || (obj2 == DBNull.Value))
+                if (string.IsNullOrEmpty(StringFunctions.AsString(content)) || (content == DBNull.Value))
                 {
                     return null;
                 }
-                byte[] buffer = obj2 as byte[];
+                byte[] buffer = content as byte[];
                 // Stored content is converted to RTF and returned as UTF-8 text. Content that is
                 // not a non-empty byte array gives an empty string.
                 if ((buffer != null) && (buffer.Length != 0))

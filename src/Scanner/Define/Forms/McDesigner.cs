@@ -2166,20 +2166,20 @@ namespace SelvaRa.Scanner.Define.Forms
                     hRuler.NearMargin = vector.X - rectF.X;
                     hRuler.FarMargin = vector2.X - rectF.X;
                     hRuler.Divisions = 2;
-                    // num4 is screen pixels per measure unit. The step keeps labelled ticks about
+                    // unitSize is screen pixels per measure unit. The step keeps labelled ticks about
                     // 20 pixels apart, with a minimum of 1. Example: 4 px per unit gives
                     // round(20/4) = 5 units.
-                    float num4 = Document.MetricUnit.K * ViewController.ScaleFactor * Zoom.Scale;
-                    float num2 = Math.Max((float)Math.Round((double)(20f / num4)), 1f);
-                    hRuler.UnitSize = num4;
-                    hRuler.Step = num2;
+                    float unitSize = Document.MetricUnit.K * ViewController.ScaleFactor * Zoom.Scale;
+                    float step = Math.Max((float)Math.Round((double)(20f / unitSize)), 1f);
+                    hRuler.UnitSize = unitSize;
+                    hRuler.Step = step;
                     vRuler.StartPage = rectF.Top;
                     vRuler.PageLenght = rectF.Height;
                     vRuler.NearMargin = vector.Y - rectF.Y;
                     vRuler.FarMargin = vector2.Y - rectF.Y;
                     vRuler.Divisions = 2;
-                    vRuler.UnitSize = num4;
-                    vRuler.Step = num2;
+                    vRuler.UnitSize = unitSize;
+                    vRuler.Step = step;
                 }
                 finally
                 {
