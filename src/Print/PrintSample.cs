@@ -43,19 +43,19 @@ namespace SelvaRa.Print
 		public override void LoadContent()
 		{
 			Aspose.Words.Document doc = new Aspose.Words.Document();
-			System.Data.DataTable dataTable = DbConnect.Select("Select * From SamplePaperGroup Where PaperID=@0 Order by GroupNo", new object[]
+			System.Data.DataTable groups = DbConnect.Select("Select * From SamplePaperGroup Where PaperID=@0 Order by GroupNo", new object[]
 			{
 				this.PaperID
 			});
-			System.Data.DataTable dataTable2 = DbConnect.Select("Select count(*) From SamplePaperQuestion Where PaperID=@0", new object[]
+			System.Data.DataTable questions = DbConnect.Select("Select count(*) From SamplePaperQuestion Where PaperID=@0", new object[]
 			{
 				this.PaperID
 			});
 			// The parsed count is discarded; this query has no effect on what gets printed.
-			SelvaRa.Common.StringFunctions.ParseInt(dataTable2.Rows[0][0], 0);
-			string text = "";
-			int num = 0;
-			int num2 = 0;
+			SelvaRa.Common.StringFunctions.ParseInt(questions.Rows[0][0], 0);
+			string groupNo = "";
+			int groupIndex = 0;
+			int questNo = 0;
 			// Runs at least once, so a paper with no group rows still prints all its questions
 			// through the ungrouped branch.
 			do
@@ -64,59 +64,59 @@ namespace SelvaRa.Print
 				// across groups.
 				if (PublicVars.NextIDType == 1)
 				{
-					num2 = 0;
+					questNo = 0;
 				}
-				// Indexing past the last group row throws; the empty catch leaves text at its
+				// Indexing past the last group row throws; the empty catch leaves groupNo at its
 				// previous value.
 				try
 				{
-					text = SelvaRa.Common.StringFunctions.AsString(dataTable.Rows[num++]["GroupNo"]);
+					groupNo = SelvaRa.Common.StringFunctions.AsString(groups.Rows[groupIndex++]["GroupNo"]);
 				}
 				catch
 				{
 				}
-				if (text != "")
+				if (groupNo != "")
 				{
 					// The first argument binds to @0, which the SQL never uses; only @1 and @2 are
 					// referenced.
-					dataTable2 = DbConnect.Select("SELECT * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0) <> 1 AND QuestionID in (Select Distinct QuestionID From SamplePaperQuestion Where PaperID=@1 And GroupNo=@2) ORDER BY OrderNo", new object[]
+					questions = DbConnect.Select("SELECT * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0) <> 1 AND QuestionID in (Select Distinct QuestionID From SamplePaperQuestion Where PaperID=@1 And GroupNo=@2) ORDER BY OrderNo", new object[]
 					{
 						PublicVars.CurPaperInfo.ID,
 						this.PaperID,
-						SelvaRa.Common.StringFunctions.ParseInt(text, 0)
+						SelvaRa.Common.StringFunctions.ParseInt(groupNo, 0)
 					});
-					AsposePrinter.PrintGroup(doc, this.PaperID, text, false);
+					AsposePrinter.PrintGroup(doc, this.PaperID, groupNo, false);
 				}
 				else
 				{
-					dataTable2 = DbConnect.Select("SELECT * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0) <> 1 ORDER BY OrderNo", new object[]
+					questions = DbConnect.Select("SELECT * FROM " + PublicVars.EPrintPaperContent + " WHERE PaperID=@1 AND ifnull(ChildYN,0) <> 1 ORDER BY OrderNo", new object[]
 					{
 						PublicVars.CurPaperInfo.ID,
 						this.PaperID
 					});
 				}
 				int i = 0;
-				while (i < dataTable2.Rows.Count)
+				while (i < questions.Rows.Count)
 				{
-					DataRow dataRow = dataTable2.Rows[i];
+					DataRow question = questions.Rows[i];
 					// Numbers are assigned before printing, so a group question with 3 children
 					// starting at 5 takes 5 to 7 and the next question is 8.
-					num2++;
+					questNo++;
 					try
 					{
-						if (SelvaRa.Common.StringFunctions.AsString(dataRow["GroupYN"]) == "True")
+						if (SelvaRa.Common.StringFunctions.AsString(question["GroupYN"]) == "True")
 						{
-							AsposePrinter.MPrint(doc, dataRow, num2, this.b_PrintAnswer, 1, false);
-							num2 += SelvaRa.Common.StringFunctions.ParseInt(dataRow["NoOfChildren"], 0) - 1;
+							AsposePrinter.MPrint(doc, question, questNo, this.b_PrintAnswer, 1, false);
+							questNo += SelvaRa.Common.StringFunctions.ParseInt(question["NoOfChildren"], 0) - 1;
 						}
 						else
 						{
-							AsposePrinter.SPrint(doc, dataRow, num2, this.b_PrintAnswer, 1, false);
+							AsposePrinter.SPrint(doc, question, questNo, this.b_PrintAnswer, 1, false);
 						}
 					}
 					catch (System.Exception ex)
 					{
-						PmtSoft.Windows.Forms.MsgBox.Show(string.Format("Lỗi in câu hỏi {0}\n{1}", num2, ex.Message));
+						PmtSoft.Windows.Forms.MsgBox.Show(string.Format("Lỗi in câu hỏi {0}\n{1}", questNo, ex.Message));
 						// The first failing question stops the rest of this group, but the outer
 						// loop still moves on to the next group.
 						break;
@@ -124,7 +124,7 @@ namespace SelvaRa.Print
 					i++;
 				}
 			}
-			while (num < dataTable.Rows.Count);
+			while (groupIndex < groups.Rows.Count);
 		}
 
 		/// <summary>
