@@ -445,6 +445,7 @@ WHERE hv.Mamon=@0 AND hv.Made=@1 AND not Exists (select 0 from hoanvi where mamo
 
 		private void mnuitmManualSwapAnswers_Click(object sender, System.EventArgs e)
 		{
+			if (tvSwap.SelectedDataNode is QuestionNode == false) return;
 			var info = new SwapAnswers()
 			{
                 NoOfAnswers = (tvSwap.SelectedDataNode as QuestionNode).NoOfAnswers,

@@ -27,9 +27,8 @@ namespace SelvaRa.Exam
                 int x, NoOfAnswers = q["NoOfAnswers"].ParseInt();
                 string y;
 
-                // A fixed seed gives the same sequence on every run, so a row with the same flags
-                // and count always gets the same reordering.
-                Random rr = new Random(-1);
+                // The shared generator gives each question and each paper its own reordering.
+                Random rr = rnd;
 
                 for (int i = 0; i < NoOfAnswers; i++)
                 {

@@ -63,9 +63,9 @@ namespace SelvaRa.Print
             // Each question column is 0.4 inch wide. For example, a text width of 6.5 inches gives
             // floor(16.25), which is 16 columns per table.
             int nPhieu = (int)System.Math.Floor(oWeb.oWordApp.PointsToInches(oWeb.oWordDoc.PageSetup.PageWidth - oWeb.oWordDoc.PageSetup.LeftMargin - oWeb.oWordDoc.PageSetup.RightMargin) / 0.4F);
-            // Integer division. For example, 40 questions with 16 columns give 2 tables of 16
-            // questions each.
-            int nPhHang = PublicVars.CurPaperInfo.CurQuestCount / nPhieu;
+            // Ceiling division. For example, 40 questions with 16 columns give 3 tables, the last
+            // one with 8 question columns.
+            int nPhHang = (PublicVars.CurPaperInfo.CurQuestCount + nPhieu - 1) / nPhieu;
             int nSoSetPH;
             Microsoft.Office.Interop.Word.Table docTable;
             Object oMissing = Microsoft.Office.Interop.Word.WdDefaultTableBehavior.wdWord9TableBehavior;
@@ -74,11 +74,12 @@ namespace SelvaRa.Print
             // Create a new Word Table.
             for (nSoSetPH = 0; nSoSetPH < nPhHang; nSoSetPH++)
             {
+                int nCot = System.Math.Min(nPhieu, PublicVars.CurPaperInfo.CurQuestCount - nSoSetPH * nPhieu);
                 // One header row plus one row per answer. One label column plus one column per
                 // question.
-                docTable = wrdRange.Tables.Add(wrdRange, PublicVars.CurPaperInfo.NoOfAnswers + 1, nPhieu + 1, ref oMissing, ref oAutoFit);
+                docTable = wrdRange.Tables.Add(wrdRange, PublicVars.CurPaperInfo.NoOfAnswers + 1, nCot + 1, ref oMissing, ref oAutoFit);
                 // Populate a Word Table.
-                for (int i = 1; i <= nPhieu; i++)
+                for (int i = 1; i <= nCot; i++)
                 {
                     // Question numbers keep running across tables: in table 2 with 16 columns, the
                     // first number is 17.
@@ -104,7 +105,7 @@ namespace SelvaRa.Print
 
                 if (IsAnswer)
                 {
-                    for (int i = 1; i <= nPhieu; i++)
+                    for (int i = 1; i <= nCot; i++)
                     {
                         for (int j = 1; j <= PublicVars.CurPaperInfo.NoOfAnswers; j++)
                         {

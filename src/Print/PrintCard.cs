@@ -81,8 +81,8 @@ namespace SelvaRa.Print
                 // The question counter starts one below the paper's first question number and
                 // never goes below zero, so the first cell reads "No.01" when Start is 0 or 1.
                 j = Math.Max(0, PublicVars.CurPaperInfo.Start - 1);
-                // With an empty PaperID, dt stays an empty table and the dt.Rows[0] lookup just
-                // below throws, so this method needs at least one paper id.
+                // With an empty PaperID, dt stays an empty table and the code is left blank as
+                // "____", as GetHFFTVariables leaves it.
                 if (PaperID != "")
                 {
                     // Rows are ordered by cautron so the joined answer string and the numbered
@@ -98,7 +98,7 @@ namespace SelvaRa.Print
                 objRange.Font.Size = 13;
                 // The code is wrapped in matching MADE tags on both sides, and the same paired-tag
                 // form is used for SBD, HOTEN and BAILAM.
-                objRange.Text = string.Format("<{0}> {1} <{2}>", tagMADE, dt.Rows[0]["SWPaperNbr"], tagMADE);
+                objRange.Text = string.Format("<{0}> {1} <{2}>", tagMADE, dt.Rows.Count > 0 ? dt.Rows[0]["SWPaperNbr"] : "____", tagMADE);
 
                 if (IsAnswer)
                 {
@@ -319,7 +319,7 @@ namespace SelvaRa.Print
                 tableRange.Font.Size = 14;
                 // The code line is written into the range that the answer grid is then built on,
                 // so the table is added at that position.
-                tableRange.Text = string.Format("<MADE>{0}<MADE>", dt.Rows[0]["SWPaperNbr"]);
+                tableRange.Text = string.Format("<MADE>{0}<MADE>", dt.Rows.Count > 0 ? dt.Rows[0]["SWPaperNbr"] : "____");
 
                 if (IsAnswer)
                 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LiteDB;
+using SelvaRa.WordApp;
 
 namespace SelvaRa.Print
 {
@@ -125,6 +126,15 @@ namespace SelvaRa.Print
 				}
 			}
 			while (groupIndex < groups.Rows.Count);
+			// The printed questions are appended to the form's document in one step.
+			using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
+			{
+				doc.Save(memoryStream, Aspose.Words.SaveFormat.WordML);
+				Microsoft.Office.Interop.Word.Range content = this.oWeb.oWordDoc.Content;
+				content.Start = content.End;
+				content.ToWord(memoryStream.ToArray());
+			}
+			base.LoadContent();
 		}
 
 		/// <summary>

@@ -403,8 +403,13 @@ namespace SelvaRa.Print
 					this.SaveFile(file, message, false);
 				}
 			}
-			// Web papers always close once loaded, which triggers OnClosed to store the archive
-			// and answer key.
+			// Web papers are saved as a web archive and always close once loaded, which triggers
+			// OnClosed to store the archive and answer key.
+			if (this.ForWeb)
+			{
+				this.htmPath = System.IO.Path.ChangeExtension(file, ".mht");
+				this.SaveHTML(this.oWeb.oWordDoc, this.htmPath);
+			}
 			if (this.CloseWhenLoaded || this.ForWeb)
 			{
 				base.Invoke(new System.Action(() =>
@@ -536,7 +541,7 @@ namespace SelvaRa.Print
 		protected override void OnClosed(System.EventArgs e)
 		{
 			base.OnClosed(e);
-			// htmPath is only ever empty in this class, so the method always returns here.
+			// htmPath is set only once a web paper has been saved.
 			if (this.htmPath == "")
 			{
 				return;

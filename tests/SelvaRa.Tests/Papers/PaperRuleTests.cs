@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Aga.Controls.Tree;
 using SelvaRa.Exam;
 using SelvaRa.Print;
@@ -46,6 +47,19 @@ namespace SelvaRa.Tests
             var before = all.Select(q => q.A1 + q.A2 + q.A3 + q.A4).ToArray();
             ESwapEditor.RandomSwap(ref tree, 0);
             Assert.Equal(before, all.Select(q => q.A1 + q.A2 + q.A3 + q.A4));
+
+            // Shuffling the options of bank rows gives the questions different orders.
+            var table = new DataTable();
+            foreach (var c in "GroupYN NoOfAnswers Answer1 Answer2 Answer3 Answer4 Answer5 Answer1SwapYN Answer2SwapYN Answer3SwapYN Answer4SwapYN Answer5SwapYN".Split(' '))
+                table.Columns.Add(c);
+            var swapAnswers = typeof(ESwapEditor).Assembly.GetType("SelvaRa.Exam.SwapTools").GetMethod("SwapAnswers", BindingFlags.NonPublic | BindingFlags.Static);
+            var orders = Enumerable.Range(0, 10).Select(i =>
+            {
+                var args = new object[] { table.Rows.Add("False", 4, "A", "B", "C", "D", "", "True", "True", "True", "True", "False") };
+                swapAnswers.Invoke(null, args);
+                return string.Concat(((DataRow)args[0]).ItemArray.Skip(2).Take(4));
+            });
+            Assert.True(orders.Distinct().Count() > 1);
         }
 
         [Fact]

@@ -116,15 +116,25 @@ namespace SelvaRa.Tests
             DbConnect.ExecSql("Update Question Set GroupNo=Case When QuestionNbr<'000003' Then 1 Else 2 End Where SubjectID=@0", paper);
             var tree = new Aga.Controls.Tree.PmtTree();
             int groups = 0;
+            LiteDB.ObjectId paperID;
             using (var form = new GenSwap())
             {
                 Get<NumericUpDown>(form, "nCount").Value = 1;
                 Call(form, "RunCmdDefault");
-                ESwapEditor.LoadSwapPaper(tree, form.FirstPaper, ref groups);
+                ESwapEditor.LoadSwapPaper(tree, paperID = form.FirstPaper, ref groups);
             }
             Assert.Equal(2, groups);
             // Group 1 holds questions 1 and 2; group 2 the group question (its children beneath it) and question 6.
             Assert.Equal(new[] { 2, 2 }, tree.DataNodes.Select(g => g.Nodes.Count));
+
+            // In the editor, the option swap asked for on a group does nothing.
+            using (var editor = new ESwapEditor { PaperID = paperID })
+            {
+                editor.Show();
+                var swapTree = Get<Aga.Controls.Tree.PmtTree>(editor, "tvSwap");
+                swapTree.SelectedNode = swapTree.Root.Nodes[0];
+                Call(editor, "mnuitmManualSwapAnswers_Click", null, EventArgs.Empty);
+            }
         }
 
         [Fact]
@@ -207,6 +217,28 @@ namespace SelvaRa.Tests
                 Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", sheets);
                 Assert.Contains("<MADE> " + r["PaperNbr"] + " <MADE>", keys);
             }
+            // The answer grid has a column for each question, also past the last full table.
+            using (var grid = new PrintAnswers_ { PaperID = paper, TemplateFile = "phieutraloi_mobile.doc" })
+            {
+                grid.Run();
+                grid.LoadContent();
+            }
+            Assert.Contains("\t1\t2\t3\t4\t5\n", Text(File.ReadAllBytes(AsposePrinter.GetFileSave("phieutraloi.doc"))));
+            // Without a paper, the sheet is printed with a blank code.
+            Assert.Contains("<MADE> ____ <MADE>", PrintedCard("phieutraloi_mobile.doc", "", false));
+
+            // A shuffled paper printed for the web stores its web archive and answer key, then closes.
+            var web = new LiteDB.ObjectId(rows[0]["PaperID"].ToString());
+            using (var form = new PrintStdSwap { PaperID = web, SwapOrStd = "Swap", ForWeb = true })
+            {
+                form.Show();
+                var clock = Stopwatch.StartNew();
+                while (!form.IsDisposed && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    Application.DoEvents();
+            }
+            var stored = DbConnect.Select("Select Content, LockedBy From SwapPaper Where PaperID=@0", web).Rows[0];
+            Assert.Contains("Nội dung câu", Text((byte[])stored["Content"]));
+            Assert.Matches("^[A-D]{5}$", stored["LockedBy"].ToString());
         }
 
         /// <summary>The text of the card PrintCard saves, printed while the window's thread reads the
@@ -215,6 +247,7 @@ namespace SelvaRa.Tests
         static string PrintedCard(string template, string ids, bool answers)
         {
             string file = AsposePrinter.GetFileSave(template);
+            File.Delete(file);
             using (var form = new PrintCard(template) { PaperID = ids, IsAnswer = answers })
             {
                 form.Show();
