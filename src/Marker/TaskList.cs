@@ -85,7 +85,11 @@ namespace SelvaRa.Marker
 						int sl = lst.Take(i).Sum(r => r.QuestCount);
 						foreach (var ab in aaa)
 						{
-							tbl.Rows.Add(ab.ItemArray)["traloi"] = "".PadLeft(sl, '\\');
+							// The child's own answers (and diem, when summed) are joined in below, as
+							// for every row.
+							DataRow added = tbl.Rows.Add(ab.ItemArray);
+							added["traloi"] = added["traloi0"] = "".PadLeft(sl, '\\');
+							if (codiem) added["diem"] = DBNull.Value;
 						}
 					}
 					var abc = (from s in tbl.AsEnumerable() join d in tb2.AsEnumerable()
@@ -1136,13 +1140,14 @@ namespace SelvaRa.Marker
 						{
 							string ts = traloi;
 							// Each child subject gets its slice of the answers from Start
-							// (1-based); a line too short for the slice is right-padded with '\'.
+							// (1-based); a line too short for the slice is right-padded with '\'
+							// first.
 							int start = s1.Start > 0 ? s1.Start - 1 : 0;
 							if (ts.Length < start + s1.QuestCount)
 							{
 								ts = ts.PadRight(start + s1.QuestCount, '\\');
 							}
-							else ts = ts.Substring(start, s1.QuestCount);
+							ts = ts.Substring(start, s1.QuestCount);
 							// mautin is numbered from nsbd+1 within this file, and every child
 							// subject gets the same number, which joins the sheets in GetAllTasks.
 							DbConnect.BatchSave(cmd, "Insert Into baithi(mamon,mautin,sbdc,made,traloi,locham,tenfile) Values(@0,@1,@2,@3,@4,@5,@6)",

@@ -105,6 +105,17 @@ namespace SelvaRa.Tests
             Assert.Equal(new object[] { 1L, "001", "101", "ABCDA\\", "L1", "s001.jpg" }, rows[0].ItemArray);
             Assert.Equal(new object[] { 2L, "002", "102", "A*\\\\DA", "L1", "" }, rows[1].ItemArray);
             Assert.Equal("*BCDAB", rows[2]["traloi"]);
+
+            // Each part of a group takes its own slice, also from a line too short for it.
+            OpenPaper("");
+            string g = Subject("IMG", 4, ("IsMerge", true), ("pfsbd", 1), ("pnsbd", 3), ("pftraloi", 9), ("pntraloi", 3));
+            Subject("IMG1", 2, ("SubjectGroupID", g), ("StartGroup", 1));
+            Subject("IMG2", 2, ("SubjectGroupID", g), ("StartGroup", 3));
+            OpenPaper("IMG");
+            file = Path.Combine(PublicVars.ExamDir, "IMG_L1.txt");
+            File.WriteAllLines(file, new[] { "001 101 ABC" });
+            Assert.True((bool)Call(tasks, "ImportTask", file));
+            Assert.Equal(new[] { "AB", "C\\" }, DbConnect.Select("Select traloi From baithi Where mamon in ('IMG1','IMG2') Order By mamon").AsEnumerable().Select(r => r[0]));
         }
 
         [Fact]
@@ -245,7 +256,7 @@ namespace SelvaRa.Tests
         public void EachPartOfAGroupIsMarkedWithItsOwnKey()
         {
             OpenPaper("");
-            string g = Subject("GR", 4, ("IsMerge", true), ("RoundMode", 4), ("MaxPoint", 10.0), ("SkipSwap", true));
+            string g = Subject("GR", 4, ("IsMerge", true), ("MergeView", true), ("RoundMode", 4), ("MaxPoint", 10.0), ("SkipSwap", true));
             Subject("GR1", 2, ("SubjectGroupID", g), ("StartGroup", 1));
             Subject("GR2", 2, ("SubjectGroupID", g), ("StartGroup", 3));
             foreach (string m in new[] { "GR1", "GR2" })
@@ -263,6 +274,10 @@ namespace SelvaRa.Tests
             Assert.Equal(2.0, DbConnect.Select("Select diem From baithi Where mamon='GR1'").Rows[0][0]);
             Assert.Equal(2.5, DbConnect.Select("Select diem From baithi Where mamon='GR2'").Rows[0][0]);
             Assert.Equal(4.5, DbConnect.Select("Select diemtotal From vBaithi Where mamon='GR2'").Rows[0][0]);
+
+            // The task lists: a sheet in the second part only is read and scored as that part alone.
+            var second = TaskList.GetAllTasks(true).AsEnumerable().Single(r => r["sbd"].ToString() == "002");
+            Assert.Equal(new object[] { "\\\\CD", "\\\\CD", 5.0 }, new[] { second["traloi"], second["traloi0"], second["diem"] });
 
             // The merged report: a candidate with a sheet in the second part only counts that part once.
             var merged = Preview(() => ResultPrinter.PrintMergeResult("GR")).AsEnumerable().ToDictionary(r => r["sbd"], r => r["diem"]);
