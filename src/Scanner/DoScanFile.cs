@@ -858,9 +858,9 @@ namespace SelvaRa.Scanner
                 Dapan = new DapAnMau { made = made?.Value?.AsString(), traloi = "" };
                 foreach (var item in dapan)
                 {
-                    // A field with a null value adds nothing to the string, which shifts every
-                    // later answer one position left.
-                    Dapan.traloi += item.Value?.ToString();
+                    // A field with a null value was not recognised: each of its questions counts
+                    // as blank ('\'), so later answers keep their positions.
+                    Dapan.traloi += item.Value?.ToString() ?? "".PadLeft(item.Number, '\\');
                 }
             }
             Close();

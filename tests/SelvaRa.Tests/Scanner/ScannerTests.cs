@@ -143,6 +143,24 @@ namespace SelvaRa.Tests.Scanner
             Assert.Empty(run.OwnedForms);
         }
 
+        /// <summary>The designer's status bar keeps the page through routine updates and is blanked once the template closes.</summary>
+        [Fact]
+        public void DesignerStatusBarShowsThePageUntilTheTemplateCloses()
+        {
+            using (var scanner = new MainForm())
+            {
+                var bar = scanner.Controls.OfType<SelvaRa.Scanner.Define.Forms.MainStatusBar>().Single();
+                var pages = (StatusBarPanel)bar.GetType().GetField("pagesStatusPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bar);
+                scanner.Designer.Document = Template(Sheet(0, 0));
+                bar.UpdateTool(new SelvaRa.Scanner.Define.Forms.MainToolArgs { UpdateView = true });
+                bar.UpdateTool(new SelvaRa.Scanner.Define.Forms.MainToolArgs { SelectionChange = true });
+                Assert.Equal("Trang 1 / 1", pages.Text);
+                scanner.Designer.Document = null;
+                bar.UpdateTool(new SelvaRa.Scanner.Define.Forms.MainToolArgs());
+                Assert.Equal("", pages.Text);
+            }
+        }
+
         /// <summary>Recognition before any sheet is taken in: the paper has no folder yet, so each run says so in a box.</summary>
         [Fact]
         public void RecognitionBeforeAnyIntakeSaysThereIsNoSheet()

@@ -149,13 +149,13 @@ namespace SelvaRa.Scanner.Define.Forms
 					unitStatusPanel.Text = "Đơn vị: "+ cl.GetString(StringFunctions.AsString(Designer.Document.MetricUnit),
 						StringFunctions.AsString(Designer.Document.MetricUnit));
 				}
-				else
-				{
-					// When the view is not being updated, all three panels are blanked.
-					pagesStatusPanel.Text = "";
-					zoomStatusPanel.Text = "";
-					unitStatusPanel.Text = "";
-				}
+			}
+			else
+			{
+				// With no document open, all three panels are blanked.
+				pagesStatusPanel.Text = "";
+				zoomStatusPanel.Text = "";
+				unitStatusPanel.Text = "";
 			}
 		}
 	}
