@@ -705,6 +705,10 @@ namespace SelvaRa.QBank
                     {
                         rv["GroupYN"] = true;
                     }
+                    else
+                    {
+                        rv["GroupYN"] = false;
+                    }
                 }
                 tb.AcceptChanges();
                 DataTable res = optDiff.Checked ? tb.Clone() : tb.Copy();

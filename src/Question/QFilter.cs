@@ -138,11 +138,11 @@ namespace SelvaRa.Question
 			}
 			if (edInputDateFrom.CustomText != "")
 			{
-				FilterString = FilterString + " AND InputDate>='" + edInputDateFrom.Value.ToLongDateString() + "'";
+				FilterString = FilterString + " AND InputDate>='" + edInputDateFrom.Value.ToString("yyyy-MM-dd") + "'";
 			}
 			if (edInputDateTo.CustomText != "")
 			{
-				FilterString = FilterString + " AND InputDate<='" + edInputDateTo.Value.ToLongDateString() + "'";
+				FilterString = FilterString + " AND date(InputDate)<='" + edInputDateTo.Value.ToString("yyyy-MM-dd") + "'";
 			}
 			if (edNoOfAnswers.Value != 0m)
 			{

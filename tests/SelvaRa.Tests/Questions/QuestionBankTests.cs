@@ -131,6 +131,22 @@ namespace SelvaRa.Tests
             });
         }
 
+        [Fact]
+        public void FilterFindsTheQuestionsEnteredInADateRange()
+        {
+            PaperTestKit.UseExam();
+            var id = PubFuncs.CreateID();
+            DbConnect.ExecSql("Insert Into Question(QuestionID, QuestionNbr, InputDate) Values(@0,'F00001',@1)", id, new DateTime(2024, 3, 5, 10, 30, 0));
+            using (var filter = new QFilter())
+            {
+                filter.MasterReset();
+                Get<PmtSoft.Windows.Forms.PmtCustomPicker>(filter, "edInputDateFrom").Value = new DateTime(2024, 3, 5);
+                Get<PmtSoft.Windows.Forms.PmtCustomPicker>(filter, "edInputDateTo").Value = new DateTime(2024, 3, 5);
+                Call(filter, "PrepareSQL");
+                Assert.Contains(id.ToString(), DbConnect.Select(filter.FilterString).AsEnumerable().Select(r => r["QuestionID"]));
+            }
+        }
+
         [Theory]
         [InlineData(1.0, new[] { 10, 3, 8, 5, 5, 5 }, new[] { 10, 3, 7, 0, 0, 0 })]
         [InlineData(4.5, new[] { 6, 5, 5, 5, 5, 4 }, new[] { 6, 0, 0, 0, 4, 2 })]
