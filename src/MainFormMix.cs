@@ -418,7 +418,7 @@ namespace SelvaRa
                 MsgBox.Show("Không tìm thấy file: " + huongdan);
                 return;
             }
-            new System.Diagnostics.Process { StartInfo = { FileName = pdf, Arguments = huongdan } }.Start();
+            new System.Diagnostics.Process { StartInfo = { FileName = pdf, Arguments = "\"" + huongdan + "\"" } }.Start();
         }
 
         private void EnableExam(bool val)

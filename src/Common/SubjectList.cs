@@ -144,12 +144,13 @@ namespace SelvaRa.Common
         }
 
         /// <summary>
-        /// Only adds the dropped nodes to the target tree; the source tree is not touched here.
+        /// Moves the dropped nodes from the other tree to the target tree.
         /// </summary>
         private void TreeDragDrop(PmtTree tree, DragEventArgs e)
         {
             foreach (TreeNodeAdv node in (TreeNodeAdv[])e.Data.GetData(typeof(TreeNodeAdv[])))
             {
+                (tree == tvLeft ? tvMain : tvLeft).DataNodes.Remove(node.Tag as TreeHelper.BaseNode);
                 tree.DataNodes.Add(node.Tag as TreeHelper.BaseNode);
             }
             // Raised with the target tree as sender and null event data after every drop.

@@ -568,9 +568,8 @@ namespace SelvaRa.Online
 
         private void grdMain_OnPmtGridDeleteRow(DataGridViewRowEventArgs row)
         {
-			// Deletes the registration under the subject selected in the tree, not under the row's
-			// own SubjectID. The two agree only while the grid is filtered to that node.
-			DbConnect.ExecSql("Delete From StudentSubject Where StudentCode=@0 And SubjectID=@1",cnn, row.Row.Cells[cboSubject.Name].Value, new ObjectId(StringFunctions.AsString(tvMain.SelectedNode.Tag)));
+			// Deletes the registration under the subject the grid is filtered to.
+			DbConnect.ExecSql("Delete From StudentSubject Where StudentCode=@0 And SubjectID=@1",cnn, row.Row.Cells[cboSubject.Name].Value, curSubject);
 		}
 
         private void bnExit_Click(object sender, System.EventArgs e)
