@@ -150,7 +150,7 @@ namespace SelvaRa.Tests.Scanner
             using (var scanner = new MainForm())
             {
                 var bar = scanner.Controls.OfType<SelvaRa.Scanner.Define.Forms.MainStatusBar>().Single();
-                var pages = (StatusBarPanel)bar.GetType().GetField("pagesStatusPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bar);
+                var pages = Get<StatusBarPanel>(bar, "pagesStatusPanel");
                 scanner.Designer.Document = Template(Sheet(0, 0));
                 bar.UpdateTool(new SelvaRa.Scanner.Define.Forms.MainToolArgs { UpdateView = true });
                 bar.UpdateTool(new SelvaRa.Scanner.Define.Forms.MainToolArgs { SelectionChange = true });
